@@ -1,0 +1,13 @@
+using UnityEngine;
+using Zalvevex.Common;
+
+namespace Zalvevex
+{
+    /// <summary>
+    /// Adds nothing and keeps the Currency base behaviour as it is.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Config/Currencies/AchievementCurrency")]
+    public class AchievementCurrencyConfig: Currency
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    /// <summary>
+    /// Single meta-context count of rewarded "Skin" ads, which AdCurrencyConfig spends.
+    /// </summary>
+    [Meta]
+    [Unique]
+    public class AdsWatchedComponent: IComponent
+    {
+        public int value;
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+namespace Zalvevex.Board
+{
+    [CreateAssetMenu(menuName = "Tiles/Basic Height Randomizer")]
+    public class BasicTileHeightRandomizer : TileHeightRandomizer
+    {
+        public float minHeight;
+        public float maxHeight;
+
+        public override float RandomizeHeight(TilesEntity tileEntity)
+        {
+            return RandomizeHeight();
+        }
+
+        private float RandomizeHeight()
+        {
+            // The float overload of Random.Range includes both minHeight and maxHeight.
+            var randomValue = UnityEngine.Random.Range(minHeight, maxHeight);
+            return randomValue;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+
+namespace Zalvevex.Board
+{
+    /// <summary>
+    /// Flag on tile entities.
+    /// </summary>
+    [Tiles]
+    public class EndOfLevelComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Board
+{
+    public abstract class TileHeightRandomizer : ScriptableObject
+    {
+        public abstract float RandomizeHeight(TilesEntity tileEntity);
+    }
+}

@@ -1,0 +1,30 @@
+using JetBrains.Annotations;
+using Zalvevex;
+using UnityEngine;
+using UnityEngine.UI;
+using Zenject;
+
+namespace Zalvevex {
+
+[RequireComponent(typeof(Image))]
+public class ColoredPlayerUiImageBehaviour : MonoBehaviour, IChangeColorsRequestListener {
+
+    
+    public bool isLight;
+    
+    private Image _image;
+
+    [Inject]
+    private void Init(Contexts contexts) {
+        _image = GetComponent<Image>();
+        contexts.meta.CreateEntity()
+            .AddChangeColorsRequestListener(this);
+        
+        ChangeColors(contexts.meta.level.value, contexts.meta.levelEntity.currentLevelConfig.forCurrentLevel);
+    }
+    
+    public void ChangeColors(int newLevel, CurrentLevelConfig config) {
+        _image.color = isLight ? config.CurrentColors.Player.FillAlpha() : config.CurrentColors.PlayerDark.FillAlpha();
+    }
+}
+}

@@ -1,0 +1,12 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    /// <summary>
+    /// Flag on core entities.
+    /// </summary>
+    [Core]
+    public class CleanedOnTileDestroyedComponent : IComponent
+    {
+    }
+}

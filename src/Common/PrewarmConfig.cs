@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Zalvevex.Common {
+	
+	/// <summary>
+	/// One pooled prefab and how many instances to create ahead of time.
+	/// </summary>
+	[System.Serializable]
+	public class Prewarm {
+		public GameObject prefab;
+		public int count;
+		public bool changeParentOnDisable = true;
+	}
+	
+	[CreateAssetMenu(menuName = "Config/Prewarm Config")]
+	public class PrewarmConfig : ScriptableObject {
+		public List<Prewarm> list;
+	}
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Entitas;
+
+namespace Zalvevex.GameCamera {
+	/// <summary>
+	/// Keeps the camera target moving at the player's speed.
+	/// </summary>
+	public class UpdateCameraTargetSpeedSystem : ReactiveSystem<CoreEntity> {
+		readonly Contexts _contexts;
+		
+		public UpdateCameraTargetSpeedSystem(Contexts contexts) : base(contexts.core) {
+			_contexts = contexts;
+		}
+		
+		protected override ICollector<CoreEntity> GetTrigger(IContext<CoreEntity> context) {
+			return context.CreateCollector(
+				CoreMatcher.AllOf(
+					CoreMatcher.Player,
+					CoreMatcher.Speed
+				)
+			);
+		}
+		
+		protected override bool Filter(CoreEntity entity) {
+			return entity.isPlayer && entity.hasSpeed;
+		}
+		
+		protected override void Execute(List<CoreEntity> entities) {
+			CoreEntity cameraTarget = _contexts.core.cameraTargetEntity;
+			CoreEntity player = entities[0];
+			cameraTarget.ReplaceSpeed(player.speed.value);
+		}
+	}
+}

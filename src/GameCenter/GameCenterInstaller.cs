@@ -1,0 +1,25 @@
+using Zalvevex.Common;
+using UnityEngine;
+using Zenject;
+
+namespace Zalvevex.GameCenter
+{
+    /// <summary>
+    /// Binds the configs, the achievement service and the Android implementation of
+    /// GameCenterManager as singletons.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Game Center/Game Center Installer")]
+    public class GameCenterInstaller : ScriptableObjectInstaller
+    {
+        public AchievementConfig achievementConfig;
+        public LeaderboardConfig leaderboardConfig;
+
+        public override void InstallBindings()
+        {
+            Container.BindInstance(achievementConfig).AsSingle();
+            Container.BindInstance(leaderboardConfig).AsSingle();
+            Container.Bind<ReportAchievementService>().AsSingle();
+            Container.Bind<GameCenterManager>().To<AndroidGameCenterManager>().AsSingle();
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections.Generic;
+using Cinemachine;
+using Zenject;
+
+namespace Zalvevex {
+    /// <summary>
+    /// Turns the virtual camera on only while the state is in activeStates.
+    /// </summary>
+    public class GameStateCameraBehaviour : MonoBehaviour, IGameStateListener {
+        public List<GameState> activeStates;
+
+        private CinemachineVirtualCamera _camera;
+
+        private void Awake() {
+            _camera = GetComponent<CinemachineVirtualCamera>();
+        }
+
+        [Inject]
+        protected void Init(Contexts contexts) {
+            contexts.meta
+                    .CreateEntity()
+                    .AddGameStateListener(this);
+        }
+
+        public void StateChanged(GameState prev, GameState current) {
+            // Enabling a camera that is already on is harmless; the states in the list decide
+            // which camera has priority.
+            if (activeStates.Contains(current)) {
+                _camera.enabled = true;
+            }
+            else if (_camera.enabled) {
+                _camera.enabled = false;
+            }
+        }
+    }
+}

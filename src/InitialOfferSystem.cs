@@ -1,0 +1,19 @@
+using Zalvevex.InitialOffer;
+
+namespace Zalvevex
+{
+  /// <summary>
+  /// Order matters: init creates the offer before timeout, storage sync and UI react.
+  /// </summary>
+  public class InitialOfferSystem : InjectableFeature
+  {
+    public InitialOfferSystem(Contexts contexts) : base("Initial offer system")
+    {
+      Add(new InitInitialOfferSystem(contexts));
+      Add(new InitialOfferTimeoutSystem(contexts));
+      Add(new InitialOfferActivateSystem(contexts));
+      Add(new InitialOfferDeactivateSystem(contexts));
+      Add(new InitialOfferUiSystem(contexts));
+    }
+  }
+}

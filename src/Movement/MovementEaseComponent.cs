@@ -1,0 +1,10 @@
+using DG.Tweening;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Movement {
+[Core]
+public class MovementEaseComponent : IComponent {
+    public Ease value;
+}
+}

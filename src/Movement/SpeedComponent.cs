@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Movement {
+    [Core]
+    public class SpeedComponent : IComponent {
+        public float value;
+    }
+}

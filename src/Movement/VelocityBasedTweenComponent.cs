@@ -1,0 +1,11 @@
+using DG.Tweening;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Movement {
+
+[Core]
+public class VelocityBasedTweenComponent : IComponent {
+    public TweenBehaviour tween;
+}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class OutdatedVersionWindowBehaviour : MonoBehaviour {
+    
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace Zalvevex.Player
+{
+    /// <summary>
+    /// Turns the player to face forward when the game enters PreGameplay.
+    /// </summary>
+    public class ExitMenuSystem : EnterGameStateSystem
+    {
+        public ExitMenuSystem(Contexts contexts) : base(contexts, GameState.PreGameplay)
+        {
+            _contexts = contexts;
+        }
+
+        protected override void OnEnter(GameState previous)
+        {
+            _contexts.core.playerEntity.ReplaceRotationTarget(Vector3.forward);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Zenject;
+
+namespace Zalvevex.Quality
+{
+    [CreateAssetMenu(menuName = "Quality/Installer")]
+    public class QualityInstaller : ScriptableObjectInstaller
+    {
+        public QualityConfig qualityConfig;
+
+        public override void InstallBindings()
+        {
+            // Exposes the quality config for injection.
+            Container.BindInstance(qualityConfig);
+        }
+    }
+}

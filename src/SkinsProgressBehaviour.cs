@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Zalvevex
+{
+	public class SkinsProgressBehaviour : MonoBehaviour, IUnlockedListener
+	{
+		[Zenject.Inject] private readonly SkinsService _skinsService;
+		private Image _image;
+
+		/// <summary>
+		/// Injection registers the unlock listener and sets the initial fill.
+		/// </summary>
+		[Zenject.Inject]
+		public void Init(Contexts contexts)
+		{
+			contexts.meta.CreateEntity().AddUnlockedListener(this);
+
+			_image = GetComponent<Image>();
+			SetFill();
+		}
+
+		public void OnUnlocked(MetaEntity entity)
+		{
+			SetFill();
+		}
+
+		private void SetFill()
+		{
+			// The float cast keeps the ratio from truncating. For example, 3 of 12 fills 0.25.
+			_image.fillAmount = (float)_skinsService.UnlockedSkinsCount() / _skinsService.TotalSkinsCount();
+		}
+	}
+}
