@@ -7,7 +7,7 @@ namespace Zalvevex
     /// Adds nothing and keeps the Currency base behaviour as it is.
     /// </summary>
     [CreateAssetMenu(menuName = "Config/Currencies/AchievementCurrency")]
-    public class AchievementCurrencyConfig: Currency
+    public abstract class AchievementCurrencyConfig: Currency
     {
     }
 }

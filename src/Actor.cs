@@ -1,6 +1,5 @@
 using Entitas;
 using Zalvevex.Common;
-using Zalvevex.Common.MiscExtensions;
 using VacuumShaders.CurvedWorld;
 using UnityEngine;
 using Zenject;

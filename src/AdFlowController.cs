@@ -57,7 +57,7 @@ namespace Zalvevex
             // Registers for game state changes so finished runs update the counters.
             _isInitialAdDelay = !_firstRunService.IsFirstRun;
 
-            _adEndEnabled = RemoteSettings.GetBool("analytics.adEndEnabled", true);
+            _adEndEnabled = UnityEngine.RemoteSettings.GetBool("analytics.adEndEnabled", true);
             _adProvider = adProvider;
             // The provider raises this controller's event, so listeners added here hear provider
             // loads.

@@ -11,6 +11,7 @@ namespace Zalvevex
 	{
 		public BoardSystem(Contexts contexts)
 		{
+			Add(new SpawnConditionSystem(contexts));
 			Add(new PerlinSystem(contexts));
 			Add(new SafePathSystem(contexts));
 			Add(new BiomeSystem(contexts));

@@ -13,6 +13,8 @@ namespace Zalvevex
         {
             // A single PickupPositionIndex instance is shared by all of its consumers.
             Container.Bind<PickupPositionIndex>().AsSingle();
+            Container.Bind<EffectService>().AsSingle();
+            Container.BindInstance(effectsConfig);
         }
     }
 }

@@ -2,7 +2,6 @@ using Zalvevex.Effect;
 using Zalvevex.Effect.ExtraLifes;
 using Zalvevex.Effect.Immortality;
 using Zalvevex.Effect.Invincibility;
-using Zalvevex.Effect.Velocity;
 
 namespace Zalvevex
 {

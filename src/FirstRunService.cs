@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Zalvevex.Board;
 using Zalvevex.Common;
-using Zalvevex.Game;
 using Zenject;
 
 namespace Zalvevex {

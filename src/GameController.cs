@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common;
+using Zalvevex.Common;
 using Zalvevex.GameCenter;
 using Zalvevex.Session;
 using UnityEngine;
@@ -40,6 +40,8 @@ namespace Zalvevex
         private void CreateSystems(Contexts contexts)
         {
             _systems.Add(new RemoteSettings.RemoteSettingsSystem(contexts));
+            _systems.Add(new Migration.MigrationSystem(contexts));
+            _systems.Add(new GameVersion.GameVersionSystem(contexts));
             _systems.Add(new SessionSystem(contexts));
             _systems.Add(new InAppSystem(contexts));
             _systems.Add(new UserSystem(contexts));
@@ -52,12 +54,15 @@ namespace Zalvevex
             _systems.Add(new PlayerSystem(contexts));
             _systems.Add(new AnimationSystem(contexts));
             _systems.Add(new BoardSystem(contexts));
+            _systems.Add(new PrewarmAssets.PrewarmAssetsSystem(contexts));
+            _systems.Add(new EffectSystem(contexts));
             _systems.Add(new CombatSystem(contexts));
             _systems.Add(new FrenzySystem(contexts));
             _systems.Add(new CameraSystem(contexts));
             _systems.Add(new MovementSystem(contexts));
             _systems.Add(new Revive.ReviveSystem(contexts));
             _systems.Add(new InAppPurchasesSystem(contexts));
+            _systems.Add(new CurrenciesSystem(contexts));
             _systems.Add(new TweenSystem(contexts));
             _systems.Add(new ActorSystem(contexts));
             _systems.Add(new TimerSystem(contexts));
@@ -67,6 +72,9 @@ namespace Zalvevex
             _systems.Add(new GameCenterSystem(contexts));
             _systems.Add(new SaveSystem(contexts));
             _systems.Add(new SoundsSystem(contexts));
+            _systems.Add(new MusicSystem(contexts));
+            _systems.Add(new Notifications.NotificationSystem(contexts));
+            _systems.Add(new RateUs.RateUsSystem(contexts));
             _systems.Add(new StatsSystem(contexts));
 
             // Event systems

@@ -1,5 +1,4 @@
 using Entitas;
-using Zalvevex.Meta;
 
 namespace Zalvevex {
     [Ui]

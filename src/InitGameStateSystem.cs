@@ -1,5 +1,6 @@
 using Entitas;
 using Zenject;
+using Zalvevex.Common;
 
 namespace Zalvevex {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Zalvevex;
 using Zalvevex.Common.GUI;
-using Zalvevex.Gameplay;
 using Zalvevex.TopBar;
 using TMPro;
 using UnityEngine;

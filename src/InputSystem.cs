@@ -15,6 +15,7 @@ namespace Zalvevex {
 			Add(new AddDirectionChangeSystem(contexts));
 			Add(new ConsumeNewInputSystem(contexts));
 			Add(new ConsumeBufferedInputSystem(contexts));
+			Add(new RotateOnInputSystem(contexts));
 			Add(new ClearTapSystem(contexts));
 			Add(new ResetInputBlockSystem(contexts));
 		}

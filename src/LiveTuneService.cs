@@ -42,7 +42,7 @@ public class LiveTuneService : MonoBehaviour, IGameStateListener {
             // Baseline users keep their current quality level; replacing it with the same value
             // records the control-group source.
             _contexts.meta.ReplaceQualityLevel(_contexts.meta.qualityLevel.value);
-            _contexts.meta.qualityLevelEntity.ReplaceQualitySource(Quality.QualitySource.CONTROL_GROUP);
+            _contexts.meta.qualityLevelEntity.ReplaceQualitySource(Zalvevex.Quality.QualitySource.CONTROL_GROUP);
             return;
         }
         
@@ -50,8 +50,8 @@ public class LiveTuneService : MonoBehaviour, IGameStateListener {
             var settings = JsonUtility.FromJson<LiveTuneSettings>(settingsJson);
             // The quality name is matched ignoring case. An unknown name or bad JSON throws and is
             // swallowed, leaving the level and source unchanged.
-            _contexts.meta.ReplaceQualityLevel((Quality.QualityLevel)Enum.Parse(typeof(Quality.QualityLevel), settings.qualityName, true));
-            _contexts.meta.qualityLevelEntity.ReplaceQualitySource(Quality.QualitySource.LIVETUNE);
+            _contexts.meta.ReplaceQualityLevel((Zalvevex.Quality.QualityLevel)Enum.Parse(typeof(Zalvevex.Quality.QualityLevel), settings.qualityName, true));
+            _contexts.meta.qualityLevelEntity.ReplaceQualitySource(Zalvevex.Quality.QualitySource.LIVETUNE);
         }
         catch (Exception) {
         }

@@ -15,6 +15,7 @@ namespace Zalvevex
 
             Add(new HandleRoundStartSystem(contexts));
             Add(new HandleRoundFinishedSystem(contexts));
+            Add(new StartMovementSystem(contexts));
 
             Add(new InitPlayerViewSystem(contexts));
 

@@ -28,7 +28,7 @@ namespace Zalvevex
       // The remote setting overrides the serialized round threshold when present; for example,
       // with 3 required, 3 finished rounds make it available.
       return _storageService.GetInt("tbs.meta.roundsFinished", 0) >=
-             RemoteSettings.GetInt(_initialOfferRoundsFinishedRequiredKey, roundsFinishedRequired);
+             UnityEngine.RemoteSettings.GetInt(_initialOfferRoundsFinishedRequiredKey, roundsFinishedRequired);
     }
 
     public override string GetLocalizedName()

@@ -8,8 +8,10 @@ namespace Zalvevex.Ads
         public AdsSystem(Contexts contexts)
         {
             Add(new HideBannerSystem(contexts));
+            Add(new ShowStartupBannerSystem(contexts));
             Add(new NotifyRewardedAdReadySystem(contexts));
             Add(new ShowStartupInterstitialSystem(contexts));
+            Add(new IncrementFinishedGamesSystem(contexts));
             Add(new ShowGameOverInterstitialSystem(contexts));
         }
     }

@@ -3,7 +3,6 @@ using Entitas;
 using Zalvevex.Combat;
 using Zalvevex.Movement;
 using Zalvevex.Player;
-using Zalvevex.Spawn;
 using UnityEngine;
 using Zenject;
 

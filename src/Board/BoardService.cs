@@ -4,7 +4,6 @@ using DG.Tweening;
 using Entitas;
 using Zalvevex.Combat;
 using Zalvevex.Effect.Pickup;
-using Zalvevex.Serialization;
 using UnityEngine;
 using Zenject;
 

@@ -1,6 +1,7 @@
 namespace Zalvevex.Board
 {
     using Entitas;
+    using Zalvevex.Quality;
     using UnityEngine;
 
 
@@ -33,7 +34,7 @@ namespace Zalvevex.Board
         public void Execute()
         {
             // With no quality level set the water stays still.
-            if (!_contexts.meta.hasQualityLevel || _contexts.meta.qualityLevel.value < QualityLevel.Medium)
+            if (!_contexts.meta.hasQualityLevel || _contexts.meta.qualityLevel.value < QualityLevel.MEDIUM)
                 return;
             
             foreach (var entity in _waterTiles)

@@ -11,11 +11,14 @@ namespace Zalvevex.Combat {
 			Add(new SpawnEnemySystem(contexts));
 			Add(new ModifyEnemyAnimationSystem(contexts));
 			Add(new NotifyPlayerDamagedListenersSystem(contexts));
+			Add(new VibrateDeviceOnPlayerDamagedSystem(contexts));
 			Add(new ApplyDamageSystem(contexts));
 			Add(new PlayerEnemyCollisionSystem(contexts));
+			Add(new AddDamageSystem(contexts));
 			Add(new IncrementEnemiesKilledCountSystem(contexts));
 			Add(new NotifyEnemyKilledListenersSystem(contexts));
 			Add(new NotifyPlayerKilledListenersSystem(contexts));
+			Add(new KillEnemySystem(contexts));
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace Zalvevex.Combat
             gameObject.SetActive(true);
             _tweener.Restart();
             // Hiding starts 1.4 s after showing and takes another 0.4 s before the callback runs.
-            Timer.InvokeDelayed(1.4f, HideSequence);
+            Common.Timer.InvokeDelayed(1.4f, HideSequence);
         }
 
         public void Hide()

@@ -16,7 +16,7 @@ namespace Zalvevex.Common
             config.BindConfig(Container);
             Container.Bind<PurchaseObserver>().AsSingle();
             // NonLazy creates the provider at startup instead of on first use.
-            Container.Bind<IInAppProvider>().To<UnityInAppProvider>().AsSingle().NonLazy();
+            Container.Bind<IInAppProvider>().To<TestInAppProvider>().AsSingle().NonLazy();
             Container.Bind<InAppService>().AsSingle();
         }
     }

@@ -14,6 +14,7 @@ namespace Zalvevex.Common
             // Binds the assigned asset itself rather than a new instance, so every consumer shares
             // this one asset.
             Container.BindInstance(referenceDeserializer).AsSingle();
+            Container.Bind<LocalizationService>().AsSingle();
         }
     }
 }

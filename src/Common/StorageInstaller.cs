@@ -16,6 +16,15 @@ namespace Zalvevex.Common
 				.NonLazy();
 
             Container
+                .Bind<IApplicationEventService>()
+                .FromInstance(ApplicationEventService.Create())
+                .AsSingle();
+
+            Container
+                .Bind<CloudSaveService>()
+                .AsSingle();
+
+            Container
                 .Bind<AutoSaveSystem>()
                 .AsSingle()
                 .NonLazy();

@@ -10,6 +10,7 @@ namespace Zalvevex.Conditions
         
         public override void InstallBindings()
         {
+            Container.Bind<Tutorial.TutorialService>().AsSingle();
             // Injection is deferred until all bindings are installed, so Contexts may be bound by
             // any installer.
             foreach (var condition in conditions)

@@ -1,7 +1,6 @@
 using Zalvevex.Effect.ExtraLifes;
 using Zalvevex.Effect.Immortality;
 using Zalvevex.Effect.Invincibility;
-using Zalvevex.Effect.Velocity;
 using Zenject;
 
 namespace Zalvevex.Effect

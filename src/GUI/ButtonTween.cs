@@ -27,7 +27,7 @@ namespace Zalvevex.GUI
 
         private Button _button;
         private RectTransform _transform;
-        private Tween _tweenDown;
+        private DG.Tweening.Tween _tweenDown;
 
         private void Awake()
         {

@@ -66,22 +66,22 @@ namespace Zalvevex.GameVersion {
         }
 
         protected void SetInt(ref int value, string key) {
-            value = RemoteSettings.GetInt(key, value);
+            value = UnityEngine.RemoteSettings.GetInt(key, value);
         }
 
         protected void SetFloat(ref float value, string key) {
-            value = RemoteSettings.GetFloat(key, value);
+            value = UnityEngine.RemoteSettings.GetFloat(key, value);
         }
 
         protected void SetBool(ref bool value, string key) {
-            value   = RemoteSettings.GetBool(key, value);
+            value   = UnityEngine.RemoteSettings.GetBool(key, value);
         }
 
         /// <summary>
         /// The passed value stays as it was if the remote key is missing.
         /// </summary>
         protected void SetString(ref string value, string key) {
-            value = RemoteSettings.GetString(key, value);
+            value = UnityEngine.RemoteSettings.GetString(key, value);
         }
     }
 }

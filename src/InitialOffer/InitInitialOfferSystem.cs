@@ -54,7 +54,7 @@ namespace Zalvevex.InitialOffer
         {
           //Create expiration time
           var duration =
-            RemoteSettings.GetFloat(_initialOfferDurationKey, _initialItem.durationMinutes);
+            UnityEngine.RemoteSettings.GetFloat(_initialOfferDurationKey, _initialItem.durationMinutes);
           // For example, a 30-minute duration starting now ends 30 minutes later.
           var time = UnbiasedTime.Instance.Now().AddMinutes(duration);
           expireDate = time.ToBinary();

@@ -59,7 +59,7 @@ namespace Zalvevex.InitialOffer
       button.interactable = true;
       _offerEntity = entity;
       var duration =
-        RemoteSettings.GetFloat(_initialOfferDurationKey, _offerEntity.activeInitialOffer.value.durationMinutes);
+        UnityEngine.RemoteSettings.GetFloat(_initialOfferDurationKey, _offerEntity.activeInitialOffer.value.durationMinutes);
       // Fill is remaining time over total duration; 15 of 30 minutes gives 0.5.
       var availableTime = entity.initialOfferExpirationTime.value - UnbiasedTime.Instance.Now();
       var progValue = (float) (availableTime.TotalMinutes / duration);

@@ -8,6 +8,7 @@ namespace Zalvevex.Movement
         {
             // Order matters: MoveInPlaceSystem must see a blocked destination before
             // CheckDestinationTileSystem removes it, and later filters skip removed ones.
+            Add(new SetDestinationOnTarget(contexts));
             Add(new CheckDestinationsSystem(contexts));
             Add(new MoveInPlaceSystem(contexts));
             Add(new CheckDestinationTileSystem(contexts));

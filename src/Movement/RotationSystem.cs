@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Entitas;
-using Zalvevex.Game;
 using Zalvevex.Tween;
 using UnityEngine;
 

@@ -27,6 +27,10 @@ namespace Zalvevex.Revive
             Add(new ResumeGameSystem(contexts));
             Add(new ResetReviveStateSystem(contexts));
             Add(new NotifyReviveStateListenersSystem(contexts));
+            Add(new Analytics.AnalyticsLogFreeReviveSystem(contexts));
+            Add(new AnalyticsLogReviveForAdSystem(contexts));
+            Add(new AnalyticsLogReviveForGoldSystem(contexts));
+            Add(new AnalyticsLogReviveCountSystem(contexts));
         }
     }
 }

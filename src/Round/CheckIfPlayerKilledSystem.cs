@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using Entitas;
-using Zalvevex.Level;
 using Zalvevex.Revive;
 using Zenject;
 

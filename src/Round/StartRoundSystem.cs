@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Entitas;
-using Zalvevex.Level;
 using Zenject;
 
 namespace Zalvevex.Round

@@ -39,7 +39,7 @@ namespace Zalvevex.Traps {
 		/// </summary>
 		public void StartProjectile(Vector3 direction, float velocity) {
 			var rotBehaviour = _componentCache.GetComponent<RotateBehaviour>(gameObject);
-			rotBehaviour.ChangeRotation(new Vector3(direction.z, 0, -direction.x), 360 * velocity / Mathf.PI, immediately: true);
+			rotBehaviour.ChangeRotation(new Vector3(direction.z, 0, -direction.x), 360 * velocity / Mathf.PI, play: true);
 			rotBehaviour.SetBaseSpeed(velocity);
 
 			_contexts.core.GetEntityWithActor(_componentCache.GetComponent<Actor.ActorBehaviour>(gameObject)).ReplaceVelocityBasedTween(rotBehaviour);

@@ -23,6 +23,7 @@ namespace Zalvevex.Traps
             Add(new ResetCycleTrapSystem(contexts));
             Add(new InitOnGameplayStartSystem(contexts));
             Add(new InitOnSpawnSystem(contexts));
+            Add(new InitializeCycleTrapBehaviourSystem(contexts));
         }
     }
 }

@@ -4,7 +4,6 @@ using DG.Tweening;
 using Entitas;
 using Zalvevex;
 using Zalvevex.Board;
-using Zalvevex.Character;
 using Zalvevex.Combat;
 using Zalvevex.Common;
 using Zalvevex.Sound;

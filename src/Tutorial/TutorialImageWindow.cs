@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zalvevex.Common.GUI;
-using Zalvevex.Constants;
 using Zalvevex.GUI;
 using Zalvevex.Sound;
 using UnityEngine;

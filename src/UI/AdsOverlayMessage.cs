@@ -1,5 +1,4 @@
 using Zalvevex.Common;
-using Zalvevex.Constants;
 using Zalvevex.UI.OverlayMessage;
 using UnityEngine;
 using Zenject;

@@ -1,4 +1,3 @@
-using Zalvevex.SaveLoad;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenject;

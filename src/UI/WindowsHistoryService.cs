@@ -34,6 +34,7 @@ namespace Zalvevex.UI
         public override void InstallBindings()
         {
             Container.Bind<WindowsHistoryService>().AsSingle();
+            Container.Bind<Zalvevex.TopBar.TopBarService>().AsSingle();
         }
     }
 }

@@ -2,8 +2,6 @@ namespace Zalvevex.Common.GUI
 {
     using System;
     using System.Collections.Generic;
-    using ZalvevexAudio;
-    using ZalvevexGame;
     using TMPro;
     using UnityEngine;
     using UnityEngine.Events;

@@ -20,7 +20,7 @@ namespace Zalvevex.Common.PrewarmAssets {
         }
 
         protected override ICollector[] GetTrigger(Contexts contexts) {
-            return new[]
+            return new ICollector[]
             {
                 contexts.requests.CreateCollector(RequestsMatcher.PrewarmAssetsRequest),
                 contexts.meta.CreateCollector(MetaMatcher.GameState),

@@ -16,7 +16,7 @@ namespace Zalvevex.Effect.Pickup {
 
 		bool triggered;
 
-		Tween _tween;
+		DG.Tweening.Tween _tween;
 
 		protected override void Awake() {
 			base.Awake();

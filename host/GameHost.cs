@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Zalvevex.Common.GUI;
+using Zalvevex.GameInput;
+
+namespace Zalvevex.Host
+{
+    /// <summary>
+    /// Does the engine's part: registers the scenes, loads the boot scene, runs frames at a fixed
+    /// frame time and hands a player's taps and clicks to the game the way the EventSystem would.
+    /// </summary>
+    public class GameHost
+    {
+        public const float FrameTime = 1f / 30f;
+
+        static GameAssets _assets;
+
+        public GameHost(string dataFolder)
+        {
+            System.IO.Directory.CreateDirectory(dataFolder);
+            Application.SetDataFolder(dataFolder);
+            _assets = _assets ?? new GameAssets();
+            var scenes = new GameScenes(_assets);
+            SceneManager.RegisterScene(GameScenes.Boot, scenes.BuildBoot);
+            SceneManager.RegisterScene(GameScenes.Core, scenes.BuildCore);
+            SceneManager.LoadScene(GameScenes.Boot);
+            Frame();
+        }
+
+        public void Frame(FrameInput input = null)
+        {
+            Application.RunFrame(FrameTime, input ?? new FrameInput());
+        }
+
+        public void Wait(float seconds)
+        {
+            for (var t = 0f; t < seconds; t += FrameTime)
+            {
+                Frame();
+            }
+        }
+
+        /// <summary>
+        /// A touch on the left or the right half: pointer down on that TapButton and a mouse press
+        /// for the frame.
+        /// </summary>
+        public bool Tap(bool left)
+        {
+            var input = new FrameInput { mouseButtonDown = true };
+            var button = Object.FindObjectsOfType<TapButton>().FirstOrDefault(b => b.isLeftButton == left);
+            if (button != null && Reachable(button.gameObject))
+            {
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerDownHandler);
+            }
+            Frame(input);
+            return button != null;
+        }
+
+        /// <summary>Clicks the active, interactable button or toggle of that name.</summary>
+        public bool Click(string name)
+        {
+            var target = Object.FindObjectsOfType<Selectable>()
+                .LastOrDefault(s => s.name == name && s.interactable && Reachable(s.gameObject));
+            if (target == null) return false;
+            ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+            Frame();
+            return true;
+        }
+
+        /// <summary>The back key for one frame.</summary>
+        public void Back()
+        {
+            Frame(new FrameInput { keysDown = { KeyCode.Escape } });
+        }
+
+        public void Quit()
+        {
+            Application.Quit();
+        }
+
+        static bool Reachable(GameObject go)
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+            {
+                var group = t.GetComponent<CanvasGroup>();
+                if (group != null && (!group.interactable || !group.blocksRaycasts || group.alpha <= 0f)) return false;
+            }
+            return go.activeInHierarchy;
+        }
+
+        /// <summary>The open windows and the text of their labels, one window a line.</summary>
+        public string Screen()
+        {
+            var screen = new StringBuilder();
+            var windows = Object.FindObjectsOfType<Window>().Where(w => w.IsActive).Select(w => w.transform)
+                .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform));
+            foreach (var window in windows)
+            {
+                screen.Append('[').Append(window.name).Append(']');
+                foreach (var label in window.GetComponentsInChildren<TMP_Text>())
+                {
+                    if (label.GetComponentInParent<Window>() != window.GetComponent<Window>() || string.IsNullOrEmpty(label.text)) continue;
+                    screen.Append(' ').Append(label.name).Append('=').Append(label.text);
+                }
+                foreach (var button in window.GetComponentsInChildren<Button>())
+                {
+                    if (button.GetComponentInParent<Window>() == window.GetComponent<Window>()) screen.Append(" <").Append(button.name).Append('>');
+                }
+                screen.AppendLine();
+            }
+            return screen.ToString();
+        }
+    }
+}

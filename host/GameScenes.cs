@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using Cinemachine;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Audio;
+using UnityEngine.UI;
+using Zalvevex.Actor;
+using Zalvevex.Common;
+using Zalvevex.Common.GUI;
+using Zalvevex.GameInput;
+using Zalvevex.Revive;
+using Zalvevex.Round;
+using Zenject;
+
+namespace Zalvevex.Host
+{
+    /// <summary>
+    /// The scenes that the game's code loads, built in code with only the objects that the code
+    /// looks up, binds or needs: "MainScene" boots and loads "CoreScene", which holds the one
+    /// SceneContext with every installer, the game root, the player, the camera target and the UI.
+    /// </summary>
+    public class GameScenes
+    {
+        public const string Boot = "MainScene";
+        public const string Core = "CoreScene";
+
+        readonly GameAssets _assets;
+
+        public GameScenes(GameAssets assets)
+        {
+            _assets = assets;
+        }
+
+        public void BuildBoot(UnityEngine.SceneManagement.Scene scene)
+        {
+            var boot = new GameObject("Boot");
+            var loading = UI("Loading", boot.transform, typeof(CanvasGroup));
+            var bar = UI("LoadingBar", loading.transform, typeof(Image)).GetComponent<Image>();
+            var loader = boot.AddComponent<BootLoadingBehaviour>();
+            loader.fill = bar;
+            var bootStrapper = boot.AddComponent<BootStrapper>();
+            bootStrapper.coreScene = Core;
+            bootStrapper.additionalScenes = new string[0];
+        }
+
+        public void BuildCore(UnityEngine.SceneManagement.Scene scene)
+        {
+            var context = new GameObject("SceneContext").AddComponent<SceneContext>();
+            context.scriptableObjectInstallers.AddRange(_assets.installers);
+            var installers = context.gameObject;
+
+            var materials = new GameObject("MaterialsSet").AddComponent<MaterialsSet>();
+            foreach (var field in typeof(MaterialsSet).GetFields())
+            {
+                if (field.FieldType == typeof(Material)) field.SetValue(materials, new Material(Shader.Find("Standard")));
+            }
+            var levels = installers.AddComponent<LevelsInstaller>();
+            levels.levelsConfig = _assets.levelsConfig;
+            levels.materials = materials;
+
+            var cameras = installers.AddComponent<CameraInstaller>();
+            var main = new GameObject("Main Camera") { tag = "MainCamera" };
+            cameras.mainCamera = main.AddComponent<Camera>();
+            cameras.gameplayCamera = new GameObject("GameplayCamera").AddComponent<CinemachineVirtualCamera>();
+            cameras.skinsCamera = new GameObject("SkinsCamera").AddComponent<CinemachineVirtualCamera>();
+            cameras.optionsCamera = new GameObject("OptionsCamera").AddComponent<CinemachineVirtualCamera>();
+
+            var audio = new GameObject("Audio");
+            var sounds = installers.AddComponent<SoundsMonoInstaller>();
+            sounds.ui = audio.AddComponent<UISound>();
+            sounds.masterMixer = new AudioMixer();
+            sounds.ingameMusicAudioSource = Source(audio, "IngameMusic");
+            sounds.menuMusicAudioSource = Source(audio, "MenuMusic");
+            sounds.sfxAudioSource = Source(audio, "Sfx");
+            sounds.biomeAmbientAudioSource = Source(audio, "BiomeAmbient");
+            sounds.clockAudioSource = Source(audio, "Clock");
+            sounds.fireLoopAudioSource = Source(audio, "FireLoop");
+            sounds.currencySpentSound = new AudioClip();
+            sounds.reviveEndSound = new AudioClip();
+
+            installers.AddComponent<ObjectPoolInstaller>().objectPoolRoot = new GameObject("Pool").transform;
+            installers.AddComponent<UpdateManagerInstaller>().updateManager = new GameObject("UpdateManager").AddComponent<UpdateManager>();
+            var grayscale = installers.AddComponent<UIGrayScaleMaterialInstaller>();
+            grayscale.grayscale = new Material(Shader.Find("UI/Grayscale"));
+            grayscale.color = Color.gray;
+            installers.AddComponent<PirateCheckerInstaller>().pirateChecker = installers.AddComponent<PirateCheckerService>();
+            context.monoInstallers.AddRange(installers.GetComponents<MonoInstaller>());
+
+            new GameObject("GameController").AddComponent<GameController>();
+            new GameObject("Ads").AddComponent<AppodealProvider>();
+
+            var player = new GameObject("Player") { tag = "Player" };
+            player.AddComponent<ActorBehaviour>();
+            player.AddComponent<BoxCollider>();
+            var skinParent = new GameObject("Skin").transform;
+            skinParent.SetParent(player.transform, false);
+            player.AddComponent<SkinBehaviour>().skinParent = skinParent;
+            new GameObject("CameraTarget") { tag = "CameraTarget" }.AddComponent<ActorBehaviour>();
+
+            BuildUI();
+            BuildModalWindow();
+        }
+
+        static AudioSource Source(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go.AddComponent<AudioSource>();
+        }
+
+        static GameObject UI(string name, Transform parent, params Type[] components)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            if (parent != null) go.transform.SetParent(parent, false);
+            foreach (var type in components)
+            {
+                go.AddComponent(type);
+            }
+            return go;
+        }
+
+        static TextMeshProUGUI Label(string name, Transform parent, params Type[] components)
+        {
+            var label = UI(name, parent, typeof(TextMeshProUGUI));
+            foreach (var type in components)
+            {
+                label.AddComponent(type);
+            }
+            return label.GetComponent<TextMeshProUGUI>();
+        }
+
+        static GameObject Button(string name, Transform parent, params Type[] components)
+        {
+            var button = UI(name, parent, typeof(Image), typeof(Button));
+            foreach (var type in components)
+            {
+                button.AddComponent(type);
+            }
+            return button;
+        }
+
+        static Transform StateWindow(string name, Transform parent, GameState state)
+        {
+            var window = UI(name, parent, typeof(CanvasGroup), typeof(Window), typeof(GameStateWindow));
+            window.GetComponent<GameStateWindow>().openOnState = state;
+            return window.transform;
+        }
+
+        void BuildUI()
+        {
+            var canvas = UI("Canvas", null, typeof(Canvas)).transform;
+            UI("EventSystem", null, typeof(UnityEngine.EventSystems.EventSystem));
+
+            var menu = StateWindow("Menu", canvas, GameState.PreGameplay);
+            Button("Start", menu, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.Gameplay;
+            var tapToStart = Label("TapToStart", menu, typeof(StartGameLabel));
+            tapToStart.text = "TAP TO START";
+            var restartLabel = Label("RestartLabel", menu);
+            restartLabel.text = "RESTART";
+            tapToStart.GetComponent<StartGameLabel>().restart = restartLabel;
+            Label("BestScore", menu, typeof(BestScoreLabelBehaviour));
+            var level = UI("Level", menu).AddComponent<LevelLabelBehaviour>();
+            level.CurrentLabel = Label("CurrentLevel", level.transform);
+            level.NextLabel = Label("NextLevel", level.transform);
+            level.ProgressBar = UI("LevelProgress", level.transform, typeof(Image)).GetComponent<Image>();
+            Button("Leaderboards", menu, typeof(Zalvevex.GameCenter.ShowLeaderboardsButtonBehaviour));
+            Button("Achievements", menu, typeof(Zalvevex.GameCenter.ShowAchievementsButtonBehaviour));
+
+            var gameplay = StateWindow("Gameplay", canvas, GameState.Gameplay);
+            Label("Score", gameplay, typeof(ScoreLabelBehaviour));
+            var pauseButton = Button("Pause", gameplay, typeof(Zalvevex.UI.PauseButton));
+            UI("TapLeft", gameplay, typeof(Image), typeof(TapButton)).GetComponent<TapButton>().isLeftButton = true;
+            UI("TapRight", gameplay, typeof(Image), typeof(TapButton));
+
+            var gameOver = StateWindow("GameOver", canvas, GameState.GameOver);
+            Label("Score", gameOver, typeof(ScoreLabelBehaviour));
+            Label("BestScore", gameOver, typeof(BestScoreLabelBehaviour));
+            Button("Restart", gameOver, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.PreGameplay;
+
+            var stageCompleted = StateWindow("StageCompleted", canvas, GameState.StageCompleted);
+            Button("Continue", stageCompleted, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.PreGameplay;
+
+            var revive = UI("Revive", canvas, typeof(CanvasGroup), typeof(Window), typeof(ReviveStateWindow), typeof(ReviveModalView));
+            revive.GetComponent<ReviveStateWindow>().openOnState = ReviveState.ModalDisplayed;
+            revive.GetComponent<ReviveModalView>().countdown = UI("Countdown", revive.transform, typeof(Image)).GetComponent<Image>();
+            Button("ReviveAd", revive.transform, typeof(ReviveAdRequestButton));
+            Button("ReviveReject", revive.transform, typeof(ReviveRejectButton));
+            var resume = UI("ReviveResume", canvas, typeof(CanvasGroup), typeof(Window), typeof(ReviveStateWindow));
+            resume.GetComponent<ReviveStateWindow>().openOnState = ReviveState.WaitingForInput;
+            Button("ReviveContinue", resume.transform, typeof(ConsumeReviveButton));
+
+            UI("ModalRoot", canvas, typeof(ModalWindowRoot));
+        }
+
+        void BuildModalWindow()
+        {
+            var modal = _assets.Prefab("ModalWindow", typeof(RectTransform), typeof(CanvasGroup));
+            UI("Background", modal.transform);
+            UI("Panel", modal.transform);
+            var window = modal.AddComponent<ModalWindow>();
+            window.bgButton = UI("BgButton", modal.transform, typeof(Image), typeof(Button)).GetComponent<Button>();
+            window.closeButton = UI("Close", modal.transform, typeof(CanvasGroup), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound)).GetComponent<CanvasGroup>();
+            window.icon = UI("Icon", modal.transform, typeof(Image)).GetComponent<Image>();
+            window.headerText = Label("Header", modal.transform);
+            window.imageLayout = UI("ImageLayout", modal.transform, typeof(HorizontalLayoutGroup));
+            window.image = UI("Image", window.imageLayout.transform, typeof(Image));
+            window.rawImage = UI("RawImage", window.imageLayout.transform, typeof(RawImage));
+            window.textRight = UI("TextRight", window.imageLayout.transform);
+            window.textBottom = UI("Content", modal.transform);
+            window.buttonsPanel = UI("Buttons", modal.transform);
+            var button = _assets.Prefab("ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
+            UI("Image", button.transform, typeof(Image));
+            UI("Text", button.transform);
+            window.buttonPrefab = button;
+            _assets.modalConfig.modalWindowPrefab = modal;
+        }
+    }
+}

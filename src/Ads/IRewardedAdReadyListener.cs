@@ -1,0 +1,7 @@
+namespace Zalvevex.Ads
+{
+    public interface IRewardedAdReadyListener
+    {
+        void OnRewardedAdReady(bool isReady);
+    }
+}

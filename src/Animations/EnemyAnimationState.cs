@@ -1,0 +1,7 @@
+namespace Zalvevex.Animations
+{
+    public enum EnemyAnimationState
+    {
+        Idle
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+namespace Zalvevex.Common
+{
+    /// <summary>
+    /// Key/value store for everything the game remembers. Save() is the deferred flush the save
+    /// systems call; SaveImmiediate() writes at once, on pause and quit.
+    /// </summary>
+    public interface IStorageService
+    {
+        bool GetBool(string key, bool defaultValue);
+        int GetInt(string key);
+        int GetInt(string key, int defaultValue);
+        long GetLong(string key);
+        long GetLong(string key, long defaultValue);
+        float GetFloat(string key, float defaultValue);
+        string GetString(string key);
+        string GetString(string key, string defaultValue);
+        List<string> GetStringList(string key);
+        DateTime GetDate(string key);
+
+        void SetBool(string key, bool value);
+        void SetInt(string key, int value);
+        void SetLong(string key, long value);
+        void SetFloat(string key, float value);
+        void SetString(string key, string value);
+        void SetStringList(string key, List<string> value);
+        void SetDate(string key, DateTime value);
+        void SetObject(string key, object value);
+
+        bool HasKey(string key);
+        void DeleteKey(string key);
+        void Clear();
+        void Save();
+        void SaveImmiediate();
+        /// <summary>
+        /// Keeps the key out of the cloud copy, so each device keeps its own value.
+        /// </summary>
+        void SetDontSync(string key);
+    }
+}

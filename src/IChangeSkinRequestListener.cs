@@ -1,0 +1,3 @@
+public interface IChangeSkinRequestListener {
+    void OnChangeSkinRequest(RequestsEntity entity, Zalvevex.PlayerSkin skin);
+}

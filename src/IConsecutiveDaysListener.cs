@@ -1,0 +1,3 @@
+public interface IConsecutiveDaysListener {
+    void OnConsecutiveDays(MetaEntity entity, int value);
+}

@@ -1,0 +1,3 @@
+public interface IFallingListener {
+    void OnFalling(CoreEntity entity);
+}

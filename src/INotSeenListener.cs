@@ -1,0 +1,3 @@
+public interface INotSeenListener {
+    void OnNotSeen(MetaEntity entity);
+}

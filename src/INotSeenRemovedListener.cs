@@ -1,0 +1,3 @@
+public interface INotSeenRemovedListener {
+    void OnNotSeenRemoved(MetaEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface INumberOfGamesListener {
+    void OnNumberOfGames(MetaEntity entity, int value);
+}

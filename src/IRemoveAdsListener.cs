@@ -1,0 +1,3 @@
+public interface IRemoveAdsListener {
+    void OnRemoveAds(MetaEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface ITotalDistancePassedListener {
+    void OnTotalDistancePassed(MetaEntity entity, int value);
+}

@@ -1,0 +1,3 @@
+public interface ITotalEnemiesKilledListener {
+    void OnTotalEnemiesKilled(MetaEntity entity, int value);
+}

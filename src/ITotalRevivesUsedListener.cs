@@ -1,0 +1,3 @@
+public interface ITotalRevivesUsedListener {
+    void OnTotalRevivesUsed(MetaEntity entity, int value);
+}

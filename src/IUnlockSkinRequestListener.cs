@@ -1,0 +1,3 @@
+public interface IUnlockSkinRequestListener {
+    void OnUnlockSkinRequest(RequestsEntity entity, MetaEntity skinEntity);
+}

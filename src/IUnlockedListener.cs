@@ -1,0 +1,3 @@
+public interface IUnlockedListener {
+    void OnUnlocked(MetaEntity entity);
+}

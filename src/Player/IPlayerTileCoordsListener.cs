@@ -1,0 +1,7 @@
+namespace Zalvevex.Player
+{
+    public interface IPlayerTileCoordsListener
+    {
+        void OnPlayerTileCoordsChanged(int x, int y);
+    }
+}
