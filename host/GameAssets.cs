@@ -67,6 +67,16 @@ namespace Zalvevex.Host
             return go;
         }
 
+        /// <summary>A prefab with its blank mesh, coloured by the level's materials.</summary>
+        GameObject Colored(GameObject prefab)
+        {
+            var mesh = new GameObject("Mesh");
+            mesh.transform.SetParent(prefab.transform, false);
+            mesh.AddComponent<MeshRenderer>();
+            mesh.AddComponent<ColoredElementBehaviour>();
+            return prefab;
+        }
+
         GameObject TriggerPrefab(string name, System.Type trigger, params System.Type[] components)
         {
             var go = Prefab(name, components);
@@ -87,6 +97,7 @@ namespace Zalvevex.Host
         {
             Add(Asset<GameInstaller>("GameInstaller"));
             Add(Asset<StorageScriptableInstaller>("StorageInstaller"));
+            Add(Asset<ReferenceDeserializerInstaller>("ReferenceDeserializerInstaller")).referenceDeserializer = Asset<Zalvevex.Common.CSV.ReferenceDeserializer>("ReferenceDeserializer");
             var fall = Asset<DamageType>("Fall");
             var enemyDamage = Asset<DamageType>("Enemy");
             var obstacle = Asset<DamageType>("Obstacle");
@@ -145,22 +156,22 @@ namespace Zalvevex.Host
             var ground = Asset<BasicTile>("Ground");
             ground.weight = 1;
             ground.canBeSpawnedOnSafeZone = true;
-            ground.prefabs = new[] { Prefab("GroundTile", typeof(ActorBehaviour), typeof(ColoredTileBehaviour)) };
+            ground.prefabs = new[] { Colored(Prefab("GroundTile", typeof(ActorBehaviour), typeof(ColoredTileBehaviour))) };
             var water = Asset<DeadlyTile>("Water");
             water.weight = 0.3f;
             water.walkable = false;
             water.damageType = drown;
             water.weightConfig = Weight(0.3f);
-            water.prefabs = new[] { TriggerPrefab("WaterTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour)) };
+            water.prefabs = new[] { Colored(TriggerPrefab("WaterTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour))) };
             var spikes = Asset<TrapTile>("Spikes");
             spikes.weight = 0.2f;
             spikes.damageType = obstacle;
             spikes.weightConfig = Weight(0.2f);
-            spikes.prefabs = new[] { TriggerPrefab("SpikeTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(EmptyTrapBehaviour)) };
+            spikes.prefabs = new[] { Colored(TriggerPrefab("SpikeTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(EmptyTrapBehaviour))) };
 
             var enemy = Asset<BasicEnemy>("Skeleton");
             enemy.spawnChanceConfig = Weight(0.3f);
-            enemy.prefab = TriggerPrefab("Enemy", typeof(EnemyTriggerBehaviour), typeof(ActorBehaviour));
+            enemy.prefab = Colored(TriggerPrefab("Enemy", typeof(EnemyTriggerBehaviour), typeof(ActorBehaviour)));
 
             var extraLife = Asset<ExtraLifePickup>("ExtraLife");
             var invincibility = Asset<InvincibilityPickup>("Invincibility");
@@ -322,6 +333,7 @@ namespace Zalvevex.Host
             Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[0];
             Add(Asset<SpawnConditionInstaller>("SpawnConditionInstaller")).conditions = new List<SpawnCondition>();
             Add(Asset<PrewarmAssetsInstaller>("PrewarmAssetsInstaller")).prewarmMapConfig = Asset<PrewarmMapConfig>("PrewarmMapConfig");
+            ((PrewarmAssetsInstaller)installers[installers.Count - 1]).prewarmMapConfig.prewarmConfigMap = new List<PrewarmMapEntry>();
             Add(Asset<CurrenciesInstaller>("CurrenciesInstaller")).currenciesConfigs = new List<Currency> { Asset<HighscoreCurrencyConfig>("Highscore") };
             Add(Asset<Zalvevex.RateUs.RateUsInstaller>("RateUsInstaller")).rateUsConfig = Asset<Zalvevex.RateUs.RateUsConfig>("RateUsConfig");
             Add(Asset<Zalvevex.Migration.MigrationInstaller>("MigrationInstaller"));

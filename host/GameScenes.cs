@@ -89,6 +89,7 @@ namespace Zalvevex.Host
 
             new GameObject("GameController").AddComponent<GameController>();
             new GameObject("Ads").AddComponent<AppodealProvider>();
+            new GameObject("CurvedWorld").AddComponent<VacuumShaders.CurvedWorld.CurvedWorld_Controller>();
 
             var player = new GameObject("Player") { tag = "Player" };
             player.AddComponent<ActorBehaviour>();
