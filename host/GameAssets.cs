@@ -205,7 +205,7 @@ namespace Zalvevex.Host
             biome.pickups = pickups;
             biome.Sounds = new BiomeSounds
             {
-                ambient = new AudioClip(), backgroundSounds = new BiomeBackgroundSound[0],
+                ambient = new AudioClip(), backgroundSounds = new[] { new BiomeBackgroundSound { weight = 1, clip = new AudioClip() } },
                 minSecondsToNextSound = 5, maxSecondsToNextSound = 10,
             };
 
@@ -327,10 +327,17 @@ namespace Zalvevex.Host
             Add(Asset<ModalInstaller>("ModalInstaller")).modalConfig = modalConfig;
 
             var triggers = Add(Asset<TriggerInstaller>("TriggerInstaller"));
-            triggers.triggers = new Trigger[] { knightUnlock };
+            // Tutorial: a trigger on entering a round, and the conditions of a first step.
+            var tutorialStart = Asset<Zalvevex.Tutorial.GameStateTrigger>("TutorialStart");
+            tutorialStart.TriggerOnEnter = GameState.Gameplay;
+            var inRound = Asset<Zalvevex.Tutorial.GameStateCondition>("InRound");
+            inRound.GameStateRequired = GameState.Gameplay;
+            var firstStepDone = Asset<Zalvevex.Tutorial.PreviousStepCondition>("FirstStepDone");
+            firstStepDone.RequiredMilestoneId = 0;
+            triggers.triggers = new Trigger[] { knightUnlock, tutorialStart };
             triggers.callbacks = new Callback[0];
             triggers.sequences = new CallbackSequence[0];
-            Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[0];
+            Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[] { inRound, firstStepDone };
             Add(Asset<SpawnConditionInstaller>("SpawnConditionInstaller")).conditions = new List<SpawnCondition>();
             Add(Asset<PrewarmAssetsInstaller>("PrewarmAssetsInstaller")).prewarmMapConfig = Asset<PrewarmMapConfig>("PrewarmMapConfig");
             ((PrewarmAssetsInstaller)installers[installers.Count - 1]).prewarmMapConfig.prewarmConfigMap = new List<PrewarmMapEntry>();

@@ -90,6 +90,7 @@ namespace Zalvevex.Host
             new GameObject("GameController").AddComponent<GameController>();
             new GameObject("Ads").AddComponent<AppodealProvider>();
             new GameObject("CurvedWorld").AddComponent<VacuumShaders.CurvedWorld.CurvedWorld_Controller>();
+            new GameObject("ConsoleCommands").AddComponent<ConsoleCommands>();
 
             var player = new GameObject("Player") { tag = "Player" };
             player.AddComponent<ActorBehaviour>();
@@ -119,6 +120,25 @@ namespace Zalvevex.Host
                 go.AddComponent(type);
             }
             return go;
+        }
+
+        /// <summary>A CustomToogle switch on a Button, with its tick and its two backgrounds.</summary>
+        static void Switch<T>(string name, Transform parent) where T : CustomToogle
+        {
+            var button = Button(name, parent);
+            var toggle = button.AddComponent<T>();
+            var fields = new Dictionary<string, object>
+            {
+                { "_tick", UI("Tick", button.transform).transform },
+                { "_onBackground", UI("On", button.transform, typeof(Image)).GetComponent<Image>() },
+                { "_offBackground", UI("Off", button.transform, typeof(Image)).GetComponent<Image>() },
+                { "_onpos", 20f }, { "_offpos", -20f },
+            };
+            foreach (var field in fields)
+            {
+                typeof(CustomToogle).GetField(field.Key, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(toggle, field.Value);
+            }
+            button.GetComponent<Button>().onClick.AddListener(toggle.ChangeState);
         }
 
         static TextMeshProUGUI Label(string name, Transform parent, params Type[] components)
@@ -161,12 +181,22 @@ namespace Zalvevex.Host
             restartLabel.text = "RESTART";
             tapToStart.GetComponent<StartGameLabel>().restart = restartLabel;
             Label("BestScore", menu, typeof(BestScoreLabelBehaviour));
+            Label("Version", menu, typeof(Zalvevex.GUI.VersionLabel));
             var level = UI("Level", menu).AddComponent<LevelLabelBehaviour>();
             level.CurrentLabel = Label("CurrentLevel", level.transform);
             level.NextLabel = Label("NextLevel", level.transform);
             level.ProgressBar = UI("LevelProgress", level.transform, typeof(Image)).GetComponent<Image>();
             Button("Leaderboards", menu, typeof(Zalvevex.GameCenter.ShowLeaderboardsButtonBehaviour));
             Button("Achievements", menu, typeof(Zalvevex.GameCenter.ShowAchievementsButtonBehaviour));
+            // Options: the music and sfx switches (a click calls ChangeState, as a scene's Button
+            // would), the labelled music and notification toggles, and the back key's exit question.
+            Switch<MusicToggle>("Music", menu);
+            Switch<SFXToggle>("Sfx", menu);
+            var musicSwitch = UI("MusicSwitch", menu, typeof(Toggle)).AddComponent<Zalvevex.GUI.MusicToggle>();
+            musicSwitch.label = Label("MusicState", musicSwitch.transform);
+            var notifications = UI("Notifications", menu, typeof(Toggle)).AddComponent<Zalvevex.Notifications.NotificationToggle>();
+            notifications.label = Label("NotificationsState", notifications.transform);
+            UI("Back", menu, typeof(Zalvevex.UI.MainMenuHardwareButton));
 
             var gameplay = StateWindow("Gameplay", canvas, GameState.Gameplay);
             Label("Score", gameplay, typeof(ScoreLabelBehaviour));
@@ -211,6 +241,8 @@ namespace Zalvevex.Host
             window.textBottom = UI("Content", modal.transform);
             window.buttonsPanel = UI("Buttons", modal.transform);
             var button = _assets.Prefab("ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
+            // The open modal's back key goes before the menu's exit question.
+            button.GetComponent<HardwareButton>().Priority = window.closeButton.GetComponent<HardwareButton>().Priority = 10;
             UI("Image", button.transform, typeof(Image));
             UI("Text", button.transform);
             window.buttonPrefab = button;

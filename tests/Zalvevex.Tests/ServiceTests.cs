@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+namespace Zalvevex.Tests
+{
+    public class ServiceTests
+    {
+        [Fact]
+        public void TheMenuLabelsComeFromTheTranslationTable()
+        {
+            var game = Play.Boot();
+
+            Assert.Contains("Version=Version " + Application.version, game.Screen());
+        }
+
+        [Fact]
+        public void ThePirateCheckNeverVouchesForTheBuild()
+        {
+            Play.Boot();
+
+            var checker = Object.FindObjectOfType<PirateCheckerService>();
+            Assert.True(checker.IsCheckReady);
+            Assert.False(checker.IsOfficialApp());
+        }
+    }
+}
