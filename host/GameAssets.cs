@@ -29,6 +29,7 @@ namespace Zalvevex.Host
         public SkinListConfig skinConfig;
         public InAppConfig inAppConfig;
         public RemoveAdsShopItem removeAds;
+        public InAppTrigger removeAdsBought;
         public BoardConfig boardConfig;
         public ModalConfig modalConfig;
 
@@ -87,6 +88,13 @@ namespace Zalvevex.Host
             return go;
         }
 
+        static Transform Child(GameObject parent, string name)
+        {
+            var child = new GameObject(name).transform;
+            child.SetParent(parent.transform, false);
+            return child;
+        }
+
         T Add<T>(T installer) where T : ScriptableObjectInstaller
         {
             installers.Add(installer);
@@ -117,6 +125,8 @@ namespace Zalvevex.Host
             levelsConfig.anySpawnChance = Weight(0.2f);
             levelsConfig.deadlySpawnChance = Weight(0.1f);
             levelsConfig.baseDstToCurve = Flat;
+            // A short first level: its ending line starts 10 hops out.
+            levelsConfig.baseDistance = 10;
             levelsConfig.colorSchemas = schemas;
             levelsConfig.rampTextureRemapMaterial = new Material(Shader.Find("Hidden/Remap"));
             levelsConfig.rampBaseTexture = new Texture2D(4, 1);
@@ -129,7 +139,7 @@ namespace Zalvevex.Host
             {
                 speed = 5, movementEase = Ease.Linear, rotationSpeed = 10, speedMultiplierFlatness = 2,
                 estimatedSpeedMultiplierXValue = 60, estimatedSpeedMultiplierYValue = 1.5f,
-                minSpeedThreshold = 4, maxSpeedThreshold = 9, fallDuration = 0.5f, fallDistance = 5,
+                minSpeedThreshold = 4, maxSpeedThreshold = 9, fallDuration = 0.5f, fallDistance = -5,
                 fallEase = Ease.InQuad, scaleEase = Ease.OutQuad,
             };
 
@@ -163,11 +173,46 @@ namespace Zalvevex.Host
             water.damageType = drown;
             water.weightConfig = Weight(0.3f);
             water.prefabs = new[] { Colored(TriggerPrefab("WaterTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour))) };
-            var spikes = Asset<TrapTile>("Spikes");
+            var spikes = Asset<CycleTrapTile>("Spikes");
             spikes.weight = 0.2f;
             spikes.damageType = obstacle;
             spikes.weightConfig = Weight(0.2f);
-            spikes.prefabs = new[] { Colored(TriggerPrefab("SpikeTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(EmptyTrapBehaviour))) };
+            spikes.offCycles = 2;
+            var spikeTile = Colored(TriggerPrefab("SpikeTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour)));
+            spikeTile.AddComponent<SpikeTrapBehaviour>().spikes = Child(spikeTile, "Spikes");
+            spikes.prefabs = new[] { spikeTile };
+
+            // Traps that the level-1 board never draws (minLevel): the boulder trap comes from
+            // level 2; the switch and the fire gate it works (same trapId) only in tilesets.
+            var boulder = Asset<Projectile>("Boulder");
+            boulder.velocityFactor = 1;
+            boulder.isGrounded = true;
+            boulder.ignoredDamageTypes = new DamageType[0];
+            var boulderBall = TriggerPrefab("BoulderBall", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(RotateBehaviour));
+            boulderBall.AddComponent<BoulderBehaviour>().graphics = Child(boulderBall, "Graphics");
+            boulder.prefabs = new[] { boulderBall };
+            var boulderTrap = Asset<ProjectileTrapTile>("BoulderTrap");
+            boulderTrap.damageType = obstacle;
+            boulderTrap.weightConfig = Weight(0.1f, 2);
+            boulderTrap.projectiles = new[] { boulder };
+            boulderTrap.prefabs = new[] { Colored(TriggerPrefab("BoulderTrapTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(EmptyTrapBehaviour))) };
+            var floorSwitch = Asset<SwitchTile>("Switch");
+            floorSwitch.weightConfig = Weight(0, int.MaxValue);
+            var switchTile = Prefab("SwitchTile", typeof(ActorBehaviour));
+            var plate = Child(switchTile, "Plate");
+            plate.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            plate.gameObject.AddComponent<SwitchTriggerBehaviour>().triggerTransform = plate;
+            floorSwitch.prefabs = new[] { Colored(switchTile) };
+            var fireGate = Asset<TrapTile>("FireGate");
+            fireGate.damageType = obstacle;
+            fireGate.startsDeadly = true;
+            fireGate.trapId = 0;
+            fireGate.weightConfig = Weight(0, int.MaxValue);
+            var gateTile = TriggerPrefab("FireGateTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour));
+            var totem = gateTile.AddComponent<RemoteFireTotemBehaviour>();
+            totem.colliderCache = gateTile.transform.Find("Trigger").gameObject;
+            totem.particleSystems = new ParticleSystem[0];
+            fireGate.prefabs = new[] { Colored(gateTile) };
 
             var enemy = Asset<BasicEnemy>("Skeleton");
             enemy.spawnChanceConfig = Weight(0.3f);
@@ -175,6 +220,8 @@ namespace Zalvevex.Host
 
             var extraLife = Asset<ExtraLifePickup>("ExtraLife");
             var invincibility = Asset<InvincibilityPickup>("Invincibility");
+            // For invincibility the duration is the number of kills it lasts.
+            invincibility.Duration = 3;
             var immortality = Asset<ImmortalityPickup>("Immortality");
             immortality.Duration = 5;
             var speed = Asset<VelocityModifierPickup>("Speed");
@@ -199,7 +246,7 @@ namespace Zalvevex.Host
 
             var biome = Asset<Biome>("Forest");
             biome.biomeName = "Forest";
-            biome.tiles = new List<Tile> { ground, water, spikes };
+            biome.tiles = new List<Tile> { ground, water, spikes, boulderTrap, floorSwitch, fireGate };
             biome.enemies = new List<Enemy> { enemy };
             biome.tilesets = new List<Tileset> { bonfire };
             biome.pickups = pickups;
@@ -225,7 +272,7 @@ namespace Zalvevex.Host
             enemies.enemies = new List<Enemy> { enemy };
             enemies.appearSpeed = 1;
             var combat = Add(Asset<CombatInstaller>("CombatInstaller"));
-            combat.defaultDamageType = fall;
+            combat.defaultDamageType = enemyDamage;
             combat.damageTypeConfig = damageTypes;
             combat.enemiesConfig = enemies;
 
@@ -296,6 +343,8 @@ namespace Zalvevex.Host
             removeAds = Asset<RemoveAdsShopItem>("RemoveAds");
             removeAds.price = new Price { currency = removeAdsCurrency };
             removeAds.item = Asset<RemoveAdsItem>("RemoveAdsItem");
+            removeAdsBought = Asset<InAppTrigger>("RemoveAdsBought");
+            removeAdsBought.currencies = new List<Currency> { removeAdsCurrency };
             var offerCurrency = Asset<InAppCurrency>("StarterPackInApp");
             offerCurrency.definition = new InAppDefinition { name = "Starter pack", productId = "starter_pack", suggestedPrice = 2 };
             var offerSkin = Asset<SkinItem>("KnightItem");
@@ -334,7 +383,7 @@ namespace Zalvevex.Host
             inRound.GameStateRequired = GameState.Gameplay;
             var firstStepDone = Asset<Zalvevex.Tutorial.PreviousStepCondition>("FirstStepDone");
             firstStepDone.RequiredMilestoneId = 0;
-            triggers.triggers = new Trigger[] { knightUnlock, tutorialStart };
+            triggers.triggers = new Trigger[] { knightUnlock, tutorialStart, removeAdsBought };
             triggers.callbacks = new Callback[0];
             triggers.sequences = new CallbackSequence[0];
             Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[] { inRound, firstStepDone };
@@ -346,7 +395,11 @@ namespace Zalvevex.Host
             Add(Asset<Zalvevex.Migration.MigrationInstaller>("MigrationInstaller"));
             Add(Asset<GameVersionInstaller>("GameVersionInstaller"));
             Add(Asset<Zalvevex.UI.WindowsHistoryInstaller>("WindowsHistoryInstaller"));
-            Add(Asset<Zalvevex.Notifications.NotificationInstaller>("NotificationInstaller")).config = Asset<Zalvevex.Notifications.NotificationConfig>("NotificationConfig");
+            var notificationConfig = Asset<Zalvevex.Notifications.NotificationConfig>("NotificationConfig");
+            notificationConfig.safeHoursStartTime = 22;
+            notificationConfig.safeHoursEndTime = 8;
+            notificationConfig.notificationConfig.Add(new Zalvevex.Notifications.Notification { name = "ComeBack", title = "Zalvevex", message = "loading_tip18", id = 1 });
+            Add(Asset<Zalvevex.Notifications.NotificationInstaller>("NotificationInstaller")).config = notificationConfig;
         }
     }
 }

@@ -62,11 +62,15 @@ namespace Zalvevex.Host
             return button != null;
         }
 
-        /// <summary>Clicks the active, interactable button or toggle of that name.</summary>
+        /// <summary>
+        /// Clicks the active, interactable button or toggle of that name, or else a button whose own
+        /// label reads so (the modal's pooled buttons, e.g. RESUME).
+        /// </summary>
         public bool Click(string name)
         {
-            var target = Object.FindObjectsOfType<Selectable>()
-                .LastOrDefault(s => s.name == name && s.interactable && Reachable(s.gameObject));
+            var live = Object.FindObjectsOfType<Selectable>().Where(s => s.interactable && Reachable(s.gameObject)).ToList();
+            var target = live.LastOrDefault(s => s.name == name)
+                ?? live.LastOrDefault(s => s.GetComponentInChildren<TMP_Text>()?.text == name);
             if (target == null) return false;
             ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
             Frame();

@@ -94,7 +94,8 @@ namespace Zalvevex.Host
 
             var player = new GameObject("Player") { tag = "Player" };
             player.AddComponent<ActorBehaviour>();
-            player.AddComponent<BoxCollider>();
+            // Half a tile wide, so a turning cube does not reach into the next tiles.
+            player.AddComponent<BoxCollider>().size = new Vector3(0.5f, 1, 0.5f);
             var skinParent = new GameObject("Skin").transform;
             skinParent.SetParent(player.transform, false);
             player.AddComponent<SkinBehaviour>().skinParent = skinParent;
@@ -188,6 +189,22 @@ namespace Zalvevex.Host
             level.ProgressBar = UI("LevelProgress", level.transform, typeof(Image)).GetComponent<Image>();
             Button("Leaderboards", menu, typeof(Zalvevex.GameCenter.ShowLeaderboardsButtonBehaviour));
             Button("Achievements", menu, typeof(Zalvevex.GameCenter.ShowAchievementsButtonBehaviour));
+            // Shop: the remove-ads button (gone once bought), the restore button (it hides itself)
+            // and the starter offer's reminder with its countdown and popup.
+            var noAds = Button("RemoveAds", menu, typeof(NonConsumableButton)).GetComponent<NonConsumableButton>();
+            noAds.inApp = _assets.removeAds;
+            noAds.trigger = _assets.removeAdsBought;
+            Button("RestorePurchases", menu, typeof(RestorePurchasesBehaviour));
+            Button("WatchAd", menu, typeof(AddAdCurrencyButtonView));
+            var offerPopup = UI("StarterOfferPopup", canvas, typeof(CanvasGroup), typeof(Window));
+            Button("CloseOffer", offerPopup.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = offerPopup.GetComponent<Window>();
+            var offer = Button("StarterOffer", menu, typeof(CanvasGroup), typeof(Zalvevex.InitialOffer.InitialOfferReminderBehaviour)).GetComponent<Zalvevex.InitialOffer.InitialOfferReminderBehaviour>();
+            offer.button = offer.GetComponent<Button>();
+            offer.button.onClick.AddListener(offer.OnClick);
+            offer.popup = offerPopup.GetComponent<Window>();
+            offer.progress = UI("OfferProgress", offer.transform, typeof(Image)).GetComponent<Image>();
+            offer.counter = Label("OfferTime", offer.transform, typeof(Counter)).GetComponent<Counter>();
+            BuildSkins(canvas, menu);
             // Options: the music and sfx switches (a click calls ChangeState, as a scene's Button
             // would), the labelled music and notification toggles, and the back key's exit question.
             Switch<MusicToggle>("Music", menu);
@@ -200,6 +217,7 @@ namespace Zalvevex.Host
 
             var gameplay = StateWindow("Gameplay", canvas, GameState.Gameplay);
             Label("Score", gameplay, typeof(ScoreLabelBehaviour));
+            Label("KillScore", gameplay, typeof(KillScoreGainedAnimationBehaviour), typeof(KillScoreGainedBehaviour));
             var pauseButton = Button("Pause", gameplay, typeof(Zalvevex.UI.PauseButton));
             UI("TapLeft", gameplay, typeof(Image), typeof(TapButton)).GetComponent<TapButton>().isLeftButton = true;
             UI("TapRight", gameplay, typeof(Image), typeof(TapButton));
@@ -221,7 +239,59 @@ namespace Zalvevex.Host
             resume.GetComponent<ReviveStateWindow>().openOnState = ReviveState.WaitingForInput;
             Button("ReviveContinue", resume.transform, typeof(ConsumeReviveButton));
 
+            // The pause window, opened when the app loses focus or comes back during a round;
+            // closing it runs the 3-2-1 countdown before the round goes on.
+            var countdown = UI("UnpauseCountdown", canvas, typeof(CanvasGroup), typeof(Zalvevex.Round.UnpauseCountdownView)).GetComponent<Zalvevex.Round.UnpauseCountdownView>();
+            countdown.label = Label("Count", countdown.transform);
+            countdown.pauseButton = pauseButton;
+            var pause = UI("PauseWindow", canvas, typeof(CanvasGroup), typeof(Window), typeof(Zalvevex.Round.PauseWindow));
+            pause.GetComponent<CanvasGroup>().alpha = 0f;
+            pause.GetComponent<Zalvevex.Round.PauseWindow>().pauseButton = pauseButton;
+            pause.GetComponent<Zalvevex.Round.PauseWindow>().countdownView = countdown;
+            Button("Resume", pause.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = pause.GetComponent<Window>();
+            canvas.gameObject.AddComponent<Zalvevex.Round.PauseOnLostFocusBehaviour>().pauseWindow = pause.GetComponent<Window>();
+
             UI("ModalRoot", canvas, typeof(ModalWindowRoot));
+        }
+
+        /// <summary>
+        /// The skin carousel: one element a skin (name and a NEW badge while not seen), arrows, and
+        /// the selected skin's name, equipped mark, Equip and Seen buttons; opened from the menu.
+        /// </summary>
+        static void BuildSkins(Transform canvas, Transform menu)
+        {
+            var window = UI("Skins", canvas, typeof(CanvasGroup), typeof(Window)).transform;
+            var swiper = UI("Swiper", window, typeof(HorizontalSwiper)).GetComponent<HorizontalSwiper>();
+            swiper.positionDifference = new Vector3(3, 0, 1);
+            var element = UI("SkinElement", swiper.transform, typeof(Zalvevex.UI.Carousel.SkinCarouselElement));
+            Label("Name", element.transform, typeof(SkinNameBehaviour));
+            Label("New", element.transform, typeof(IsNotSeenBehaviour)).text = "NEW";
+            window.gameObject.AddComponent<SkinCarouselWindow>().swiper = swiper;
+
+            var details = UI("Selected", window).AddComponent<SkinCarouselBehaviour>();
+            details.swiper = swiper;
+            details.window = window.GetComponent<Window>();
+            Label("SkinName", details.transform, typeof(SkinNameBehaviour));
+            var equipped = Label("Equipped", details.transform, typeof(IsEquippedBehaviour));
+            equipped.text = "EQUIPPED";
+            equipped.GetComponent<IsEquippedBehaviour>().enable = true;
+            Button("Equip", details.transform, typeof(EquipSkinButtonBehaviour));
+            Button("Seen", details.transform, typeof(SetAsSeenButtonBehaviour));
+            var next = Button("Next", window, typeof(Zalvevex.UI.Carousel.CarouselArrowBehaviour)).GetComponent<Zalvevex.UI.Carousel.CarouselArrowBehaviour>();
+            next.swiper = swiper;
+            next.direction = Zalvevex.UI.Carousel.CarouselArrowBehaviour.Direction.LEFT;
+            var previous = Button("Previous", window, typeof(Zalvevex.UI.Carousel.CarouselArrowBehaviour)).GetComponent<Zalvevex.UI.Carousel.CarouselArrowBehaviour>();
+            previous.swiper = swiper;
+            previous.direction = Zalvevex.UI.Carousel.CarouselArrowBehaviour.Direction.RIGHT;
+            Button("Back", window, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = window.GetComponent<Window>();
+
+            // The window wakes on its first opening, once the game has made the skin entities.
+            window.gameObject.SetActive(false);
+            var open = Button("Skins", menu);
+            open.GetComponent<Button>().onClick.AddListener(() => window.gameObject.SetActive(true));
+            open.AddComponent<OpenWindowButton>();
+            open.GetComponent<OpenWindowButton>()._window = window.GetComponent<Window>();
+            Label("NewSkin", open.transform, typeof(IsAnyNotSeenBehaviour)).text = "NEW";
         }
 
         void BuildModalWindow()
@@ -237,14 +307,14 @@ namespace Zalvevex.Host
             window.imageLayout = UI("ImageLayout", modal.transform, typeof(HorizontalLayoutGroup));
             window.image = UI("Image", window.imageLayout.transform, typeof(Image));
             window.rawImage = UI("RawImage", window.imageLayout.transform, typeof(RawImage));
-            window.textRight = UI("TextRight", window.imageLayout.transform);
-            window.textBottom = UI("Content", modal.transform);
+            window.textRight = Label("TextRight", window.imageLayout.transform).gameObject;
+            window.textBottom = Label("Content", modal.transform).gameObject;
             window.buttonsPanel = UI("Buttons", modal.transform);
             var button = _assets.Prefab("ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
             // The open modal's back key goes before the menu's exit question.
             button.GetComponent<HardwareButton>().Priority = window.closeButton.GetComponent<HardwareButton>().Priority = 10;
             UI("Image", button.transform, typeof(Image));
-            UI("Text", button.transform);
+            Label("Text", button.transform);
             window.buttonPrefab = button;
             _assets.modalConfig.modalWindowPrefab = modal;
         }

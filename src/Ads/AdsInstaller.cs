@@ -15,6 +15,8 @@ namespace Zalvevex.Ads
             // disabled.
             Container.Bind<AdProvider>().To<AppodealProvider>().FromComponentInHierarchy(true).AsSingle();
             Container.Bind<IAdService>().To<AdService>().AsSingle();
+            // AdCurrencyService asks for the concrete service.
+            Container.Bind<AdService>().AsSingle();
             Container.Bind<IAdFlowController>().To<AdFlowController>().AsSingle();
             // Exposes the same config asset to every injected consumer.
             Container.BindInstance(adConfig);

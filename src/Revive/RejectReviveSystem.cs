@@ -31,9 +31,11 @@ namespace Zalvevex.Revive
         protected override void Execute(List<MetaEntity> entities)
         {
             // Passing through GameOver lets GameOver reactions, such as round analytics, run
-            // before the next round is prepared.
+            // before the next round is prepared: PreGameplay follows once the timer is gone.
             this._gameStateService.SetState(GameState.GameOver);
-            this._gameStateService.SetState(GameState.PreGameplay);
+            var delayedChange = this._contexts.core.CreateEntity();
+            delayedChange.AddDelayedGameStateChange(GameState.PreGameplay);
+            delayedChange.AddTimer(0f);
             this.NotifyRoundResultListeners(false);
             // Cleared after the listeners so they still see the preserved score flag.
             this._contexts.meta.flagPreserveScore = false;

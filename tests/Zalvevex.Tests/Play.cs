@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
+using Zalvevex.Common;
+using Zalvevex.Common.GUI;
 using Zalvevex.Host;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -16,21 +19,33 @@ namespace Zalvevex.Tests
             Path.Combine(Path.GetTempPath(), "zalvevex-tests", Guid.NewGuid().ToString("N"));
 
         /// <summary>
-        /// Boots a game as a fresh start of the program on its own device and account: the shared
-        /// contexts start empty and the account's cloud save is blank, unless the same data folder
-        /// is booted again.
+        /// Starts the program afresh, as a new process would, on its own device and account: the
+        /// game's statics start over, and a new install (a data folder not used yet) starts on a
+        /// new account, with a blank cloud save and Play Games records, unless told otherwise.
         /// </summary>
-        public static GameHost Boot(string data = null)
+        public static GameHost Launch(string data = null, bool newAccount = true)
         {
+            data = data ?? NewDataFolder();
             Contexts.sharedInstance = null;
-            if (data == null) WipeCloudSave();
-            var game = new GameHost(data ?? NewDataFolder());
+            typeof(BootStrapper).GetField(nameof(BootStrapper.BootDone), BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, (Action)(() => { }));
+            ModalWindow.Closed = new BetterEvent(10);
+            typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+            if (newAccount && !Directory.Exists(data)) NewAccount();
+            return new GameHost(data);
+        }
+
+        public static GameHost Boot(string data = null, bool newAccount = true)
+        {
+            var game = Launch(data, newAccount);
             game.Wait(2f);
             return game;
         }
 
-        static void WipeCloudSave()
+        static void NewAccount()
         {
+            PlayGamesPlatform.Instance.scores.Clear();
+            PlayGamesPlatform.Instance.achievements.Clear();
             var saves = PlayGamesPlatform.Instance.SavedGame;
             saves.OpenWithAutomaticConflictResolution("tbs.cloudsave", DataSource.ReadCacheOrNetwork,
                 ConflictResolutionStrategy.UseLongestPlaytime,

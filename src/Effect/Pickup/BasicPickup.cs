@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Zalvevex.Effect.Pickup
 {
     /// <summary>
-    /// Spawns a pickup at a board position. Tile coordinates are x and y truncated, so 2.7 and 3.2
+    /// Spawns a pickup at a board position. Tile coordinates are x and z truncated, so 2.7 and 3.2
     /// map to tile 2, 3.
     /// </summary>
     [CreateAssetMenu(menuName = "Pickup/Basic")]
@@ -21,7 +21,7 @@ namespace Zalvevex.Effect.Pickup
             
             e.AddPosition(position);
             e.AddScale(Vector3.one);
-            e.AddTileCoords((int)position.x, (int)position.y);
+            e.AddTileCoords((int)position.x, (int)position.z);
             e.AddPrefab(prefab);
             e.AddPickupConfig(this);
             

@@ -22,9 +22,10 @@ namespace UnityEngine
 
         /// <summary>
         /// Not in Unity; for the host's setup: the folder behind persistentDataPath and the PlayerPrefs file
-        /// (default: "UserData" in the working directory). Call it before the first frame.
+        /// (default: "UserData" in the working directory). Call it before the first frame; it starts a new
+        /// launch: a Quit of an earlier one no longer stops frames, and time runs at normal speed.
         /// </summary>
-        public static void SetDataFolder(string path) { s_DataPath = Path.GetFullPath(path); PlayerPrefs.Reload(); }
+        public static void SetDataFolder(string path) { s_DataPath = Path.GetFullPath(path); PlayerPrefs.Reload(); PlayerLoop.s_Quit = PlayerLoop.s_QuitRequested = false; Time.timeScale = 1f; }
 
         public static string persistentDataPath { get { Directory.CreateDirectory(s_DataPath); return s_DataPath; } }
         public static bool genuineCheckAvailable => true;

@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using AppodealAds.Unity.Api;
+using UnityEngine;
+using Xunit;
+using Zalvevex.Common;
+using Zalvevex.Host;
+using Zenject;
+
+namespace Zalvevex.Tests
+{
+    /// <summary>Ads, the ad-watched currency, purchases and the starter offer.</summary>
+    public class AdsTests
+    {
+        static Contexts C => Play.Contexts;
+
+        static int Shown(int type, string placement) => Appodeal.shows.Count(s => s.Key == type && s.Value == placement);
+
+        /// <summary>A round from the menu, ended with the pause modal's QUIT, back to the menu.</summary>
+        static void QuitRound(GameHost game)
+        {
+            Play.Round(game);
+            game.Click("Pause");
+            game.Click("QUIT");
+            game.Wait(1f);
+            game.Click("Restart");
+            game.Wait(1f);
+        }
+
+        class Store
+        {
+            [Inject] public IInAppProvider provider;
+        }
+
+        [Fact]
+        public void InterstitialsFollowTheAdConfig()
+        {
+            var startup = Shown(Appodeal.INTERSTITIAL, "Startup");
+            var game = Play.Boot();
+            var data = Application.persistentDataPath;
+            Assert.True(Appodeal.bannerVisible);
+            var interstitials = Shown(Appodeal.INTERSTITIAL, "Interstitial");
+
+            // No interstitial after the first run (showFirstGameOverInterstitial is off), then one
+            // once more than minGamesBetweenIntestitials (3) runs have ended since.
+            for (var round = 1; round <= 3; round++) QuitRound(game);
+            Assert.Equal(interstitials, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
+            QuitRound(game);
+            Assert.Equal(4, C.meta.roundsFinished.value);
+            Assert.Equal(interstitials + 1, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
+            Assert.Equal(startup, Shown(Appodeal.INTERSTITIAL, "Startup"));
+            game.Quit();
+
+            // The second session, with finished runs behind it, opens with the startup interstitial.
+            Play.Boot(data);
+            Assert.True(C.meta.sessionsCount.value >= 2);
+            Assert.Equal(startup + 1, Shown(Appodeal.INTERSTITIAL, "Startup"));
+        }
+
+        [Fact]
+        public void ARewardedAdHoldsBackTheNextInterstitial()
+        {
+            var game = Play.Boot();
+            for (var round = 1; round <= 3; round++) QuitRound(game);
+            var interstitials = Shown(Appodeal.INTERSTITIAL, "Interstitial");
+
+            // Watching an ad for the ad currency: a rewarded "Skin" ad. The count stays, as
+            // nothing in the game adds the RewardedAdWatched that AddAdWatchedCurrencySystem waits for.
+            var skin = Shown(Appodeal.REWARDED_VIDEO, "Skin");
+            Assert.True(game.Click("WatchAd"));
+            game.Wait(0.5f);
+            Assert.Equal(skin + 1, Shown(Appodeal.REWARDED_VIDEO, "Skin"));
+            Assert.Equal(0, C.meta.adsWatched.value);
+
+            QuitRound(game);
+            Assert.Equal(interstitials, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
+        }
+
+        [Fact]
+        public void BuyingRemoveAdsFailsWithTheStoresMessage()
+        {
+            var game = Play.Boot();
+
+            Assert.True(game.Click("RemoveAds"));
+
+            Assert.Contains("Content=The purchase could not be completed.", game.Screen());
+            Assert.False(C.meta.hasRemoveAds);
+            Assert.True(Appodeal.bannerVisible);
+            // The restore button hides itself when injected; nothing in the game asks the store to restore.
+            Assert.False(game.Click("RestorePurchases"));
+        }
+
+        [Fact]
+        public void OwningRemoveAdsHidesTheBannerAndItsButton()
+        {
+            var game = Play.Boot();
+            Assert.True(Appodeal.bannerVisible);
+
+            // The store never answers paid; the test stands in for a paid answer.
+            var store = new Store();
+            UnityEngine.Object.FindObjectOfType<SceneContext>().Container.Inject(store);
+            ((TestInAppProvider)store.provider).ConfirmPurchase("noads");
+            game.Wait(0.5f);
+
+            Assert.True(C.meta.hasRemoveAds);
+            Assert.False(Appodeal.bannerVisible);
+            Assert.False(game.Click("RemoveAds"));
+            var interstitials = Shown(Appodeal.INTERSTITIAL, "Interstitial");
+            for (var round = 1; round <= 5; round++) QuitRound(game);
+            Assert.Equal(interstitials, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
+        }
+
+        [Fact]
+        public void TheStarterOfferComesAfterThreeRoundsAndGoesWhenItExpires()
+        {
+            var game = Play.Boot();
+            var offers = C.meta.GetGroup(MetaMatcher.ActiveInitialOffer);
+            QuitRound(game);
+            QuitRound(game);
+            Assert.Equal(0, offers.count);
+
+            QuitRound(game);
+            Assert.Equal(1, offers.count);
+            var offer = offers.GetSingleEntity();
+            Assert.InRange((offer.initialOfferExpirationTime.value - DateTime.Now).TotalMinutes, 59, 60);
+            Assert.Contains("OfferTime= 59m", game.Screen());
+            Assert.Contains("[StarterOfferPopup]", game.Screen());
+            Assert.True(game.Click("CloseOffer"));
+            var reminder = GameObject.Find("StarterOffer").GetComponent<CanvasGroup>();
+            Assert.Equal(1f, reminder.alpha);
+
+            // The hour is up.
+            offer.ReplaceInitialOfferExpirationTime(DateTime.Now);
+            game.Wait(0.5f);
+
+            Assert.Equal(0, offers.count);
+            Assert.Equal(0f, reminder.alpha);
+            QuitRound(game);
+            Assert.Equal(0, offers.count);
+        }
+    }
+}

@@ -1,0 +1,131 @@
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+using Zalvevex.Host;
+using Zalvevex.Quality;
+
+namespace Zalvevex.Tests
+{
+    public class MetaTests
+    {
+        /// <summary>Steers right until the player dies and the round leaves Gameplay.</summary>
+        internal static void Die(GameHost game)
+        {
+            var contexts = Play.Contexts;
+            for (var i = 0; i < 30 && !contexts.core.playerEntity.hasKilled; i++)
+            {
+                game.Tap(left: false);
+                game.Wait(0.3f);
+            }
+            for (var i = 0; i < 400 && contexts.meta.gameState.current == GameState.Gameplay; i++) game.Frame();
+        }
+
+        /// <summary>A round to its game over: die, revive for an ad, die again (one revive a round).</summary>
+        internal static void RoundToGameOver(GameHost game)
+        {
+            Play.Round(game);
+            Die(game);
+            game.Wait(1.5f);
+            game.Click("ReviveAd");
+            game.Wait(2f);
+            game.Click("ReviveContinue");
+            game.Wait(1f);
+            Die(game);
+            game.Wait(1f);
+        }
+
+        static MetaEntity Skin(string name) =>
+            Play.Contexts.meta.GetEntities().First(e => e.hasSkin && e.skin.config.name == name);
+
+        [Fact]
+        public void ABestScoreUnlocksTheKnightWhichIsNewUntilSeenAndCanBeEquipped()
+        {
+            var game = Play.Boot();
+            Assert.DoesNotContain("NewSkin=NEW", game.Screen());
+            RoundToGameOver(game);
+            Assert.True(Play.Contexts.meta.roundEntity.currentDistanceScore.value >= 10);
+            game.Click("Restart");
+            game.Wait(1f);
+
+            Assert.True(Skin("Knight").isUnlocked);
+            Assert.Contains("NewSkin=NEW", game.Screen());
+            game.Click("Skins");
+            Assert.Contains("Name=Knight New=NEW", game.Screen());
+            game.Click("Previous");
+            game.Wait(1f);
+            Assert.Contains("SkinName=Knight", game.Screen());
+            game.Click("Seen");
+            game.Click("Equip");
+            game.Wait(0.5f);
+
+            Assert.False(Skin("Knight").isNotSeen);
+            Assert.DoesNotContain("NEW", game.Screen());
+            Assert.Equal("Knight", Play.Contexts.core.playerEntity.currentEquippedSkin.value.name);
+            Assert.Contains("Equipped=EQUIPPED", game.Screen());
+            game.Quit();
+            var storage = new Zalvevex.Common.EncryptedFileStorage();
+            Assert.Equal("Knight", storage.GetString("tbs.meta.currentSkin"));
+        }
+
+        [Fact]
+        public void ALockedSkinCannotBeEquipped()
+        {
+            var game = Play.Boot();
+            game.Click("Skins");
+            // The carousel opens on the equipped Cube; the Knight sorts before it.
+            game.Click("Previous");
+            game.Wait(1f);
+            Assert.Contains("SkinName=Knight", game.Screen());
+            game.Click("Equip");
+            game.Wait(0.5f);
+
+            Assert.Equal("Cube", Play.Contexts.core.playerEntity.currentEquippedSkin.value.name);
+            Assert.DoesNotContain("Equipped=EQUIPPED", game.Screen());
+        }
+
+        [Fact]
+        public void TheBestScoreAndLevelAreReportedAndTheHighscoreAchievementUnlocks()
+        {
+            var game = Play.Boot();
+            Assert.Equal(1, PlayGamesPlatform.Instance.scores["lb_highest_levels"]);
+            RoundToGameOver(game);
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            Assert.Equal(score, PlayGamesPlatform.Instance.scores["lb_best_scores"]);
+
+            game.Click("Restart");
+            game.Wait(1f);
+
+            Assert.Equal(100d, PlayGamesPlatform.Instance.achievements["ach_highscore_10"]);
+        }
+
+        [Fact]
+        public void StatsAreCountedAtGameOverAndKept()
+        {
+            var game = Play.Boot();
+            var data = Application.persistentDataPath;
+            RoundToGameOver(game);
+            var distance = Play.Contexts.meta.roundEntity.distance.value;
+            game.Quit();
+
+            Play.Boot(data);
+            var meta = Play.Contexts.meta;
+            Assert.Equal(2, meta.sessionsCount.value);
+            Assert.Equal(1, meta.GetEntities().First(e => e.hasNumberOfGames).numberOfGames.value);
+            Assert.Equal((int)distance, meta.GetEntities().First(e => e.hasTotalDistancePassed).totalDistancePassed.value);
+            Assert.Equal(1, meta.GetEntities().First(e => e.hasTotalRevivesUsed).totalRevivesUsed.value);
+            // Two launches on the same day: the streak stays at one day.
+            Assert.Equal(1, meta.GetEntities().First(e => e.hasConsecutiveDays).consecutiveDays.value);
+        }
+
+        [Fact]
+        public void TheQualityLevelFollowsTheDevice()
+        {
+            Play.Boot();
+
+            // The stand-in device has 4096 MB; MEDIUM asks for 2048 MB and four cores.
+            var expected = SystemInfo.processorCount >= 4 ? QualityLevel.MEDIUM : QualityLevel.FASTEST;
+            Assert.Equal(expected, Play.Contexts.meta.qualityLevel.value);
+        }
+    }
+}
