@@ -12,9 +12,6 @@ public interface IAdFlowController
     void AdStarted(AdProvider.AdType type);
     bool IsAdReady(AdProvider.AdType adType);
     bool RequestRewardedAd(string placement, Action<bool> callback = null);
-    bool ShouldDisplayGameOverInterstitial();
-    bool ShouldDisplayFirstGameOverInterstitial();
-    bool ShouldDisplayStartupInterstitial();
     bool TriggerInterstitial(string adPlacement, Action<bool> callback = null);
     bool TriggerStartupInterstitial(Action<bool> callback = null);
     void SignToAdEvents(Action onAdStarted, Action<bool> onAdEnded);

@@ -20,8 +20,7 @@ namespace Zalvevex.Common
         public enum AdStatus
         {
             Completed,
-            Skipped,
-            Failed
+            Skipped
         }
 
         /// <summary>

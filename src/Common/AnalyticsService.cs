@@ -35,11 +35,6 @@ namespace Zalvevex.Common
             foreach (var provider in _providers) provider.LogEvent(evt, paramKey, paramValue);
         }
 
-        public void LogEvent(string evt, string paramKey, object paramValue)
-        {
-            foreach (var provider in _providers) provider.LogEvent(evt, paramKey, paramValue);
-        }
-
         public void LogEvent(string evt, Dictionary<string, object> parameters)
         {
             foreach (var provider in _providers) provider.LogEvent(evt, parameters);

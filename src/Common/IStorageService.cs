@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Zalvevex.Common
 {
@@ -14,18 +13,14 @@ namespace Zalvevex.Common
         int GetInt(string key, int defaultValue);
         long GetLong(string key);
         long GetLong(string key, long defaultValue);
-        float GetFloat(string key, float defaultValue);
         string GetString(string key);
         string GetString(string key, string defaultValue);
-        List<string> GetStringList(string key);
         DateTime GetDate(string key);
 
         void SetBool(string key, bool value);
         void SetInt(string key, int value);
         void SetLong(string key, long value);
-        void SetFloat(string key, float value);
         void SetString(string key, string value);
-        void SetStringList(string key, List<string> value);
         void SetDate(string key, DateTime value);
         void SetObject(string key, object value);
 

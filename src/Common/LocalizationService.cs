@@ -12,7 +12,7 @@ namespace Zalvevex.Common
     /// </summary>
     public class LocalizationService
     {
-        public const string TableFileName = "Localization.csv";
+        private const string TableFileName = "Localization.csv";
         private const int LanguageColumn = 1;
 
         private readonly Dictionary<string, string> _texts = new Dictionary<string, string>();

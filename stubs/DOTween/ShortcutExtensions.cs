@@ -66,7 +66,7 @@ namespace DG.Tweening
         }
 
         // Swings the scale toward the punch and back, decaying to the start scale; elasticity scales the swings past it.
-        public static Tweener DOPunchScale(this Transform t, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f)
+        public static Tweener DOPunchScale(this Transform t, Vector3 punch, float duration, int vibrato, float elasticity)
         {
             var tween = Vector(() => t.localScale, v => t.localScale = v, t.localScale, duration, t).SetEase(Ease.Linear);
             float cycles = Math.Max(1f, vibrato * duration);
@@ -79,14 +79,14 @@ namespace DG.Tweening
             return tween;
         }
 
-        public static Tweener DOShakePosition(this Transform t, float duration, Vector3 strength, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
+        public static Tweener DOShakePosition(this Transform t, float duration, Vector3 strength, int vibrato, float randomness = 90f, bool snapping = false, bool fadeOut = true)
         {
             var tween = Vector(() => t.localPosition, v => t.localPosition = v, t.localPosition, duration, t).SetEase(Ease.Linear);
             tween.curve = ShakeCurve(duration, strength, vibrato, snapping, fadeOut);
             return tween;
         }
 
-        public static Tweener DOShakePosition(this Camera camera, float duration, float strength = 3f, int vibrato = 10, float randomness = 90f, bool fadeOut = true)
+        public static Tweener DOShakePosition(this Camera camera, float duration, float strength, int vibrato, float randomness = 90f, bool fadeOut = true)
         {
             var t = camera.transform;
             var tween = Vector(() => t.localPosition, v => t.localPosition = v, t.localPosition, duration, camera).SetEase(Ease.Linear);

@@ -117,13 +117,13 @@ namespace DG.Tweening
         internal abstract void SetEnd(object newEndValue, float newDuration, bool snapStartValue);
         internal abstract void SetStart(object newStartValue, float newDuration);
 
-        public Tweener ChangeEndValue(object newEndValue, bool snapStartValue = false)
+        public Tweener ChangeEndValue(object newEndValue, bool snapStartValue)
         {
             return ChangeEndValue(newEndValue, -1f, snapStartValue);
         }
 
         // Changes the end value and rewinds the tween without pausing it.
-        public Tweener ChangeEndValue(object newEndValue, float newDuration, bool snapStartValue = false)
+        public Tweener ChangeEndValue(object newEndValue, float newDuration, bool snapStartValue)
         {
             if (killed) return this;
             SetEnd(newEndValue, newDuration, snapStartValue);
@@ -132,7 +132,7 @@ namespace DG.Tweening
         }
 
         // A negative duration keeps the current one.
-        public Tweener ChangeStartValue(object newStartValue, float newDuration = -1f)
+        public Tweener ChangeStartValue(object newStartValue, float newDuration)
         {
             if (killed) return this;
             SetStart(newStartValue, newDuration);

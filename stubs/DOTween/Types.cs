@@ -3,20 +3,17 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // The standard easing families; Unset falls back to the default (OutQuad).
+    // The easings this game names; Unset (an unset field) falls back to the default (OutQuad).
     public enum Ease
     {
         Unset, Linear,
-        InSine, OutSine, InOutSine,
-        InQuad, OutQuad, InOutQuad,
-        InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart,
-        InQuint, OutQuint, InOutQuint,
-        InExpo, OutExpo, InOutExpo,
-        InCirc, OutCirc, InOutCirc,
-        InElastic, OutElastic, InOutElastic,
-        InBack, OutBack, InOutBack,
-        InBounce, OutBounce, InOutBounce
+        OutSine, InOutSine,
+        InQuad, OutQuad,
+        InCubic, InOutCubic,
+        InQuint,
+        OutElastic,
+        OutBack,
+        OutBounce
     }
 
     public enum LoopType { Restart, Yoyo, Incremental }

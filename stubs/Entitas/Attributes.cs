@@ -5,8 +5,7 @@ namespace Entitas.CodeGeneration.Attributes {
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct, AllowMultiple = true)]
     public class ContextAttribute : Attribute {
-        public readonly string contextName;
-        public ContextAttribute(string contextName) { this.contextName = contextName; }
+        public ContextAttribute(string contextName) { }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
@@ -14,31 +13,22 @@ namespace Entitas.CodeGeneration.Attributes {
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
     public class FlagPrefixAttribute : Attribute {
-        public readonly string prefix;
-        public FlagPrefixAttribute(string prefix) { this.prefix = prefix; }
+        public FlagPrefixAttribute(string prefix) { }
     }
 
-    public enum EventTarget { Any, Self }
+    public enum EventTarget { Any }
     public enum EventType { Added, Removed }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = true)]
     public class EventAttribute : Attribute {
-        public readonly EventTarget eventTarget;
-        public readonly EventType eventType;
-        public readonly int priority;
-        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0) {
-            this.eventTarget = eventTarget;
-            this.eventType = eventType;
-            this.priority = priority;
-        }
+        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added) { }
     }
 
-    public enum CleanupMode { RemoveComponent, DestroyEntity }
+    public enum CleanupMode { DestroyEntity }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
     public class CleanupAttribute : Attribute {
-        public readonly CleanupMode cleanupMode;
-        public CleanupAttribute(CleanupMode cleanupMode) { this.cleanupMode = cleanupMode; }
+        public CleanupAttribute(CleanupMode cleanupMode) { }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
@@ -49,8 +39,7 @@ namespace Entitas.CodeGeneration.Attributes {
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface)]
     public class DontGenerateAttribute : Attribute {
-        public readonly bool generateIndex;
-        public DontGenerateAttribute(bool generateIndex = true) { this.generateIndex = generateIndex; }
+        public DontGenerateAttribute(bool generateIndex) { }
     }
 
     [AttributeUsage(AttributeTargets.Method)]

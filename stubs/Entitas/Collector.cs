@@ -5,7 +5,6 @@ namespace Entitas {
 
     public interface ICollector {
         int count { get; }
-        void Activate();
         void Deactivate();
         void ClearCollectedEntities();
         IEnumerable<T> GetCollectedEntities<T>() where T : class, IEntity;
@@ -22,17 +21,16 @@ namespace Entitas {
     public class Collector<TEntity> : ICollector<TEntity> where TEntity : class, IEntity {
         readonly HashSet<TEntity> _collected = new HashSet<TEntity>();
         readonly IGroup<TEntity>[] _groups;
-        readonly GroupEvent[] _groupEvents;
         readonly GroupChanged<TEntity> _onEntity;
-
-        public Collector(IGroup<TEntity> group, GroupEvent groupEvent) : this(new[] { group }, new[] { groupEvent }) { }
 
         public Collector(IGroup<TEntity>[] groups, GroupEvent[] groupEvents) {
             if (groups.Length != groupEvents.Length) throw new EntitasException("A collector needs one GroupEvent per group.", null);
             _groups = groups;
-            _groupEvents = groupEvents;
             _onEntity = Collect;
-            Activate();
+            for (int i = 0; i < groups.Length; i++) {
+                if (groupEvents[i] != GroupEvent.Removed) groups[i].OnEntityAdded += _onEntity;
+                if (groupEvents[i] != GroupEvent.Added) groups[i].OnEntityRemoved += _onEntity;
+            }
         }
 
         public HashSet<TEntity> collectedEntities { get { return _collected; } }
@@ -40,17 +38,6 @@ namespace Entitas {
 
         void Collect(IGroup<TEntity> group, TEntity entity, int index, IComponent component) {
             if (_collected.Add(entity)) entity.Retain(this);
-        }
-
-        public void Activate() {
-            for (int i = 0; i < _groups.Length; i++) {
-                var g = _groups[i];
-                var e = _groupEvents[i];
-                g.OnEntityAdded -= _onEntity;
-                g.OnEntityRemoved -= _onEntity;
-                if (e != GroupEvent.Removed) g.OnEntityAdded += _onEntity;
-                if (e != GroupEvent.Added) g.OnEntityRemoved += _onEntity;
-            }
         }
 
         public void Deactivate() {

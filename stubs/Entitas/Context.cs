@@ -4,22 +4,14 @@ using System.Collections.Generic;
 
 namespace Entitas {
 
-    public interface IContexts {
-        IContext[] allContexts { get; }
-    }
+    public interface IContexts { }
 
     public interface IContext {
         ContextInfo contextInfo { get; }
-        int count { get; }
-        void AddEntityIndex(IEntityIndex entityIndex);
-        IEntityIndex GetEntityIndex(string name);
-        void DestroyAllEntities();
         void Reset();
     }
 
     public interface IContext<TEntity> : IContext where TEntity : class, IEntity {
-        TEntity CreateEntity();
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
     }
 
@@ -28,9 +20,6 @@ namespace Entitas {
     /// components change. A destroyed entity is reused only once every owner has released it.
     /// </summary>
     public class Context<TEntity> : IContext<TEntity> where TEntity : class, IEntity {
-        public event Action<IContext, IEntity> OnEntityCreated;
-        public event Action<IContext, IEntity> OnEntityDestroyed;
-
         readonly int _totalComponents;
         readonly int _startCreationIndex;
         readonly ContextInfo _contextInfo;
@@ -64,8 +53,6 @@ namespace Entitas {
         }
 
         public ContextInfo contextInfo { get { return _contextInfo; } }
-        public int totalComponents { get { return _totalComponents; } }
-        public int count { get { return _entities.Count; } }
 
         public TEntity CreateEntity() {
             TEntity entity;
@@ -85,13 +72,10 @@ namespace Entitas {
             e.OnComponentReplaced += _onReplaced;
             e.OnEntityReleased += _onReleased;
             e.OnDestroyEntity += _onDestroy;
-            if (OnEntityCreated != null) OnEntityCreated(this, entity);
             return entity;
         }
 
         static Entity AsEntity(TEntity entity) { return (Entity)(object)entity; }
-
-        public bool HasEntity(TEntity entity) { return _entities.Contains(entity); }
 
         public TEntity[] GetEntities() {
             if (_entitiesCache == null) {
@@ -142,7 +126,6 @@ namespace Entitas {
             _entities.Remove(tEntity);
             _entitiesCache = null;
             AsEntity(tEntity).InternalDestroy();
-            if (OnEntityDestroyed != null) OnEntityDestroyed(this, entity);
             if (entity.retainCount == 1) {
                 AsEntity(tEntity).ClearReleasedHandlers();
                 entity.Release(this);

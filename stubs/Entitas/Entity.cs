@@ -58,17 +58,13 @@ namespace Entitas {
     public delegate void EntityEvent(IEntity entity);
 
     public interface IEntity {
-        int totalComponents { get; }
-        int creationIndex { get; }
         bool isEnabled { get; }
         int retainCount { get; }
         IAERC aerc { get; }
-        ContextInfo contextInfo { get; }
         bool HasComponent(int index);
         bool HasComponents(int[] indices);
         bool HasAnyComponent(int[] indices);
         IComponent GetComponent(int index);
-        IComponent[] GetComponents();
         void Retain(object owner);
         void Release(object owner);
         void Destroy();
@@ -93,12 +89,9 @@ namespace Entitas {
         int _creationIndex;
         bool _isEnabled;
 
-        public int totalComponents { get { return _components.Length; } }
-        public int creationIndex { get { return _creationIndex; } }
         public bool isEnabled { get { return _isEnabled; } }
         public int retainCount { get { return _aerc.retainCount; } }
         public IAERC aerc { get { return _aerc; } }
-        public ContextInfo contextInfo { get { return _contextInfo; } }
 
         internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] pools, ContextInfo contextInfo, IAERC aerc) {
             _components = new IComponent[totalComponents];
@@ -167,12 +160,6 @@ namespace Entitas {
         public bool HasAnyComponent(int[] indices) {
             foreach (var i in indices) if (_components[i] != null) return true;
             return false;
-        }
-
-        public IComponent[] GetComponents() {
-            var list = new List<IComponent>();
-            foreach (var c in _components) if (c != null) list.Add(c);
-            return list.ToArray();
         }
 
         public void RemoveAllComponents() {

@@ -6,15 +6,12 @@ namespace Entitas.Unity {
     /// <summary>Holds (and retains) the entity a GameObject stands for.</summary>
     public class EntityLink : MonoBehaviour {
         IEntity _entity;
-        IContext _context;
 
         public IEntity entity { get { return _entity; } }
-        public IContext context { get { return _context; } }
 
         public void Link(IEntity entity, IContext context) {
             if (_entity != null) throw new EntitasException("Cannot link " + gameObject.name + " to " + entity + ": it is already linked to " + _entity + ".", "Unlink it first.");
             _entity = entity;
-            _context = context;
             _entity.Retain(this);
         }
 
@@ -22,7 +19,6 @@ namespace Entitas.Unity {
             if (_entity == null) throw new EntitasException("Cannot unlink " + gameObject.name + ": it is not linked.", null);
             _entity.Release(this);
             _entity = null;
-            _context = null;
         }
     }
 

@@ -7,15 +7,12 @@ namespace Entitas {
     public enum GroupEvent { Added, Removed, AddedOrRemoved }
 
     public delegate void GroupChanged<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent component) where TEntity : class, IEntity;
-    public delegate void GroupUpdated<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent previousComponent, IComponent newComponent) where TEntity : class, IEntity;
 
     public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : class, IEntity {
         event GroupChanged<TEntity> OnEntityAdded;
         event GroupChanged<TEntity> OnEntityRemoved;
-        event GroupUpdated<TEntity> OnEntityUpdated;
         int count { get; }
         IMatcher<TEntity> matcher { get; }
-        bool ContainsEntity(TEntity entity);
         TEntity[] GetEntities();
         List<TEntity> GetEntities(List<TEntity> buffer);
         TEntity GetSingleEntity();
@@ -28,7 +25,6 @@ namespace Entitas {
     public class Group<TEntity> : IGroup<TEntity> where TEntity : class, IEntity {
         public event GroupChanged<TEntity> OnEntityAdded;
         public event GroupChanged<TEntity> OnEntityRemoved;
-        public event GroupUpdated<TEntity> OnEntityUpdated;
 
         readonly IMatcher<TEntity> _matcher;
         readonly HashSet<TEntity> _entities = new HashSet<TEntity>();
@@ -38,7 +34,6 @@ namespace Entitas {
 
         public int count { get { return _entities.Count; } }
         public IMatcher<TEntity> matcher { get { return _matcher; } }
-        public bool ContainsEntity(TEntity entity) { return _entities.Contains(entity); }
 
         /// <summary>Updates membership without events; returns the event that is due (or null).</summary>
         internal GroupEvent? HandleSilently(TEntity entity) {
@@ -57,12 +52,11 @@ namespace Entitas {
             if (handler != null) handler(this, entity, index, component);
         }
 
-        /// <summary>A replaced component is seen as removed (old), added (new) and updated.</summary>
+        /// <summary>A replaced component is seen as removed (old) and added (new).</summary>
         internal void Update(TEntity entity, int index, IComponent previous, IComponent current) {
             if (!_entities.Contains(entity)) return;
             if (OnEntityRemoved != null) OnEntityRemoved(this, entity, index, previous);
             if (OnEntityAdded != null) OnEntityAdded(this, entity, index, current);
-            if (OnEntityUpdated != null) OnEntityUpdated(this, entity, index, previous, current);
         }
 
         public TEntity[] GetEntities() {

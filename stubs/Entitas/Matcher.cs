@@ -11,21 +11,13 @@ namespace Entitas {
         bool Matches(TEntity entity);
     }
 
-    public interface ICompoundMatcher<TEntity> : IMatcher<TEntity> where TEntity : class, IEntity {
-        int[] allOfIndices { get; }
-        int[] anyOfIndices { get; }
-        int[] noneOfIndices { get; }
-    }
-
-    public interface INoneOfMatcher<TEntity> : ICompoundMatcher<TEntity> where TEntity : class, IEntity { }
+    public interface INoneOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : class, IEntity { }
 
     public interface IAnyOfMatcher<TEntity> : INoneOfMatcher<TEntity> where TEntity : class, IEntity {
-        INoneOfMatcher<TEntity> NoneOf(params int[] indices);
         INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers);
     }
 
     public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : class, IEntity {
-        IAnyOfMatcher<TEntity> AnyOf(params int[] indices);
         IAnyOfMatcher<TEntity> AnyOf(params IMatcher<TEntity>[] matchers);
     }
 
@@ -41,9 +33,6 @@ namespace Entitas {
         int _hash;
 
         public string[] componentNames { get; set; }
-        public int[] allOfIndices { get { return _allOf; } }
-        public int[] anyOfIndices { get { return _anyOf; } }
-        public int[] noneOfIndices { get { return _noneOf; } }
 
         public int[] indices {
             get { return _indices ?? (_indices = Distinct(_allOf.Concat(_anyOf).Concat(_noneOf))); }
@@ -93,18 +82,10 @@ namespace Entitas {
             return m;
         }
 
-        IAnyOfMatcher<TEntity> IAllOfMatcher<TEntity>.AnyOf(params int[] indices) {
-            return With(m => m._anyOf = Distinct(indices), null);
-        }
-
         IAnyOfMatcher<TEntity> IAllOfMatcher<TEntity>.AnyOf(params IMatcher<TEntity>[] matchers) {
             string[] names;
             var ids = IndicesOf(matchers, out names);
             return With(m => m._anyOf = Distinct(ids), names);
-        }
-
-        public INoneOfMatcher<TEntity> NoneOf(params int[] indices) {
-            return With(m => m._noneOf = Distinct(indices), null);
         }
 
         public INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers) {

@@ -10,7 +10,6 @@ namespace Entitas {
     public interface ITearDownSystem : ISystem { void TearDown(); }
 
     public interface IReactiveSystem : IExecuteSystem {
-        void Activate();
         void Deactivate();
         void Clear();
     }
@@ -30,7 +29,6 @@ namespace Entitas {
         protected abstract bool Filter(TEntity entity);
         protected abstract void Execute(List<TEntity> entities);
 
-        public void Activate() { _collector.Activate(); }
         public void Deactivate() { _collector.Deactivate(); }
         public void Clear() { _collector.ClearCollectedEntities(); }
 
@@ -68,7 +66,6 @@ namespace Entitas {
         protected abstract bool Filter(TEntity entity);
         protected abstract void Execute(List<TEntity> entities);
 
-        public void Activate() { foreach (var c in _collectors) c.Activate(); }
         public void Deactivate() { foreach (var c in _collectors) c.Deactivate(); }
         public void Clear() { foreach (var c in _collectors) c.ClearCollectedEntities(); }
 
@@ -109,17 +106,10 @@ namespace Entitas {
             return this;
         }
 
-        public virtual void Initialize() { foreach (var s in _initialize) s.Initialize(); }
-        public virtual void Execute() { foreach (var s in _execute) s.Execute(); }
-        public virtual void Cleanup() { foreach (var s in _cleanup) s.Cleanup(); }
-        public virtual void TearDown() { foreach (var s in _tearDown) s.TearDown(); }
-
-        public void ActivateReactiveSystems() {
-            foreach (var s in _execute) {
-                if (s is IReactiveSystem r) r.Activate();
-                if (s is Systems n) n.ActivateReactiveSystems();
-            }
-        }
+        public void Initialize() { foreach (var s in _initialize) s.Initialize(); }
+        public void Execute() { foreach (var s in _execute) s.Execute(); }
+        public void Cleanup() { foreach (var s in _cleanup) s.Cleanup(); }
+        public void TearDown() { foreach (var s in _tearDown) s.TearDown(); }
 
         public void DeactivateReactiveSystems() {
             foreach (var s in _execute) {

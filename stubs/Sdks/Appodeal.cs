@@ -7,29 +7,20 @@ namespace AppodealAds.Unity.Common {
 
     public interface IInterstitialAdListener {
         void onInterstitialLoaded(bool isPrecache);
-        void onInterstitialFailedToLoad();
         void onInterstitialShown();
         void onInterstitialClosed();
-        void onInterstitialClicked();
-        void onInterstitialExpired();
     }
 
     public interface IRewardedVideoAdListener {
         void onRewardedVideoLoaded(bool isPrecache);
-        void onRewardedVideoFailedToLoad();
         void onRewardedVideoShown();
         void onRewardedVideoFinished(double amount, string name);
         void onRewardedVideoClosed(bool finished);
-        void onRewardedVideoExpired();
-        void onRewardedVideoClicked();
     }
 
     public interface IBannerAdListener {
         void onBannerLoaded(bool isPrecache);
-        void onBannerFailedToLoad();
         void onBannerShown();
-        void onBannerClicked();
-        void onBannerExpired();
     }
 }
 
@@ -49,7 +40,6 @@ namespace AppodealAds.Unity.Api {
         public static int loadedAdTypes;
         public static readonly List<KeyValuePair<int, string>> shows = new List<KeyValuePair<int, string>>();
         public static bool bannerVisible;
-        public static readonly List<string> disabledNetworks = new List<string>();
 
         static IInterstitialAdListener _interstitial;
         static IRewardedVideoAdListener _rewarded;
@@ -61,7 +51,7 @@ namespace AppodealAds.Unity.Api {
         public static void setRewardedVideoCallbacks(IRewardedVideoAdListener listener) { _rewarded = listener; _announced &= ~REWARDED_VIDEO; }
         public static void setBannerCallbacks(IBannerAdListener listener) { _banner = listener; _announced &= ~BANNER_BOTTOM; }
 
-        public static void disableNetwork(string network) { disabledNetworks.Add(network); }
+        public static void disableNetwork(string network) { }
         public static void disableWriteExternalStoragePermissionCheck() { }
 
         public static void initialize(string appKey, int adTypes, bool hasConsent) {

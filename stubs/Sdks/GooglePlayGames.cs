@@ -17,11 +17,10 @@ namespace GooglePlayGames {
         static PlayGamesPlatform _instance;
 
         public static bool DebugLogEnabled { get; set; }
-        public static PlayGamesClientConfiguration configuration { get; private set; }
 
         public static PlayGamesPlatform Instance { get { return _instance ?? (_instance = new PlayGamesPlatform()); } }
 
-        public static void InitializeInstance(PlayGamesClientConfiguration config) { configuration = config; }
+        public static void InitializeInstance(PlayGamesClientConfiguration config) { }
 
         public static PlayGamesPlatform Activate() {
             Social.Active = Instance;
@@ -62,7 +61,7 @@ namespace GooglePlayGames {
 
         public void LoadAchievements(Action<IAchievement[]> callback) {
             var list = new List<IAchievement>();
-            foreach (var pair in achievements) list.Add(new Achievement { id = pair.Key, percentCompleted = pair.Value });
+            foreach (var pair in achievements) list.Add(new Achievement());
             if (callback != null) callback(list.ToArray());
         }
 
@@ -71,15 +70,9 @@ namespace GooglePlayGames {
 
         class LocalPlayer : ILocalUser {
             public bool authenticated { get; set; }
-            public string id { get { return "local"; } }
-            public string userName { get { return "Player"; } }
         }
 
-        class Achievement : IAchievement {
-            public string id { get; set; }
-            public double percentCompleted { get; set; }
-            public bool completed { get { return percentCompleted >= 100d; } }
-        }
+        class Achievement : IAchievement { }
 
         /// <summary>Saved games as byte arrays per file name; answers come at once.</summary>
         class SavedGameClient : ISavedGameClient {
@@ -112,21 +105,18 @@ namespace GooglePlayGames {
 namespace GooglePlayGames.BasicApi {
 
     public class PlayGamesClientConfiguration {
-        public bool savedGamesEnabled { get; private set; }
-
         public class Builder {
-            bool _savedGames;
-            public Builder EnableSavedGames() { _savedGames = true; return this; }
-            public PlayGamesClientConfiguration Build() { return new PlayGamesClientConfiguration { savedGamesEnabled = _savedGames }; }
+            public Builder EnableSavedGames() { return this; }
+            public PlayGamesClientConfiguration Build() { return new PlayGamesClientConfiguration(); }
         }
     }
 }
 
 namespace GooglePlayGames.BasicApi.SavedGame {
 
-    public enum DataSource { ReadCacheOrNetwork, ReadNetworkOnly }
-    public enum ConflictResolutionStrategy { UseLongestPlaytime, UseOriginal, UseUnmerged }
-    public enum SavedGameRequestStatus { Success, TimeoutError, InternalError, AuthenticationError, BadInputError }
+    public enum DataSource { ReadCacheOrNetwork }
+    public enum ConflictResolutionStrategy { UseLongestPlaytime }
+    public enum SavedGameRequestStatus { Success }
 
     public interface ISavedGameMetadata {
         string Filename { get; }

@@ -1,14 +1,13 @@
-// Stand-in for Unity LiveTune: no remote tuning service, so Init records its arguments and no settings ever arrive; snapshots are tracked.
+// Stand-in for Unity LiveTune: no remote tuning service, so Init does nothing and no settings ever arrive; snapshots are tracked.
 using System;
 
 namespace Unity.LiveTune {
 
     public static class LiveTune {
-        /// <summary>Record: the app version passed to Init, and the name of the running snapshot (null when none).</summary>
-        public static string initVersion;
+        /// <summary>The name of the running snapshot (null when none).</summary>
         public static string runningSnapshot;
 
-        public static void Init(string appVersion, bool enable, object settingsTemplate, Action<string, bool, string> onSettings) { initVersion = appVersion; }
+        public static void Init(string appVersion, bool enable, object settingsTemplate, Action<string, bool, string> onSettings) { }
 
         public static bool IsSnapshotRunning() { return runningSnapshot != null; }
         public static void StartSnapshot(string name) { runningSnapshot = name; }

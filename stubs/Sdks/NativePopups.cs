@@ -13,19 +13,14 @@ public class NativeRateUS {
     public static readonly List<NativeRateUS> shown = new List<NativeRateUS>();
     public static MessageState answer = MessageState.REMIND;
 
-    public readonly string title, message, rate, later, decline;
-    public string androidLink, appleId;
+    public readonly string title;
 
     public NativeRateUS(string title, string message, string rate, string later, string decline) {
         this.title = title;
-        this.message = message;
-        this.rate = rate;
-        this.later = later;
-        this.decline = decline;
     }
 
-    public void SetAndroidLink(string link) { androidLink = link; }
-    public void SetAppleId(string id) { appleId = id; }
+    public void SetAndroidLink(string link) { }
+    public void SetAppleId(string id) { }
 
     public void InitRateUS() {
         shown.Add(this);
@@ -41,12 +36,7 @@ public class NativeRateUS {
 public class NativeMessage {
     public static readonly List<NativeMessage> shown = new List<NativeMessage>();
 
-    public readonly string title, message, button1;
-
     public NativeMessage(string title, string message, string button1) {
-        this.title = title;
-        this.message = message;
-        this.button1 = button1;
         shown.Add(this);
         NextFrame.Run(() => {
             AndroidMessage.Raise(MessageState.CLOSED);

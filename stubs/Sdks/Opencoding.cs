@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace Opencoding.CommandHandlerSystem {
 
-    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Method)]
     public class CommandHandlerAttribute : Attribute { }
 
     public static class CommandHandlers {

@@ -16,8 +16,6 @@ namespace Zenject
         public bool Single;
         public bool NonLazy;
         public Type WhenInjectedInto;
-        public bool HasCached;
-        public object Cached;
     }
 
     public class ConcreteBinder
@@ -49,7 +47,7 @@ namespace Zenject
         }
 
         // Finds the first component of the concrete type under the container's scene roots.
-        public ConcreteBinder FromComponentInHierarchy(bool includeInactive = true)
+        public ConcreteBinder FromComponentInHierarchy(bool includeInactive)
         {
             Binding.Source = BindingSource.ComponentInHierarchy;
             Binding.IncludeInactive = includeInactive;

@@ -15,6 +15,8 @@ namespace Zenject
 
         private readonly List<Binding> _bindings = new List<Binding>();
         private readonly List<object> _queue = new List<object>();
+        // AsSingle instances: one per concrete type made with new, one per binding found in the scene.
+        private readonly Dictionary<object, object> _singles = new Dictionary<object, object>();
         private readonly HashSet<object> _injected = new HashSet<object>(ReferenceEqualityComparer.Instance);
         private bool _installed;
 
@@ -40,6 +42,7 @@ namespace Zenject
         public void UnbindAll()
         {
             _bindings.Clear();
+            _singles.Clear();
         }
 
         // Injected after all installers ran (right away once the context has finished installing).
@@ -98,18 +101,13 @@ namespace Zenject
             var chain = new List<Type>();
             for (var t = type; t != null && t != typeof(object); t = t.BaseType) chain.Insert(0, t);
 
-            // Fields and properties of every level first, base class first; then the methods, base class first.
+            // Fields of every level first, base class first; then the methods, base class first.
             foreach (var t in chain)
             {
                 foreach (var field in t.GetFields(Members))
                 {
                     var attr = field.GetCustomAttribute<InjectAttribute>();
-                    if (attr != null) field.SetValue(target, Resolve(field.FieldType, attr.Id, attr.Optional, type, extraArgs));
-                }
-                foreach (var property in t.GetProperties(Members))
-                {
-                    var attr = property.GetCustomAttribute<InjectAttribute>();
-                    if (attr != null) property.SetValue(target, Resolve(property.PropertyType, attr.Id, attr.Optional, type, extraArgs));
+                    if (attr != null) field.SetValue(target, Resolve(field.FieldType, attr.Id, false, type, extraArgs));
                 }
             }
             foreach (var t in chain)
@@ -128,8 +126,7 @@ namespace Zenject
             for (int i = 0; i < parameters.Length; i++)
             {
                 var p = parameters[i];
-                var attr = p.GetCustomAttribute<InjectAttribute>();
-                args[i] = Resolve(p.ParameterType, attr?.Id, (attr != null && attr.Optional) || p.HasDefaultValue, injectedInto, extraArgs);
+                args[i] = Resolve(p.ParameterType, null, p.HasDefaultValue, injectedInto, extraArgs);
                 if (args[i] == null && p.HasDefaultValue) args[i] = p.DefaultValue;
             }
             return args;
@@ -183,7 +180,8 @@ namespace Zenject
                 EnsureInjected(binding.Instance);
                 return binding.Instance;
             }
-            if (binding.Single && binding.HasCached) return binding.Cached;
+            object cached;
+            if (binding.Single && _singles.TryGetValue(SingleKey(binding), out cached)) return cached;
 
             if (binding.Source == BindingSource.ComponentInHierarchy)
             {
@@ -198,9 +196,12 @@ namespace Zenject
 
         private void Cache(Binding binding, object instance)
         {
-            if (!binding.Single) return;
-            binding.HasCached = true;
-            binding.Cached = instance;
+            if (binding.Single) _singles[SingleKey(binding)] = instance;
+        }
+
+        private static object SingleKey(Binding binding)
+        {
+            return binding.Source == BindingSource.New ? binding.Concrete : (object)binding;
         }
 
         private object Create(Binding binding)

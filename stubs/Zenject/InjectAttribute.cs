@@ -3,11 +3,10 @@ using System;
 
 namespace Zenject
 {
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Method | AttributeTargets.Parameter)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Method)]
     public class InjectAttribute : Attribute
     {
         // Only bindings made WithId(Id) satisfy a request that names an Id.
         public object Id { get; set; }
-        public bool Optional { get; set; }
     }
 }

@@ -3,15 +3,12 @@ using UnityEngine;
 
 namespace Zenject
 {
-    public abstract class InstallerBase
+    public abstract class Installer<TDerived> where TDerived : Installer<TDerived>, new()
     {
         public DiContainer Container { get; internal set; }
 
         public virtual void InstallBindings() { }
-    }
 
-    public abstract class Installer<TDerived> : InstallerBase where TDerived : Installer<TDerived>, new()
-    {
         public static void Install(DiContainer container)
         {
             var installer = new TDerived();

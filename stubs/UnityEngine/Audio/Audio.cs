@@ -3,22 +3,18 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+    public enum AudioRolloffMode { }
 
-    public sealed class AudioClip : Object
-    {
-        public float length { get; private set; }
-    }
+    public sealed class AudioClip : Object { }
 
     public sealed class AudioSource : Behaviour
     {
-        [System.NonSerialized] bool _playing, _paused;
+        [System.NonSerialized] bool _playing;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool mute { get; set; }
         public bool loop { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public AudioRolloffMode rolloffMode { get; set; }
         public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
@@ -28,23 +24,19 @@ namespace UnityEngine
         public bool ignoreListenerVolume { get; set; }
         public bool bypassEffects { get; set; }
 
-        public bool isPlaying => _playing && !_paused;
+        public bool isPlaying => _playing;
         internal AudioClip lastOneShot { get; private set; }
 
-        public void Play() { _playing = true; _paused = false; }
+        public void Play() => _playing = true;
         public void PlayDelayed(float delay) => Play();
         public void PlayScheduled(double time) => Play();
-        public void Stop() { _playing = false; _paused = false; }
-        public void Pause() => _paused = true;
-        public void UnPause() => _paused = false;
+        public void Stop() => _playing = false;
         public void PlayOneShot(AudioClip clip) => lastOneShot = clip;
-        public void PlayOneShot(AudioClip clip, float volumeScale) => lastOneShot = clip;
     }
 
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public static class AudioSettings
@@ -61,6 +53,5 @@ namespace UnityEngine.Audio
         readonly Dictionary<string, float> _values = new Dictionary<string, float>();
         public bool SetFloat(string name, float value) { _values[name] = value; return true; }
         public bool GetFloat(string name, out float value) { if (!_values.TryGetValue(name, out value)) value = 0f; return true; }
-        public bool ClearFloat(string name) => _values.Remove(name);
     }
 }

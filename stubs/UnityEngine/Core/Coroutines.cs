@@ -24,37 +24,6 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_End = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_End < 0f) m_End = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_End) return true;
-                m_End = -1f;
-                return false;
-            }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => m_Predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_Done;
@@ -62,15 +31,13 @@ namespace UnityEngine
         public bool isDone => m_Done;
         public float progress => m_Progress;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
         internal void Complete() { m_Progress = 1f; m_Done = true; completed?.Invoke(this); }
     }
 
     public class ResourceRequest : AsyncOperation
     {
-        internal Object m_Asset;
-        public Object asset => m_Asset;
+        public Object asset => null;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -104,12 +71,6 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void Stop(MonoBehaviour owner, Coroutine co) { if (co != null && co.m_Owner == owner) co.m_Done = true; }
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            if (routine == null) return;
-            foreach (var co in s_Running) if (co.m_Owner == owner && co.m_Routine == routine) co.m_Done = true;
-        }
         internal static void StopAll(MonoBehaviour owner) { foreach (var co in s_Running) if (ReferenceEquals(co.m_Owner, owner)) co.m_Done = true; }
 
         static void Step(Coroutine co)
@@ -169,11 +130,6 @@ namespace UnityEngine
         internal static void Cancel(MonoBehaviour mb, string name)
         {
             foreach (var e in s_List) if (ReferenceEquals(e.mb, mb) && (name == null || e.name == name)) e.dead = true;
-        }
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            foreach (var e in s_List) if (!e.dead && ReferenceEquals(e.mb, mb) && (name == null || e.name == name)) return true;
-            return false;
         }
         internal static void Run()
         {

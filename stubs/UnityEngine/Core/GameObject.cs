@@ -15,7 +15,6 @@ namespace UnityEngine
         [NonSerialized] bool m_ActiveSelf = true;
         [NonSerialized] string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, (Transform)null) { }
         public GameObject(string name, params Type[] components) : this(name, (Transform)null)
         {
@@ -41,7 +40,6 @@ namespace UnityEngine
         public Scene scene => new Scene(m_Scene);
         public int layer { get; set; }
         public string tag { get => m_Tag; set => m_Tag = value ?? "Untagged"; }
-        public bool CompareTag(string tag) => m_Tag == tag;
 
         public bool activeSelf => m_ActiveSelf;
         public bool activeInHierarchy
@@ -75,8 +73,7 @@ namespace UnityEngine
             if (type == typeof(RectTransform) && m_Transform is RectTransform) return m_Transform;
             if (type.IsAbstract) { Debug.LogError("Cannot add abstract component " + type); return null; }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && !req.IsAbstract && GetComponent(req) == null) AddComponent(req);
+                if (rc.m_Type0 != null && !rc.m_Type0.IsAbstract && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
             var prev = Component.s_Constructing;
             Component.s_Constructing = this;
             Component c;
@@ -98,17 +95,11 @@ namespace UnityEngine
             foreach (var c in m_Components) if (c is T t) return t;
             return default;
         }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
             foreach (var c in m_Components) if (c is T t) list.Add(t);
             return list.ToArray();
-        }
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            foreach (var c in m_Components) if (c is T t) results.Add(t);
         }
 
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
@@ -137,7 +128,6 @@ namespace UnityEngine
             foreach (var c in m_Components) if (c is T t) list.Add(t);
             foreach (var ch in m_Transform.m_Children) ch.m_GameObject.CollectInChildren(list, includeInactive);
         }
-        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
         public T GetComponentInParent<T>(bool includeInactive)
         {
             for (var t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
@@ -148,19 +138,9 @@ namespace UnityEngine
             }
             return default;
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (var t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
-                if (includeInactive || t.m_GameObject.activeInHierarchy)
-                    foreach (var c in t.m_GameObject.m_Components) if (c is T x) list.Add(x);
-            return list.ToArray();
-        }
 
         // Messages by name on every MonoBehaviour of this object.
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool any = false;
@@ -169,24 +149,12 @@ namespace UnityEngine
             if (!any && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (var ch in m_Transform.m_Children.ToArray()) ch.m_GameObject.BroadcastMessage(methodName, parameter, options);
-        }
 
         // Lookups over active objects of loaded scenes.
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (var go in PlayerLoop.LiveObjects()) if (go.m_Tag == tag && go.activeInHierarchy) return go;
             return null;
-        }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in PlayerLoop.LiveObjects()) if (go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
         public static GameObject Find(string name)
         {

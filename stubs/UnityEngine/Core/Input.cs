@@ -3,22 +3,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum TouchPhase { Began = 0, Moved = 1, Ended = 3 }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
-    }
+    public enum KeyCode { Escape = 27, RightArrow = 275, LeftArrow = 276 }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     /// <summary>
@@ -28,7 +20,7 @@ namespace UnityEngine
     /// </summary>
     public sealed class FrameInput
     {
-        public bool mouseButtonDown, mouseButton, mouseButtonUp;
+        public bool mouseButtonDown, mouseButton;
         public Vector3? mousePosition;
         public List<KeyCode> keysDown = new List<KeyCode>(), keys = new List<KeyCode>(), keysUp = new List<KeyCode>();
         public List<Touch> touches = new List<Touch>();
@@ -50,7 +42,6 @@ namespace UnityEngine
         public static Vector3 mousePosition => s_MousePosition;
         public static bool GetMouseButton(int button) => button == 0 && (s_Frame.mouseButton || s_Frame.mouseButtonDown);
         public static bool GetMouseButtonDown(int button) => button == 0 && s_Frame.mouseButtonDown;
-        public static bool GetMouseButtonUp(int button) => button == 0 && s_Frame.mouseButtonUp;
         public static bool GetKey(KeyCode key) => (s_Frame.keys?.Contains(key) ?? false) || GetKeyDown(key);
         public static bool GetKeyDown(KeyCode key) => s_Frame.keysDown?.Contains(key) ?? false;
         public static bool GetKeyUp(KeyCode key) => s_Frame.keysUp?.Contains(key) ?? false;

@@ -1,5 +1,4 @@
-// Stand-in for Unity's trigger colliders: each frame, overlapping pairs where one collider is a trigger get OnTriggerEnter/OnTriggerStay/OnTriggerExit on both objects' MonoBehaviours.
-using System;
+// Stand-in for Unity's trigger colliders: each frame, overlapping pairs where one collider is a trigger get OnTriggerEnter/OnTriggerExit on both objects' MonoBehaviours.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,7 +7,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Bounds bounds => WorldBounds();
 
         // The world box of the local box (center, size) after the transform.
         internal Bounds BoxBounds(Vector3 center, Vector3 size)
@@ -31,18 +29,6 @@ namespace UnityEngine
         public Vector3 center { get; set; } = Vector3.zero;
         public Vector3 size { get; set; } = Vector3.one;
         internal override Bounds WorldBounds() => BoxBounds(center, size);
-    }
-
-    public class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; } = Vector3.zero;
-        public float radius { get; set; } = 0.5f;
-        internal override Bounds WorldBounds()
-        {
-            var s = transform.lossyScale;
-            float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-            return new Bounds(transform.TransformPoint(center), new Vector3(2 * r, 2 * r, 2 * r));
-        }
     }
 
     internal static class TriggerContacts
@@ -74,7 +60,7 @@ namespace UnityEngine
             var before = s_Touching;
             s_Touching = now;
             foreach (var p in now)
-                Send(p, before.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+                if (!before.Contains(p)) Send(p, "OnTriggerEnter");
             // Pairs that stopped overlapping while both are still live exit; a disabled or destroyed collider exits silently, as in Unity.
             foreach (var p in before)
                 if (!now.Contains(p) && Live(p.Item1) && Live(p.Item2)) Send(p, "OnTriggerExit");

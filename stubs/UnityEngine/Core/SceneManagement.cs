@@ -24,8 +24,6 @@ namespace UnityEngine.SceneManagement
         public int handle => m_Data?.handle ?? 0;
         public string name => m_Data?.name;
         public bool isLoaded => m_Data != null && m_Data.isLoaded;
-        public int buildIndex => m_Data?.buildIndex ?? -1;
-        public bool IsValid() => m_Data != null;
         public int rootCount => GetRootGameObjects().Length;
         public GameObject[] GetRootGameObjects()
         {
@@ -37,8 +35,6 @@ namespace UnityEngine.SceneManagement
         public bool Equals(Scene other) => m_Data == other.m_Data;
         public override bool Equals(object o) => o is Scene s && Equals(s);
         public override int GetHashCode() => handle;
-        public static bool operator ==(Scene a, Scene b) => a.m_Data == b.m_Data;
-        public static bool operator !=(Scene a, Scene b) => a.m_Data != b.m_Data;
     }
 
     public static class SceneManager
@@ -72,8 +68,6 @@ namespace UnityEngine.SceneManagement
 
         internal static SceneData SceneForNewObject() => s_Building ?? s_Active ?? (s_Active = NewScene("", -1));
 
-        public static int sceneCount => s_Loaded.Count;
-        public static Scene GetSceneAt(int index) => new Scene(s_Loaded[index]);
         public static Scene GetActiveScene() => new Scene(s_Active ?? SceneForNewObject());
         public static bool SetActiveScene(Scene scene)
         {
@@ -86,14 +80,9 @@ namespace UnityEngine.SceneManagement
             foreach (var d in s_Loaded) if (d.name == name) return new Scene(d);
             return default;
         }
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (scene.IsValid() && ReferenceEquals(go.transform.m_Parent, null)) go.SetSceneRecursive(scene.data);
-        }
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             if (!s_Builders.ContainsKey(sceneName))
@@ -103,16 +92,6 @@ namespace UnityEngine.SceneManagement
             }
             var op = new AsyncOperation();
             s_Requests.Add((sceneName, mode, op));
-            return op;
-        }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            if (!scene.isLoaded) return null;
-            Unload(scene.data);
-            var op = new AsyncOperation();
-            op.Complete();
             return op;
         }
 

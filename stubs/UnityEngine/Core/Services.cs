@@ -20,12 +20,6 @@ namespace UnityEngine
         public static void LogError(object message) => Write("Error: ", message, null);
         public static void LogError(object message, Object context) => Write("Error: ", message, context);
         public static void LogException(Exception exception) => Write("Exception: ", exception, null);
-        public static void LogException(Exception exception, Object context) => Write("Exception: ", exception, context);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) LogError("Assertion failed: " + message); }
     }
 
     // Kept in memory, written to PlayerPrefs.json in the data folder by Save (and on quit or pause).
@@ -54,7 +48,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) { var v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
         public static void DeleteAll() => Values.Clear();
         public static void Save()
         {

@@ -3,23 +3,14 @@ using System;
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
-    {
-        string userName { get; }
-        string id { get; }
-    }
+    public interface IUserProfile { }
 
     public interface ILocalUser : IUserProfile
     {
         bool authenticated { get; }
     }
 
-    public interface IAchievement
-    {
-        string id { get; set; }
-        double percentCompleted { get; set; }
-        bool completed { get; }
-    }
+    public interface IAchievement { }
 
     public interface ISocialPlatform
     {
@@ -33,8 +24,6 @@ namespace UnityEngine.SocialPlatforms
 
     internal sealed class LocalUser : ILocalUser
     {
-        public string userName => "";
-        public string id => "0";
         public bool authenticated => false;
     }
 

@@ -8,11 +8,7 @@ namespace UnityEngine
 
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float time => (float)s_Time;
-        public static float unscaledTime => (float)s_Unscaled;
         public static float timeSinceLevelLoad => (float)(s_Time - s_LevelLoadTime);
         // The host's clock, so runs are repeatable: the sum of the unscaled frame times.
         public static float realtimeSinceStartup => (float)s_Unscaled;

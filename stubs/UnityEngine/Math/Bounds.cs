@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Bounds: an axis-aligned box with overlap and containment tests.
+// Stand-in for Unity's UnityEngine.Bounds: an axis-aligned box by center and extents, with its corners.
 namespace UnityEngine
 {
     public struct Bounds
@@ -7,15 +7,8 @@ namespace UnityEngine
         public Vector3 extents;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 
-        public Vector3 size { get => extents * 2f; set => extents = value * 0.5f; }
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
-
-        public bool Contains(Vector3 p) =>
-            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-        public bool Intersects(Bounds o) =>
-            min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
-        public void Encapsulate(Vector3 p) { Vector3 lo = Vector3.Min(min, p), hi = Vector3.Max(max, p); center = (lo + hi) * 0.5f; extents = (hi - lo) * 0.5f; }
 
         public override string ToString() => "Center: " + center + ", Extents: " + extents;
     }

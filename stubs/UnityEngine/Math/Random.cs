@@ -34,14 +34,5 @@ namespace UnityEngine
             if (minInclusive > maxExclusive) return (int)(minInclusive - Next() % (uint)((long)minInclusive - maxExclusive));
             return minInclusive;
         }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float ang = value * 2f * Mathf.PI, r = Mathf.Sqrt(value);
-                return new Vector2(Mathf.Cos(ang) * r, Mathf.Sin(ang) * r);
-            }
-        }
     }
 }

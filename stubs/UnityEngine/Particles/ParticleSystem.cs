@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.ParticleSystem and its modules: play state, module settings and the particle list are held; nothing is simulated or drawn.
+// Stand-in for Unity's UnityEngine.ParticleSystem and its modules: module settings and the particle list are held; nothing is simulated or drawn.
 using System;
 using System.Collections.Generic;
 
@@ -7,31 +7,17 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         readonly List<Particle> _particles = new List<Particle>();
-        [NonSerialized] bool _playing, _paused;
         MinMaxGradient _startColor = new MinMaxGradient(Color.white);
         float _startLifetime = 5f;
         bool _emissionEnabled = true;
 
-        public bool isPlaying => _playing && !_paused;
-        public bool isPaused => _paused;
-        public bool isStopped => !_playing;
         public int particleCount => _particles.Count;
         public MainModule main => new MainModule(this);
         public EmissionModule emission => new EmissionModule(this);
 
-        // As in Unity, Play and Stop reach the particle systems below this one too.
-        public void Play() => Play(true);
-        public void Play(bool withChildren) { foreach (var p in Family(withChildren)) { p._playing = true; p._paused = false; } }
-        public void Pause() => _paused = true;
-        public void Stop() => Stop(true);
-        public void Stop(bool withChildren) { foreach (var p in Family(withChildren)) { p._playing = false; p._paused = false; } }
-        ParticleSystem[] Family(bool withChildren) => withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
-        public void Clear() => _particles.Clear();
-        public void Emit(int count)
-        {
-            for (int i = 0; i < count; i++)
-                _particles.Add(new Particle { position = transform.position, remainingLifetime = _startLifetime, startLifetime = _startLifetime, startColor = _startColor.color });
-        }
+        // Nothing is simulated, so playing and stopping change nothing here.
+        public void Play() { }
+        public void Stop() { }
 
         public int GetParticles(Particle[] particles)
         {
@@ -51,7 +37,6 @@ namespace UnityEngine
             public Vector3 position { get; set; }
             public Vector3 velocity { get; set; }
             public float remainingLifetime { get; set; }
-            public float startLifetime { get; set; }
             public Color32 startColor { get; set; }
             public Color32 GetCurrentColor(ParticleSystem system) => startColor;
         }

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
+    public enum RenderTextureFormat { ARGB32 = 0, Default = 7 }
 
     public class Texture : Object
     {
@@ -25,10 +25,7 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
-        public bool IsCreated() => _created;
-        public bool Create() => _created = true;
-        public void Release() => _created = false;
-        bool _created;
+        public void Release() { }
     }
 
     public sealed class Sprite : Object { }
@@ -53,13 +50,12 @@ namespace UnityEngine
         }
 
         public static void SetGlobalColor(int nameID, Color value) => Globals[nameID] = value;
-        public static void SetGlobalColor(string name, Color value) => Globals[PropertyToID(name)] = value;
     }
 
     public class Material : Object
     {
         readonly Dictionary<int, object> _props;
-        static readonly int ColorId = Shader.PropertyToID("_Color"), MainTexId = Shader.PropertyToID("_MainTex");
+        static readonly int ColorId = Shader.PropertyToID("_Color");
 
         public Material(Shader shader) { this.shader = shader; _props = new Dictionary<int, object>(); }
         public Material(Material source)
@@ -70,24 +66,14 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
         public Color color { get => GetColor(ColorId); set => SetColor(ColorId, value); }
-        public Texture mainTexture { get => GetTexture(MainTexId); set => SetTexture(MainTexId, value); }
 
-        T Get<T>(int id) => _props.TryGetValue(id, out var v) && v is T t ? t : default;
         public void SetColor(int nameID, Color value) => _props[nameID] = value;
-        public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
         public Color GetColor(int nameID) => _props.TryGetValue(nameID, out var v) && v is Color c ? c : Color.white;
         public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
         public void SetFloat(int nameID, float value) => _props[nameID] = value;
-        public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
-        public float GetFloat(int nameID) => Get<float>(nameID);
-        public float GetFloat(string name) => GetFloat(Shader.PropertyToID(name));
-        public void SetTexture(int nameID, Texture value) => _props[nameID] = value;
-        public Texture GetTexture(int nameID) => Get<Texture>(nameID);
         // Offset and scale are kept under their own keys beside the texture's id.
         public void SetTextureOffset(int nameID, Vector2 value) => _props[-2 * nameID] = value;
         public void SetTextureScale(int nameID, Vector2 value) => _props[-2 * nameID - 1] = value;
-        public Vector2 GetTextureOffset(int nameID) => Get<Vector2>(-2 * nameID);
-        public Vector2 GetTextureScale(int nameID) => _props.TryGetValue(-2 * nameID - 1, out var v) ? (Vector2)v : Vector2.one;
     }
 
     public static class Graphics
@@ -107,7 +93,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [System.NonSerialized] Material _instance;
-        public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
         // As in Unity: the first read makes this renderer its own copy of the shared material.
         public Material material
@@ -153,6 +138,5 @@ namespace UnityEngine
         public RenderTexture targetTexture { get; set; }
         public Shader replacementShader { get; private set; }
         public void SetReplacementShader(Shader shader, string replacementTag) => replacementShader = shader;
-        public void ResetReplacementShader() => replacementShader = null;
     }
 }

@@ -13,15 +13,12 @@ namespace TMPro
     {
         public Color topLeft, topRight, bottomLeft, bottomRight;
         public VertexGradient(Color color) { topLeft = topRight = bottomLeft = bottomRight = color; }
-        public VertexGradient(Color topLeft, Color topRight, Color bottomLeft, Color bottomRight)
-        { this.topLeft = topLeft; this.topRight = topRight; this.bottomLeft = bottomLeft; this.bottomRight = bottomRight; }
     }
 
     public abstract class TMP_Text : MaskableGraphic
     {
         public virtual string text { get; set; } = "";
         public float fontSize { get; set; } = 36f;
-        public TextAlignmentOptions alignment { get; set; }
         public bool enableVertexGradient { get; set; }
         public VertexGradient colorGradient { get; set; } = new VertexGradient(Color.white);
         public float alpha { get { return color.a; } set { var c = color; c.a = value; color = c; } }
@@ -29,7 +26,6 @@ namespace TMPro
         public void SetText(string text) => this.text = text;
         public void SetText(string format, float arg0) => text = Fill(format, arg0, 0f, 0f);
         public void SetText(string format, float arg0, float arg1) => text = Fill(format, arg0, arg1, 0f);
-        public void SetText(string format, float arg0, float arg1, float arg2) => text = Fill(format, arg0, arg1, arg2);
 
         // {n} prints the number (whole numbers without decimals, others with up to two);
         // {n:d} with a digit count prints that many decimals; any other {n:spec} is a .NET number format.

@@ -14,7 +14,6 @@ namespace UnityEngine.Events
         protected readonly List<Delegate> _calls = new List<Delegate>();
         public void RemoveAllListeners() => _calls.Clear();
         protected void Add(Delegate d) { if (d != null) _calls.Add(d); }
-        protected void Remove(Delegate d) { int i = _calls.LastIndexOf(d); if (i >= 0) _calls.RemoveAt(i); }
         // A copy, so listeners that add or remove listeners do not disturb this call.
         protected Delegate[] Snapshot() => _calls.ToArray();
     }
@@ -23,7 +22,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
         public void Invoke() { foreach (var d in Snapshot()) ((UnityAction)d)(); }
     }
 
@@ -31,7 +29,6 @@ namespace UnityEngine.Events
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
         public void Invoke(T0 arg0) { foreach (var d in Snapshot()) ((UnityAction<T0>)d)(arg0); }
     }
 }

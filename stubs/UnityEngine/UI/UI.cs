@@ -10,14 +10,10 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public virtual Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform;
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-        public bool maskable { get; set; } = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic
     {
@@ -29,13 +25,6 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
-    }
-
-    public class Text : MaskableGraphic
-    {
-        public virtual string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
-        public TextAnchor alignment { get; set; }
     }
 
     public class Selectable : UIBehaviour
@@ -81,9 +70,7 @@ namespace UnityEngine.UI
         public ToggleEvent onValueChanged = new ToggleEvent();
         bool _isOn;
 
-        public bool isOn { get => _isOn; set => Set(value, true); }
-        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
-        void Set(bool value, bool notify) { if (_isOn == value) return; _isOn = value; if (notify) onValueChanged.Invoke(value); }
+        public bool isOn { get => _isOn; set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); } }
 
         void Flip() { if (IsActive() && IsInteractable()) isOn = !isOn; }
         public virtual void OnPointerClick(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) Flip(); }
@@ -93,7 +80,6 @@ namespace UnityEngine.UI
     public class CanvasScaler : UIBehaviour
     {
         public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
-        public float matchWidthOrHeight { get; set; }
     }
 
     // Without layout geometry there is nothing to hit: a raycast appends no results.
@@ -107,15 +93,9 @@ namespace UnityEngine.UI
         public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
     }
 
-    public abstract class LayoutGroup : UIBehaviour
-    {
-        public TextAnchor childAlignment { get; set; }
-    }
+    public abstract class LayoutGroup : UIBehaviour { }
 
-    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
-    {
-        public float spacing { get; set; }
-    }
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup { }
 
     public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
 }
