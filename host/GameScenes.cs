@@ -266,6 +266,9 @@ namespace Zalvevex.Host
             var element = UI("SkinElement", swiper.transform, typeof(Zalvevex.UI.Carousel.SkinCarouselElement));
             Label("Name", element.transform, typeof(SkinNameBehaviour));
             Label("New", element.transform, typeof(IsNotSeenBehaviour)).text = "NEW";
+            // The skin's model: the player's colours once unlocked, the locked look before.
+            new GameObject("Model", typeof(MeshRenderer)).transform.SetParent(element.transform, false);
+            element.AddComponent<IsUnlockedBehaviour>();
             window.gameObject.AddComponent<SkinCarouselWindow>().swiper = swiper;
 
             var details = UI("Selected", window).AddComponent<SkinCarouselBehaviour>();

@@ -69,6 +69,25 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void TheCarouselShowsTheKnightInThePlayersColoursOnceItsTriggerUnlocksIt()
+        {
+            var game = Play.Boot();
+            game.Click("Skins");
+            game.Click("Back");
+            var knight = Object.FindObjectsOfType<IsUnlockedBehaviour>()
+                .First(e => e.transform.Find("Name").GetComponent<TMPro.TMP_Text>().text == "Knight")
+                .GetComponentInChildren<MeshRenderer>();
+            var playerLight = Object.FindObjectOfType<MaterialsSet>().playerLight;
+            Assert.NotSame(playerLight, knight.sharedMaterial);
+
+            RoundToGameOver(game);
+            game.Click("Restart");
+            game.Wait(1f);
+
+            Assert.Same(playerLight, knight.sharedMaterial);
+        }
+
+        [Fact]
         public void ALockedSkinCannotBeEquipped()
         {
             var game = Play.Boot();
