@@ -26,6 +26,19 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void BackInTheMenuTheRoundIsSaved()
+        {
+            var game = Play.Boot();
+            MetaTests.RoundToGameOver(game);
+            Assert.False(new EncryptedFileStorage().HasKey("tbs.gamesPlayed"));
+
+            game.Click("Restart");
+            game.Wait(0.5f);
+
+            Assert.Equal(1, new EncryptedFileStorage().GetInt("tbs.gamesPlayed"));
+        }
+
+        [Fact]
         public void QuittingSavesAndTheNextLaunchGoesOnFromThere()
         {
             var game = Play.Boot();
