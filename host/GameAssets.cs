@@ -388,8 +388,9 @@ namespace Zalvevex.Host
             triggers.sequences = new CallbackSequence[0];
             Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[] { inRound, firstStepDone };
             Add(Asset<SpawnConditionInstaller>("SpawnConditionInstaller")).conditions = new List<SpawnCondition>();
-            Add(Asset<PrewarmAssetsInstaller>("PrewarmAssetsInstaller")).prewarmMapConfig = Asset<PrewarmMapConfig>("PrewarmMapConfig");
-            ((PrewarmAssetsInstaller)installers[installers.Count - 1]).prewarmMapConfig.prewarmConfigMap = new List<PrewarmMapEntry>();
+            var prewarmMap = Asset<PrewarmMapConfig>("PrewarmMapConfig");
+            prewarmMap.prewarmConfigMap = new List<PrewarmMapEntry>();
+            Add(Asset<PrewarmAssetsInstaller>("PrewarmAssetsInstaller")).prewarmMapConfig = prewarmMap;
             Add(Asset<CurrenciesInstaller>("CurrenciesInstaller")).currenciesConfigs = new List<Currency> { Asset<HighscoreCurrencyConfig>("Highscore") };
             Add(Asset<Zalvevex.RateUs.RateUsInstaller>("RateUsInstaller")).rateUsConfig = Asset<Zalvevex.RateUs.RateUsConfig>("RateUsConfig");
             Add(Asset<Zalvevex.Migration.MigrationInstaller>("MigrationInstaller"));
