@@ -63,11 +63,17 @@ namespace Zalvevex.Host
         }
 
         /// <summary>
-        /// Clicks the active, interactable button or toggle of that name, or else a button whose own
-        /// label reads so (the modal's pooled buttons, e.g. RESUME).
+        /// Presses the button of that label on an open native dialog, or else clicks the active,
+        /// interactable button or toggle of that name, or a button whose own label reads so (the
+        /// modal's pooled buttons, e.g. RESUME). Nothing under an open native dialog is reached.
         /// </summary>
         public bool Click(string name)
         {
+            if (NativeDialog.Press(name))
+            {
+                Frame();
+                return true;
+            }
             var live = Object.FindObjectsOfType<Selectable>().Where(s => s.interactable && Reachable(s.gameObject)).ToList();
             var target = live.LastOrDefault(s => s.name == name)
                 ?? live.LastOrDefault(s => s.GetComponentInChildren<TMP_Text>()?.text == name);
@@ -90,6 +96,7 @@ namespace Zalvevex.Host
 
         static bool Reachable(GameObject go)
         {
+            if (NativeDialog.open.Count > 0) return false;
             for (var t = go.transform; t != null; t = t.parent)
             {
                 var group = t.GetComponent<CanvasGroup>();
@@ -102,6 +109,12 @@ namespace Zalvevex.Host
         public string Screen()
         {
             var screen = new StringBuilder();
+            foreach (var dialog in NativeDialog.open)
+            {
+                screen.Append('[').Append(dialog.kind).Append("] ").Append(dialog.title);
+                foreach (var button in dialog.buttons) screen.Append(" <").Append(button).Append('>');
+                screen.AppendLine();
+            }
             var windows = Object.FindObjectsOfType<Window>().Where(w => w.IsActive).Select(w => w.transform)
                 .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform));
             foreach (var window in windows)

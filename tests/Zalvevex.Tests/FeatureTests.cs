@@ -84,27 +84,23 @@ namespace Zalvevex.Tests
         }
 
         [Theory]
-        [InlineData(MessageState.RATED, true)]
-        [InlineData(MessageState.DECLINED, true)]
-        [InlineData(MessageState.REMIND, false)]
-        public void TheRateUsAnswerIsKeptOnlyForRateAndNever(MessageState answer, bool kept)
+        [InlineData("Rate", true)]
+        [InlineData("No thanks", true)]
+        [InlineData("Later", false)]
+        public void TheRateUsAnswerIsKeptOnlyForRateAndNever(string answer, bool kept)
         {
             var data = Play.NewDataFolder();
             var game = Play.Boot(data);
             Assert.False(Play.Contexts.meta.hasRatedUs.value);
-            var shown = NativeRateUS.shown.Count;
             var completed = false;
-            NativeRateUS.answer = answer;
-            try
-            {
-                Bound().rateUs.Show(() => completed = true);
-                game.Wait(0.5f);
-            }
-            finally { NativeRateUS.answer = MessageState.REMIND; }
+            Bound().rateUs.Show(() => completed = true);
+            game.Wait(0.5f);
 
-            Assert.Equal(shown + 1, NativeRateUS.shown.Count);
-            Assert.Equal("Rate us", NativeRateUS.shown.Last().title);
+            Assert.Contains("[NativeRateUS] Rate us <Rate> <Later> <No thanks>", game.Screen());
+            Assert.False(completed);
+            Assert.True(game.Click(answer));
             Assert.True(completed);
+            Assert.Empty(NativeDialog.open);
             game.Quit();
 
             Play.Boot(data);
@@ -140,14 +136,13 @@ namespace Zalvevex.Tests
         [Fact]
         public void WithTheRemoteDefaultsNoNewerVersionIsRequired()
         {
-            var shown = NativeMessage.shown.Count;
             var game = Play.Boot();
 
             var version = Play.Contexts.meta.gameVersionEntity;
             Assert.Equal(Application.version, version.gameVersion.value);
             Assert.Equal("0.0.0", version.newestVersion.value);
             Assert.False(version.isNewestVersion.value);
-            Assert.Equal(shown, NativeMessage.shown.Count);
+            Assert.Empty(NativeDialog.open);
             Assert.DoesNotContain("Update", game.Screen());
         }
 

@@ -30,6 +30,7 @@ namespace Zalvevex.Tests
             typeof(BootStrapper).GetField(nameof(BootStrapper.BootDone), BindingFlags.Static | BindingFlags.NonPublic)
                 .SetValue(null, (Action)(() => { }));
             ModalWindow.Closed = new BetterEvent(10);
+            NativeDialog.open.Clear();
             typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             if (newAccount && !Directory.Exists(data)) NewAccount();
             return new GameHost(data);
