@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using GooglePlayGames;
+using Opencoding.CommandHandlerSystem;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -21,10 +23,15 @@ namespace Zalvevex.Host
 
         static GameAssets _assets;
 
-        public GameHost(string dataFolder)
+        /// <summary>False once the game has quit.</summary>
+        public bool Running { get; private set; }
+
+        /// <summary>Boots on that data folder; the Play Games saved games go to the cloud folder, or stay in memory.</summary>
+        public GameHost(string dataFolder, string cloudFolder = null)
         {
             System.IO.Directory.CreateDirectory(dataFolder);
             Application.SetDataFolder(dataFolder);
+            PlayGamesPlatform.savedGamesFolder = cloudFolder;
             _assets = _assets ?? new GameAssets();
             var scenes = new GameScenes(_assets);
             SceneManager.RegisterScene(GameScenes.Boot, scenes.BuildBoot);
@@ -35,7 +42,7 @@ namespace Zalvevex.Host
 
         public void Frame(FrameInput input = null)
         {
-            Application.RunFrame(FrameTime, input ?? new FrameInput());
+            Running = Application.RunFrame(FrameTime, input ?? new FrameInput());
         }
 
         public void Wait(float seconds)
@@ -89,14 +96,36 @@ namespace Zalvevex.Host
             Frame(new FrameInput { keysDown = { KeyCode.Escape } });
         }
 
+        /// <summary>The home key: the app loses focus and is paused.</summary>
+        public void Background()
+        {
+            Frame(new FrameInput { applicationFocus = false, applicationPause = true });
+        }
+
+        /// <summary>Back in the app: resumed and focused.</summary>
+        public void Foreground()
+        {
+            Frame(new FrameInput { applicationPause = false, applicationFocus = true });
+        }
+
+        /// <summary>A line typed into the debug console; answers the console's error, or null.</summary>
+        public string Console(string line)
+        {
+            var error = CommandHandlers.HandleCommand(line);
+            Frame();
+            return error;
+        }
+
         public void Quit()
         {
             Application.Quit();
         }
 
+        /// <summary>Not under an open native dialog, nor outside an open modal, which blocks every touch outside it.</summary>
         static bool Reachable(GameObject go)
         {
             if (NativeDialog.open.Count > 0) return false;
+            if (Object.FindObjectsOfType<ModalWindow>().Select(m => m.GetComponent<CanvasGroup>()).Any(g => g.alpha > 0f && g.blocksRaycasts && !go.transform.IsChildOf(g.transform))) return false;
             for (var t = go.transform; t != null; t = t.parent)
             {
                 var group = t.GetComponent<CanvasGroup>();
@@ -105,7 +134,7 @@ namespace Zalvevex.Host
             return go.activeInHierarchy;
         }
 
-        /// <summary>The open windows and the text of their labels, one window a line.</summary>
+        /// <summary>The open windows, the text of their labels and the buttons a click reaches, one window a line.</summary>
         public string Screen()
         {
             var screen = new StringBuilder();
@@ -127,7 +156,7 @@ namespace Zalvevex.Host
                 }
                 foreach (var button in window.GetComponentsInChildren<Button>())
                 {
-                    if (button.GetComponentInParent<Window>() == window.GetComponent<Window>()) screen.Append(" <").Append(button.name).Append('>');
+                    if (button.GetComponentInParent<Window>() == window.GetComponent<Window>() && button.interactable && Reachable(button.gameObject)) screen.Append(" <").Append(button.name).Append('>');
                 }
                 screen.AppendLine();
             }

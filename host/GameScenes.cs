@@ -197,7 +197,10 @@ namespace Zalvevex.Host
             Button("RestorePurchases", menu, typeof(RestorePurchasesBehaviour));
             Button("WatchAd", menu, typeof(AddAdCurrencyButtonView));
             var offerPopup = UI("StarterOfferPopup", canvas, typeof(CanvasGroup), typeof(Window));
-            Button("CloseOffer", offerPopup.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = offerPopup.GetComponent<Window>();
+            var closeOffer = Button("CloseOffer", offerPopup.transform, typeof(CloseWindowButton), typeof(HardwareButton));
+            closeOffer.GetComponent<CloseWindowButton>()._window = offerPopup.GetComponent<Window>();
+            // An open window's back key goes before the menu's exit question.
+            closeOffer.GetComponent<HardwareButton>().Priority = 1;
             var offer = Button("StarterOffer", menu, typeof(CanvasGroup), typeof(Zalvevex.InitialOffer.InitialOfferReminderBehaviour)).GetComponent<Zalvevex.InitialOffer.InitialOfferReminderBehaviour>();
             offer.button = offer.GetComponent<Button>();
             offer.button.onClick.AddListener(offer.OnClick);
@@ -286,7 +289,9 @@ namespace Zalvevex.Host
             var previous = Button("Previous", window, typeof(Zalvevex.UI.Carousel.CarouselArrowBehaviour)).GetComponent<Zalvevex.UI.Carousel.CarouselArrowBehaviour>();
             previous.swiper = swiper;
             previous.direction = Zalvevex.UI.Carousel.CarouselArrowBehaviour.Direction.RIGHT;
-            Button("Back", window, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = window.GetComponent<Window>();
+            var back = Button("Back", window, typeof(CloseWindowButton), typeof(HardwareButton));
+            back.GetComponent<CloseWindowButton>()._window = window.GetComponent<Window>();
+            back.GetComponent<HardwareButton>().Priority = 1;
 
             // The window wakes on its first opening, once the game has made the skin entities.
             window.gameObject.SetActive(false);

@@ -6,23 +6,27 @@ namespace Zalvevex.Host
 {
     /// <summary>
     /// The start: boots the game and reads a player's input from standard input, one command a line:
-    /// tap left | tap right | click NAME | back | wait SECONDS | screen | quit.
-    /// The data folder is --data DIR, or ZALVEVEX_DATA, or ./data.
+    /// tap left | tap right | click NAME | back | background | foreground | console COMMAND ARGS |
+    /// wait SECONDS | screen | quit; it ends when the game has quit.
+    /// The data folder is --data DIR, or ZALVEVEX_DATA, or ./data; --cloud DIR keeps the Play Games
+    /// saved games in that folder (else in memory).
     /// </summary>
     public static class Program
     {
         public static void Main(string[] args)
         {
             var data = Environment.GetEnvironmentVariable("ZALVEVEX_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), "data");
+            string cloud = null;
             for (var i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--data") data = args[i + 1];
+                if (args[i] == "--cloud") cloud = args[i + 1];
             }
-            var game = new GameHost(data);
+            var game = new GameHost(data, cloud);
             game.Wait(2f);
             Console.Write(game.Screen());
             string line;
-            while ((line = Console.ReadLine()) != null)
+            while (game.Running && (line = Console.ReadLine()) != null)
             {
                 var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0) continue;
@@ -38,6 +42,16 @@ namespace Zalvevex.Host
                     case "back":
                         game.Back();
                         break;
+                    case "background":
+                        game.Background();
+                        break;
+                    case "foreground":
+                        game.Foreground();
+                        break;
+                    case "console":
+                        var error = game.Console(argument);
+                        if (error != null) Console.WriteLine(error);
+                        break;
                     case "wait":
                         game.Wait(float.Parse(argument, CultureInfo.InvariantCulture));
                         break;
@@ -48,7 +62,7 @@ namespace Zalvevex.Host
                         game.Quit();
                         return;
                     default:
-                        Console.WriteLine("commands: tap left|right, click NAME, back, wait SECONDS, screen, quit");
+                        Console.WriteLine("commands: tap left|right, click NAME, back, background, foreground, console COMMAND ARGS, wait SECONDS, screen, quit");
                         break;
                 }
             }

@@ -1,6 +1,7 @@
-// Stand-in for the Google Play Games SDK: signs in a local player, keeps reported scores, achievements and saved games in memory.
+// Stand-in for the Google Play Games SDK: signs in a local player, keeps reported scores and achievements in memory, and saved games in memory or in the host's cloud folder.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using SdkStandIns;
@@ -19,6 +20,9 @@ namespace GooglePlayGames {
         public static bool DebugLogEnabled { get; set; }
 
         public static PlayGamesPlatform Instance { get { return _instance ?? (_instance = new PlayGamesPlatform()); } }
+
+        /// <summary>Not in the SDK; for the host: the folder that stands for the account's cloud and holds its saved games, or null to keep them in memory.</summary>
+        public static string savedGamesFolder;
 
         public static void InitializeInstance(PlayGamesClientConfiguration config) { }
 
@@ -74,23 +78,34 @@ namespace GooglePlayGames {
 
         class Achievement : IAchievement { }
 
-        /// <summary>Saved games as byte arrays per file name; answers come at once.</summary>
+        /// <summary>Saved games as byte arrays per file name, in memory or as files of the cloud folder; answers come at once.</summary>
         class SavedGameClient : ISavedGameClient {
             readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
 
+            byte[] Read(string filename) {
+                byte[] data;
+                if (savedGamesFolder == null) return _files.TryGetValue(filename, out data) ? data : null;
+                var path = Path.Combine(savedGamesFolder, filename);
+                return File.Exists(path) ? File.ReadAllBytes(path) : null;
+            }
+
+            void Write(string filename, byte[] data) {
+                if (savedGamesFolder == null) { _files[filename] = data; return; }
+                Directory.CreateDirectory(savedGamesFolder);
+                File.WriteAllBytes(Path.Combine(savedGamesFolder, filename), data);
+            }
+
             public void OpenWithAutomaticConflictResolution(string filename, DataSource source, ConflictResolutionStrategy resolutionStrategy, Action<SavedGameRequestStatus, ISavedGameMetadata> callback) {
-                if (!_files.ContainsKey(filename)) _files[filename] = new byte[0];
+                if (Read(filename) == null) Write(filename, new byte[0]);
                 callback(SavedGameRequestStatus.Success, new Metadata(filename));
             }
 
             public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback) {
-                byte[] data;
-                if (!_files.TryGetValue(metadata.Filename, out data)) data = new byte[0];
-                completedCallback(SavedGameRequestStatus.Success, (byte[])data.Clone());
+                completedCallback(SavedGameRequestStatus.Success, (byte[])(Read(metadata.Filename) ?? new byte[0]).Clone());
             }
 
             public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData, Action<SavedGameRequestStatus, ISavedGameMetadata> callback) {
-                _files[metadata.Filename] = (byte[])updatedBinaryData.Clone();
+                Write(metadata.Filename, (byte[])updatedBinaryData.Clone());
                 callback(SavedGameRequestStatus.Success, metadata);
             }
         }

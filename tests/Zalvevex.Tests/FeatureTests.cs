@@ -167,29 +167,28 @@ namespace Zalvevex.Tests
         public void TheConsoleCommandsDoWhatTheySay()
         {
             var game = Play.Boot();
-            var commands = CommandHandlers.registered;
-            Assert.Equal(new[] { "ResetAchievements", "ResetGame", "SetColorSchema", "SetProgress" }, commands.Keys.OrderBy(k => k));
-            void Run(string name, params object[] args) => commands[name].Value.Invoke(commands[name].Key, args);
+            Assert.Equal(new[] { "ResetAchievements", "ResetGame", "SetColorSchema", "SetProgress" }, CommandHandlers.registered.Keys.OrderBy(k => k));
+            Assert.Equal("Unknown command: Jump 2", game.Console("Jump 2"));
+            Assert.StartsWith("SetProgress: ", game.Console("SetProgress five"));
 
-            Run("SetProgress", 5);
+            Assert.Null(game.Console("SetProgress 5"));
             Assert.Equal(5, Play.Contexts.meta.level.value);
 
-            Run("SetColorSchema", 1);
-            game.Frame();
+            game.Console("SetColorSchema 1");
             Assert.Same(UnityEngine.Object.FindObjectOfType<LevelsInstaller>().levelsConfig.colorSchemas[1],
                 UnityEngine.Object.FindObjectOfType<LevelsInstaller>().levelsConfig.forcedColorSchema);
-            Run("SetColorSchema", -1);
+            game.Console("SetColorSchema -1");
             Assert.Null(UnityEngine.Object.FindObjectOfType<LevelsInstaller>().levelsConfig.forcedColorSchema);
 
             PlayGamesPlatform.Instance.achievements["ach_highscore_10"] = 100;
-            Run("ResetAchievements");
+            game.Console("ResetAchievements");
             Assert.Equal(0, PlayGamesPlatform.Instance.achievements["ach_highscore_10"]);
 
             var storage = Bound().storage;
             storage.SetInt("tbs.meta.topScore", 42);
-            Run("ResetGame");
+            game.Console("ResetGame");
             Assert.Equal(0, storage.GetInt("tbs.meta.topScore", 0));
-            Assert.False(Application.RunFrame(GameHost.FrameTime, new FrameInput()));
+            Assert.False(game.Running);
         }
 
         [Fact]
@@ -200,6 +199,10 @@ namespace Zalvevex.Tests
             game.Back();
             Assert.Contains("Header=Exit", game.Screen());
             game.Back();
+            Assert.DoesNotContain("Header=Exit", game.Screen());
+            game.Click("Skins");
+            game.Back();
+            Assert.DoesNotContain("[Skins]", game.Screen());
             Assert.DoesNotContain("Header=Exit", game.Screen());
 
             Play.Round(game);
@@ -213,13 +216,32 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void AnOpenDialogBlocksWhatLiesUnderItAndTheScreenListsOnlyWhatCanBeClicked()
+        {
+            var game = Play.Boot();
+            Assert.DoesNotContain("<StarterOffer>", game.Screen());
+
+            game.Back();
+            Assert.DoesNotContain("<Start>", game.Screen());
+            Assert.False(game.Click("Start"));
+
+            game.Click("No");
+            Play.Round(game);
+            game.Click("Pause");
+            game.Tap(true);
+            game.Click("RESUME");
+            game.Wait(0.5f);
+            Assert.Contains("Score=1", game.Screen());
+        }
+
+        [Fact]
         public void YesInTheExitQuestionQuits()
         {
             var game = Play.Boot();
             game.Back();
             game.Click("Yes");
 
-            Assert.False(Application.RunFrame(GameHost.FrameTime, new FrameInput()));
+            Assert.False(game.Running);
         }
     }
 }

@@ -21,9 +21,10 @@ namespace Zalvevex.Tests
         /// <summary>
         /// Starts the program afresh, as a new process would, on its own device and account: the
         /// game's statics start over, and a new install (a data folder not used yet) starts on a
-        /// new account, with a blank cloud save and Play Games records, unless told otherwise.
+        /// new account, with a blank cloud save and Play Games records in memory; with a cloud
+        /// folder its saved games are those of that folder's account.
         /// </summary>
-        public static GameHost Launch(string data = null, bool newAccount = true)
+        public static GameHost Launch(string data = null, string cloud = null)
         {
             data = data ?? NewDataFolder();
             Contexts.sharedInstance = null;
@@ -32,13 +33,14 @@ namespace Zalvevex.Tests
             ModalWindow.Closed = new BetterEvent(10);
             NativeDialog.open.Clear();
             typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-            if (newAccount && !Directory.Exists(data)) NewAccount();
-            return new GameHost(data);
+            PlayGamesPlatform.savedGamesFolder = null;
+            if (!Directory.Exists(data)) NewAccount();
+            return new GameHost(data, cloud);
         }
 
-        public static GameHost Boot(string data = null, bool newAccount = true)
+        public static GameHost Boot(string data = null, string cloud = null)
         {
-            var game = Launch(data, newAccount);
+            var game = Launch(data, cloud);
             game.Wait(2f);
             return game;
         }

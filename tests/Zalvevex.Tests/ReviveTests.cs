@@ -126,8 +126,8 @@ namespace Zalvevex.Tests
         {
             var game = Play.Round(Play.Boot());
 
-            game.Frame(new FrameInput { applicationPause = true });
-            game.Frame(new FrameInput { applicationPause = false });
+            game.Background();
+            game.Foreground();
             Assert.True(C.core.isRoundPaused);
             Assert.Equal(0f, Time.timeScale);
             Assert.Contains("[PauseWindow]", game.Screen());

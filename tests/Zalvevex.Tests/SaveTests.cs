@@ -58,12 +58,13 @@ namespace Zalvevex.Tests
         [Fact]
         public void ACloudCopyFromAnotherDeviceReplacesTheDataAndRestartsTheGame()
         {
-            var first = Play.Boot();
+            var cloud = Play.NewDataFolder();
+            var first = Play.Boot(cloud: cloud);
             var user = UserId;
             first.Quit();
 
-            // Another install on the same account: its first sync takes the cloud copy.
-            var game = Play.Boot(Play.NewDataFolder(), newAccount: false);
+            // Another install on the same account, sharing its cloud: its first sync takes the cloud copy.
+            var game = Play.Boot(Play.NewDataFolder(), cloud);
             game.Wait(1f);
 
             Assert.Equal(user, UserId);
