@@ -24,9 +24,6 @@ namespace Zalvevex {
                      .To<iOSForceUpdatePopup>()
                      .AsSingle()
                      .NonLazy();
-#else
-            Container.Bind<GameVersionService>().To<EditorGameVersionService>().AsSingle();
-            Container.Bind<IForceUpdatePopup>().To<EditorForceUpdatePopup>().AsSingle();
 #endif
         }
     }

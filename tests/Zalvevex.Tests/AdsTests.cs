@@ -58,6 +58,16 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void AServedRemoteValueSetsTheGamesBetweenInterstitials()
+        {
+            var game = Play.BootServing("{\"interstitials.minGamesBetween\": 1}");
+            var interstitials = Shown(Appodeal.INTERSTITIAL, "Interstitial");
+            QuitRound(game);
+            QuitRound(game);
+            Assert.Equal(interstitials + 1, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
+        }
+
+        [Fact]
         public void ARewardedAdHoldsBackTheNextInterstitial()
         {
             var game = Play.Boot();

@@ -134,16 +134,15 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
-        public void WithTheRemoteDefaultsNoNewerVersionIsRequired()
+        public void ANewerRequiredVersionOpensTheUpdateDialogWhoseButtonQuitsForTheStore()
         {
-            var game = Play.Boot();
+            var game = Play.BootServing("{\"requiredVersionAndroid\": \"1.0.1\"}");
+            Assert.Contains("[NativeMessage] Update available <Update>", game.Screen());
+            Assert.Contains("OpenURL market://details?id=com.zalvevex.game", Log(() => game.Click("Update")));
+            Assert.False(Application.RunFrame(GameHost.FrameTime, new FrameInput()));
 
-            var version = Play.Contexts.meta.gameVersionEntity;
-            Assert.Equal(Application.version, version.gameVersion.value);
-            Assert.Equal("0.0.0", version.newestVersion.value);
-            Assert.False(version.isNewestVersion.value);
+            Play.BootServing("{\"requiredVersionAndroid\": \"1.0.0\"}");
             Assert.Empty(NativeDialog.open);
-            Assert.DoesNotContain("Update", game.Screen());
         }
 
         [Fact]

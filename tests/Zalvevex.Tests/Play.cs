@@ -20,8 +20,9 @@ namespace Zalvevex.Tests
 
         /// <summary>
         /// Starts the program afresh, as a new process would, on its own device and account: the
-        /// game's statics start over, and a new install (a data folder not used yet) starts on a
-        /// new account, with a blank cloud save and Play Games records, unless told otherwise.
+        /// game's statics and the loaded assets (the configs that remote values changed) start over,
+        /// and a new install (a data folder not used yet) starts on a new account, with a blank cloud
+        /// save and Play Games records, unless told otherwise.
         /// </summary>
         public static GameHost Launch(string data = null, bool newAccount = true)
         {
@@ -30,6 +31,7 @@ namespace Zalvevex.Tests
             typeof(BootStrapper).GetField(nameof(BootStrapper.BootDone), BindingFlags.Static | BindingFlags.NonPublic)
                 .SetValue(null, (Action)(() => { }));
             ModalWindow.Closed = new BetterEvent(10);
+            typeof(GameHost).GetField("_assets", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             NativeDialog.open.Clear();
             typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             if (newAccount && !Directory.Exists(data)) NewAccount();
@@ -41,6 +43,16 @@ namespace Zalvevex.Tests
             var game = Launch(data, newAccount);
             game.Wait(2f);
             return game;
+        }
+
+        /// <summary>Boots a new install whose data folder holds these remote values (RemoteSettings.json).</summary>
+        public static GameHost BootServing(string remoteValues)
+        {
+            var data = NewDataFolder();
+            NewAccount();
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "RemoteSettings.json"), remoteValues);
+            return Boot(data);
         }
 
         static void NewAccount()

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Application and platform info (Screen, SystemInfo, QualitySettings, Handheld): plain values; the build is never vouched genuine.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -10,7 +9,6 @@ namespace UnityEngine
     public static class Application
     {
         static string s_DataPath = Path.Combine(Directory.GetCurrentDirectory(), "UserData");
-        static readonly List<string> s_OpenedUrls = new List<string>();
 
         /// <summary>
         /// Not in Unity; for the host alone. Runs one frame: applies <paramref name="input"/> for this frame only,
@@ -25,7 +23,7 @@ namespace UnityEngine
         /// (default: "UserData" in the working directory). Call it before the first frame; it starts a new
         /// launch: a Quit of an earlier one no longer stops frames, and time runs at normal speed.
         /// </summary>
-        public static void SetDataFolder(string path) { s_DataPath = Path.GetFullPath(path); PlayerPrefs.Reload(); PlayerLoop.s_Quit = PlayerLoop.s_QuitRequested = false; Time.timeScale = 1f; }
+        public static void SetDataFolder(string path) { s_DataPath = Path.GetFullPath(path); PlayerPrefs.Reload(); RemoteSettings.Load(); PlayerLoop.s_Quit = PlayerLoop.s_QuitRequested = false; Time.timeScale = 1f; }
 
         public static string persistentDataPath { get { Directory.CreateDirectory(s_DataPath); return s_DataPath; } }
         public static bool genuineCheckAvailable => true;
@@ -41,8 +39,8 @@ namespace UnityEngine
             else PlayerLoop.DoQuit();
         }
 
-        // Records the URL only.
-        public static void OpenURL(string url) => s_OpenedUrls.Add(url);
+        // Logs the URL only.
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Screen

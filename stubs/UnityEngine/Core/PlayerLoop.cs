@@ -280,6 +280,7 @@ namespace UnityEngine
             RunUpdates(false);
             Coroutines.Run(false);
             Invokes.Run();
+            RemoteSettings.Arrive();
             TriggerContacts.Run();
             RunUpdates(true);
             s_EndOfFramePhase = true;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug, PlayerPrefs (a file in the data folder), RemoteSettings (answers the defaults), JsonUtility and Resources (no assets).
+// Stand-in for Unity's Debug, PlayerPrefs (a file in the data folder), RemoteSettings (the values of a file in the data folder), JsonUtility and Resources (no assets).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -56,15 +56,40 @@ namespace UnityEngine
         }
     }
 
-    // No remote service: every getter answers its default, and Updated is never raised.
+    // The remote-config server is not here: RemoteSettings.json in the data folder (a flat JSON object, key to value),
+    // read at each launch, serves the values; keys it lacks answer their defaults. With the file, Updated is raised
+    // once, a second after the launch, as the service does when its values arrive.
     public class RemoteSettings
     {
+        static Dictionary<string, JsonElement> s_Values;
+        static double s_ArriveAt;
         public delegate void UpdatedEventHandler();
-        public static event UpdatedEventHandler Updated { add { } remove { } }
-        public static int GetInt(string key, int defaultValue) => defaultValue;
-        public static float GetFloat(string key, float defaultValue) => defaultValue;
-        public static string GetString(string key, string defaultValue) => defaultValue;
-        public static bool GetBool(string key, bool defaultValue) => defaultValue;
+        public static event UpdatedEventHandler Updated;
+
+        // At each launch (SetDataFolder): the file's values; the handlers of an earlier launch are dropped.
+        internal static void Load()
+        {
+            var file = Path.Combine(Application.persistentDataPath, "RemoteSettings.json");
+            s_Values = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)) : null;
+            s_ArriveAt = Time.s_Unscaled + 1.0;
+            Updated = null;
+        }
+        internal static void Arrive()
+        {
+            if (s_Values == null || Time.s_Unscaled < s_ArriveAt) return;
+            s_ArriveAt = double.MaxValue;
+            Updated?.Invoke();
+        }
+
+        static bool Has(string key, out JsonElement value)
+        {
+            value = default;
+            return s_Values != null && s_Values.TryGetValue(key, out value);
+        }
+        public static int GetInt(string key, int defaultValue) => Has(key, out var v) ? v.GetInt32() : defaultValue;
+        public static float GetFloat(string key, float defaultValue) => Has(key, out var v) ? v.GetSingle() : defaultValue;
+        public static string GetString(string key, string defaultValue) => Has(key, out var v) ? v.GetString() : defaultValue;
+        public static bool GetBool(string key, bool defaultValue) => Has(key, out var v) ? v.GetBoolean() : defaultValue;
     }
 
     // Fills public and [SerializeField] fields from JSON, as Unity's serializer would.
