@@ -30,6 +30,7 @@ namespace Zalvevex.Host
         public InAppConfig inAppConfig;
         public RemoveAdsShopItem removeAds;
         public InAppTrigger removeAdsBought;
+        public InAppTrigger offerBought;
         public BoardConfig boardConfig;
         public ModalConfig modalConfig;
 
@@ -358,6 +359,8 @@ namespace Zalvevex.Host
             offer.durationMinutes = 60;
             offer.roundsFinishedRequired = 3;
             offer.discount = 0.5f;
+            offerBought = Asset<InAppTrigger>("StarterOfferBought");
+            offerBought.currencies = new List<Currency> { offerCurrency };
             inAppConfig = Asset<InAppConfig>("InAppConfig");
             inAppConfig.inAppConfig = new List<ShopItem> { removeAds, offer };
             Add(Asset<InAppInstaller>("InAppInstaller")).config = inAppConfig;
@@ -383,7 +386,7 @@ namespace Zalvevex.Host
             inRound.GameStateRequired = GameState.Gameplay;
             var firstStepDone = Asset<Zalvevex.Tutorial.PreviousStepCondition>("FirstStepDone");
             firstStepDone.RequiredMilestoneId = 0;
-            triggers.triggers = new Trigger[] { knightUnlock, tutorialStart, removeAdsBought };
+            triggers.triggers = new Trigger[] { knightUnlock, tutorialStart, removeAdsBought, offerBought };
             triggers.callbacks = new Callback[0];
             triggers.sequences = new CallbackSequence[0];
             Add(Asset<Zalvevex.Conditions.ConditionsInstaller>("ConditionsInstaller")).conditions = new Zalvevex.Conditions.Condition[] { inRound, firstStepDone };

@@ -85,6 +85,7 @@ namespace Zalvevex.Host
             grayscale.grayscale = new Material(Shader.Find("UI/Grayscale"));
             grayscale.color = Color.gray;
             installers.AddComponent<PirateCheckerInstaller>().pirateChecker = installers.AddComponent<PirateCheckerService>();
+            installers.AddComponent<Zalvevex.UI.ModelRenderTextureMakerInstaller>().modelRenderTextureMaker = new GameObject("ModelRenderTextureMaker").AddComponent<Zalvevex.UI.ModelRenderTextureMaker>();
             context.monoInstallers.AddRange(installers.GetComponents<MonoInstaller>());
 
             new GameObject("GameController").AddComponent<GameController>();
@@ -198,6 +199,14 @@ namespace Zalvevex.Host
             Button("WatchAd", menu, typeof(AddAdCurrencyButtonView));
             var offerPopup = UI("StarterOfferPopup", canvas, typeof(CanvasGroup), typeof(Window));
             Button("CloseOffer", offerPopup.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = offerPopup.GetComponent<Window>();
+            // The popup's buy panel: the bundle's skin and the purchase; a paid one fires the offer's
+            // trigger, which ends the offer and closes the popup.
+            var offerPanel = UI("OfferPanel", offerPopup.transform).AddComponent<InitialOfferPanelBehaviour>();
+            offerPanel.itemsBehaviour = UI("OfferItems", offerPanel.transform).AddComponent<InitialOfferItemsBehaviour>();
+            offerPanel.itemsBehaviour.skinName = Label("OfferSkin", offerPanel.itemsBehaviour.transform);
+            offerPanel.button = Button("BuyOffer", offerPanel.transform).GetComponent<Button>();
+            offerPanel._windowToCloseOnPurchase = offerPopup.GetComponent<Window>();
+            offerPanel.trigger = _assets.offerBought;
             var offer = Button("StarterOffer", menu, typeof(CanvasGroup), typeof(Zalvevex.InitialOffer.InitialOfferReminderBehaviour)).GetComponent<Zalvevex.InitialOffer.InitialOfferReminderBehaviour>();
             offer.button = offer.GetComponent<Button>();
             offer.button.onClick.AddListener(offer.OnClick);
@@ -221,13 +230,30 @@ namespace Zalvevex.Host
             var pauseButton = Button("Pause", gameplay, typeof(Zalvevex.UI.PauseButton));
             UI("TapLeft", gameplay, typeof(Image), typeof(TapButton)).GetComponent<TapButton>().isLeftButton = true;
             UI("TapRight", gameplay, typeof(Image), typeof(TapButton));
+            // The effects: an icon a extra life, and the immortality and invincibility bars while
+            // they last (placeholder labels for their art).
+            var life = _assets.Prefab("LifeIcon", typeof(RectTransform)).AddComponent<Zalvevex.Effect.ExtraLifes.ExtraLifesPanelElement>();
+            life._solidIcon = Label("Life", life.transform).gameObject;
+            life._solidIcon.GetComponent<TextMeshProUGUI>().text = "LIFE";
+            life._animationIcon = UI("LoseLife", life.transform, typeof(Image)).AddComponent<UISpriteAnimationControlled>();
+            life._animationIcon.frames = new Sprite[0];
+            UI("ExtraLifes", gameplay).AddComponent<Zalvevex.Effect.ExtraLifes.ExtraLifesPanelBehaviour>().LifesIconPrefab = life.gameObject;
+            var immortality = Label("Immortality", gameplay, typeof(Zalvevex.Effect.Immortality.ImmortalityIndicatorBehaviour));
+            immortality.text = "IMMORTAL";
+            immortality.GetComponent<Zalvevex.Effect.Immortality.ImmortalityIndicatorBehaviour>()._fillImage = UI("Fill", immortality.transform, typeof(Image)).GetComponent<Image>();
+            var invincibility = Label("Invincibility", gameplay, typeof(Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour));
+            invincibility.text = "INVINCIBLE";
+            invincibility.GetComponent<Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour>().fillImage = UI("Fill", invincibility.transform, typeof(Image)).GetComponent<Image>();
+            invincibility.GetComponent<Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour>().defaultView = UI("NoInvincibility", gameplay);
 
             var gameOver = StateWindow("GameOver", canvas, GameState.GameOver);
             Label("Score", gameOver, typeof(ScoreLabelBehaviour));
             Label("BestScore", gameOver, typeof(BestScoreLabelBehaviour));
             Button("Restart", gameOver, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.PreGameplay;
+            Label("LevelProgress", gameOver, typeof(LevelFailedLabelBehaviour));
 
             var stageCompleted = StateWindow("StageCompleted", canvas, GameState.StageCompleted);
+            Label("LevelFinished", stageCompleted, typeof(LevelFinishedLabelBehaviour)).text = "LEVEL COMPLETED";
             Button("Continue", stageCompleted, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.PreGameplay;
 
             var revive = UI("Revive", canvas, typeof(CanvasGroup), typeof(Window), typeof(ReviveStateWindow), typeof(ReviveModalView));
@@ -235,6 +261,7 @@ namespace Zalvevex.Host
             revive.GetComponent<ReviveModalView>().countdown = UI("Countdown", revive.transform, typeof(Image)).GetComponent<Image>();
             Button("ReviveAd", revive.transform, typeof(ReviveAdRequestButton));
             Button("ReviveReject", revive.transform, typeof(ReviveRejectButton));
+            Label("LevelProgress", revive.transform, typeof(LevelFailedLabelBehaviour));
             var resume = UI("ReviveResume", canvas, typeof(CanvasGroup), typeof(Window), typeof(ReviveStateWindow));
             resume.GetComponent<ReviveStateWindow>().openOnState = ReviveState.WaitingForInput;
             Button("ReviveContinue", resume.transform, typeof(ConsumeReviveButton));
@@ -280,6 +307,14 @@ namespace Zalvevex.Host
             equipped.GetComponent<IsEquippedBehaviour>().enable = true;
             Button("Equip", details.transform, typeof(EquipSkinButtonBehaviour));
             Button("Seen", details.transform, typeof(SetAsSeenButtonBehaviour));
+            // The selected skin's details: its unlock goal and how far it is, opened by Details.
+            var info = UI("SkinDetails", details.transform, typeof(CanvasGroup), typeof(Window)).AddComponent<SkinDetailsWindowBehaviour>();
+            info.GetComponent<CanvasGroup>().alpha = 0f;
+            info._descriptionLabel = Label("Goal", info.transform);
+            info._progressSlider = UI("GoalProgress", info.transform, typeof(Image)).GetComponent<Image>();
+            Button("CloseDetails", info.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = info.GetComponent<Window>();
+            Button("Details", details.transform, typeof(OpenWindowButton)).GetComponent<OpenWindowButton>()._window = info.GetComponent<Window>();
+            UI("SkinsProgress", window, typeof(Image), typeof(SkinsProgressBehaviour));
             var next = Button("Next", window, typeof(Zalvevex.UI.Carousel.CarouselArrowBehaviour)).GetComponent<Zalvevex.UI.Carousel.CarouselArrowBehaviour>();
             next.swiper = swiper;
             next.direction = Zalvevex.UI.Carousel.CarouselArrowBehaviour.Direction.LEFT;

@@ -1,4 +1,4 @@
-// Replacement for Zenject's SceneContext: a MonoBehaviour that, before any other Awake of its scene, installs its installers into a new container, injects the scene's MonoBehaviours and the queued objects, then makes the NonLazy bindings.
+// Replacement for Zenject's SceneContext: a MonoBehaviour that, before any other Awake of its scene, installs its installers into a new container, injects the queued objects and then the scene's MonoBehaviours, then makes the NonLazy bindings.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -35,11 +35,12 @@ namespace Zenject
                 installer.InstallBindings();
             }
 
+            // The queued instances first, as Zenject does, so the scene's [Inject] methods find them ready.
+            Container.FlushQueue();
             foreach (var behaviour in roots.SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>(true)).ToList())
             {
                 Container.EnsureInjected(behaviour);
             }
-            Container.FlushQueue();
             Container.CreateNonLazy();
         }
     }

@@ -138,5 +138,18 @@ namespace Zalvevex.Tests
             QuitRound(game);
             Assert.Equal(0, offers.count);
         }
+
+        [Fact]
+        public void BuyingTheStarterOfferFailsWithTheStoresMessage()
+        {
+            var game = Play.Boot();
+            for (var round = 1; round <= 3; round++) QuitRound(game);
+            Assert.Contains("[StarterOfferPopup] OfferSkin=Knight", game.Screen());
+
+            Assert.True(game.Click("BuyOffer"));
+
+            Assert.Contains("Content=The purchase could not be completed.", game.Screen());
+            Assert.Equal(1, C.meta.GetGroup(MetaMatcher.ActiveInitialOffer).count);
+        }
     }
 }

@@ -77,5 +77,27 @@ namespace Zalvevex.Tests
             Assert.Equal(2f, Ahead.Player.speedModifier.value);
             Assert.True(Ahead.Player.speed.value > before + 1.5f, $"{before} -> {Ahead.Player.speed.value}");
         }
+
+        [Fact]
+        public void TheEffectsShowOnTheHudWhileTheyLast()
+        {
+            var game = RoundWithPickup("ExtraLife", "Deadly");
+            Assert.DoesNotContain("Life=LIFE", game.Screen());
+            Ahead.Hop(game);
+            Assert.Contains("Life=LIFE", game.Screen());
+            Ahead.Hop(game);
+            Assert.DoesNotContain("Life=LIFE", game.Screen());
+
+            game = RoundWithPickup("Immortality", "Ground");
+            Ahead.Hop(game);
+            Assert.Contains("Immortality=IMMORTAL", game.Screen());
+            game.Wait(5f);
+            Assert.DoesNotContain("IMMORTAL", game.Screen());
+
+            game = RoundWithPickup("Invincibility", "Ground");
+            Assert.DoesNotContain("INVINCIBLE", game.Screen());
+            Ahead.Hop(game);
+            Assert.Contains("Invincibility=INVINCIBLE", game.Screen());
+        }
     }
 }

@@ -146,5 +146,19 @@ namespace Zalvevex.Tests
             var expected = SystemInfo.processorCount >= 4 ? QualityLevel.MEDIUM : QualityLevel.FASTEST;
             Assert.Equal(expected, Play.Contexts.meta.qualityLevel.value);
         }
+
+        [Fact]
+        public void TheSkinDetailsWindowShowsALockedSkinsGoal()
+        {
+            var game = Play.Boot();
+            game.Click("Skins");
+            game.Click("Previous");
+            game.Wait(1f);
+
+            Assert.True(game.Click("Details"));
+            Assert.Contains("[SkinDetails] Goal=Score 10 points in one run", game.Screen());
+            game.Click("CloseDetails");
+            Assert.DoesNotContain("[SkinDetails]", game.Screen());
+        }
     }
 }
