@@ -230,7 +230,7 @@ namespace Zalvevex.Host
             var pauseButton = Button("Pause", gameplay, typeof(Zalvevex.UI.PauseButton));
             UI("TapLeft", gameplay, typeof(Image), typeof(TapButton)).GetComponent<TapButton>().isLeftButton = true;
             UI("TapRight", gameplay, typeof(Image), typeof(TapButton));
-            // The effects: an icon a extra life, and the immortality and invincibility bars while
+            // The effects: an icon an extra life, and the immortality and invincibility bars while
             // they last (placeholder labels for their art).
             var life = _assets.Prefab("LifeIcon", typeof(RectTransform)).AddComponent<Zalvevex.Effect.ExtraLifes.ExtraLifesPanelElement>();
             life._solidIcon = Label("Life", life.transform).gameObject;
@@ -238,13 +238,13 @@ namespace Zalvevex.Host
             life._animationIcon = UI("LoseLife", life.transform, typeof(Image)).AddComponent<UISpriteAnimationControlled>();
             life._animationIcon.frames = new Sprite[0];
             UI("ExtraLifes", gameplay).AddComponent<Zalvevex.Effect.ExtraLifes.ExtraLifesPanelBehaviour>().LifesIconPrefab = life.gameObject;
-            var immortality = Label("Immortality", gameplay, typeof(Zalvevex.Effect.Immortality.ImmortalityIndicatorBehaviour));
-            immortality.text = "IMMORTAL";
-            immortality.GetComponent<Zalvevex.Effect.Immortality.ImmortalityIndicatorBehaviour>()._fillImage = UI("Fill", immortality.transform, typeof(Image)).GetComponent<Image>();
-            var invincibility = Label("Invincibility", gameplay, typeof(Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour));
-            invincibility.text = "INVINCIBLE";
-            invincibility.GetComponent<Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour>().fillImage = UI("Fill", invincibility.transform, typeof(Image)).GetComponent<Image>();
-            invincibility.GetComponent<Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour>().defaultView = UI("NoInvincibility", gameplay);
+            var immortality = Label("Immortality", gameplay).gameObject.AddComponent<Zalvevex.Effect.Immortality.ImmortalityIndicatorBehaviour>();
+            immortality.GetComponent<TextMeshProUGUI>().text = "IMMORTAL";
+            immortality._fillImage = UI("Fill", immortality.transform, typeof(Image)).GetComponent<Image>();
+            var invincibility = Label("Invincibility", gameplay).gameObject.AddComponent<Zalvevex.Effect.Invincibility.InvincibilityIndicatorBehaviour>();
+            invincibility.GetComponent<TextMeshProUGUI>().text = "INVINCIBLE";
+            invincibility.fillImage = UI("Fill", invincibility.transform, typeof(Image)).GetComponent<Image>();
+            invincibility.defaultView = UI("NoInvincibility", gameplay);
 
             var gameOver = StateWindow("GameOver", canvas, GameState.GameOver);
             Label("Score", gameOver, typeof(ScoreLabelBehaviour));
