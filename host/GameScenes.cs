@@ -204,6 +204,9 @@ namespace Zalvevex.Host
             offer.popup = offerPopup.GetComponent<Window>();
             offer.progress = UI("OfferProgress", offer.transform, typeof(Image)).GetComponent<Image>();
             offer.counter = Label("OfferTime", offer.transform, typeof(Counter)).GetComponent<Counter>();
+            // Unity's serializer leaves no string field null: the counter's unset prefix and suffix are empty.
+            foreach (var key in new[] { "_prefix", "_suffix" })
+                typeof(Counter).GetField(key, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(offer.counter, "");
             BuildSkins(canvas, menu);
             // Options: the music and sfx switches (a click calls ChangeState, as a scene's Button
             // would), the labelled music and notification toggles, and the back key's exit question.

@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Zalvevex
 {
     /// <summary>
-    /// Sits next to a character's Animator and relays its animation events to code listeners
-    /// through one BetterEvent each.
+    /// Sits next to a character's Animator and holds one BetterEvent for each of its animation
+    /// events.
     /// </summary>
     public class CharacterAnimationEvents : MonoBehaviour
     {
@@ -16,13 +16,5 @@ namespace Zalvevex
         public BetterEvent OnDiedFromFalling = new BetterEvent(10);
         public BetterEvent OnNearMissed = new BetterEvent(10);
         public BetterEvent OnSpawned = new BetterEvent(10);
-
-        public void Attacked() { OnAttacked.Invoke(); }
-        public void DiedFromCrash() { OnDiedFromCrash.Invoke(); }
-        public void DiedFromDrowning() { OnDiedFromDrowning.Invoke(); }
-        public void DiedFromEnemy() { OnDiedFromEnemy.Invoke(); }
-        public void DiedFromFalling() { OnDiedFromFalling.Invoke(); }
-        public void NearMissed() { OnNearMissed.Invoke(); }
-        public void Spawned() { OnSpawned.Invoke(); }
     }
 }

@@ -21,7 +21,7 @@ namespace Zalvevex
 
         public bool IsOfficialApp()
         {
-            return IsCheckReady && _isOfficial;
+            return _isOfficial;
         }
     }
 }

@@ -58,11 +58,6 @@ namespace Zalvevex.Board
 
 		private void AddRaysOfLight()
 		{
-			if (_boardConfig.rayOfLight == null)
-			{
-				return;
-			}
-
 			foreach (var endTile in _endTiles.GetEntities())
 			{
 				if (endTile.flagDestroy || endTile.isFalling || HasRay(endTile))

@@ -42,11 +42,7 @@ namespace Zalvevex.Board
 			{
 				if (!entity.hasTileType)
 				{
-					var tile = PickTile(entity);
-					if (tile != null)
-					{
-						entity.AddTileType(tile);
-					}
+					entity.AddTileType(PickTile(entity));
 				}
 
 				entity.ReplaceTileGenerationPhase(TileGenerationPhase.Generated);
@@ -83,9 +79,7 @@ namespace Zalvevex.Board
 				}
 
 				var generator = tile.terrainGenerator != null ? tile.terrainGenerator : _defaultGenerator;
-				var weight = generator != null
-					? generator.GetWeight(seed, position, tile, i, level)
-					: tile.GetBalancedWeight(level);
+				var weight = generator.GetWeight(seed, position, tile, i, level);
 
 				if (weight > bestWeight)
 				{

@@ -89,7 +89,7 @@ namespace Zalvevex.Common
             _callback = callback;
             _currentId = id;
             _currentPlacement = placement;
-            if (Appodeal.isLoaded(adType) && Appodeal.show(adType, placement))
+            if (Appodeal.show(adType, placement))
             {
                 return true;
             }
@@ -111,10 +111,6 @@ namespace Zalvevex.Common
             _adFlowController.AdReady(AdType.Interstitial);
         }
 
-        public void onInterstitialFailedToLoad()
-        {
-        }
-
         public void onInterstitialShown()
         {
             _adFlowController.AdStarted(AdType.Interstitial);
@@ -125,22 +121,10 @@ namespace Zalvevex.Common
             Ended(AdType.Interstitial, AdStatus.Completed);
         }
 
-        public void onInterstitialClicked()
-        {
-        }
-
-        public void onInterstitialExpired()
-        {
-        }
-
         public void onRewardedVideoLoaded(bool isPrecache)
         {
             _adFlowController.AdReady(AdType.Rewarded);
             OnRewardedVideoLoaded?.Invoke();
-        }
-
-        public void onRewardedVideoFailedToLoad()
-        {
         }
 
         public void onRewardedVideoShown()
@@ -161,32 +145,12 @@ namespace Zalvevex.Common
             Ended(AdType.Rewarded, finished || _rewardedFinished ? AdStatus.Completed : AdStatus.Skipped);
         }
 
-        public void onRewardedVideoExpired()
-        {
-        }
-
-        public void onRewardedVideoClicked()
-        {
-        }
-
         public void onBannerLoaded(bool isPrecache)
         {
             _adFlowController.AdReady(AdType.Banner);
         }
 
-        public void onBannerFailedToLoad()
-        {
-        }
-
         public void onBannerShown()
-        {
-        }
-
-        public void onBannerClicked()
-        {
-        }
-
-        public void onBannerExpired()
         {
         }
     }

@@ -28,10 +28,6 @@ namespace Zalvevex.Common
             CloudSaveManager.SyncedFromCloud += SyncedFromCloud.Invoke;
             // Only the file storage can hand over and take in the whole data set.
             _fileStorage = storage as EncryptedFileStorage;
-            if (_fileStorage == null)
-            {
-                return;
-            }
             if (CloudSaveManager.Instance == null)
             {
                 new GameObject("CloudSaveManager").AddComponent<CloudSaveManager>();

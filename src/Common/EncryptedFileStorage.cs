@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -41,15 +40,7 @@ namespace Zalvevex.Common
             _data = new Data();
             if (File.Exists(_path))
             {
-                try
-                {
-                    _data = JsonSerializer.Deserialize<Data>(Decrypt(File.ReadAllBytes(_path)), _jsonOptions);
-                }
-                catch (Exception e)
-                {
-                    // An unreadable file (another app id, a broken write) starts the game afresh.
-                    Debug.LogWarning("Storage file unreadable, starting empty: " + e.Message);
-                }
+                _data = JsonSerializer.Deserialize<Data>(Decrypt(File.ReadAllBytes(_path)), _jsonOptions);
             }
             UnboxObjects();
             Loaded();

@@ -30,20 +30,12 @@ namespace Zalvevex.Common
             for (int i = 1; i < rows.Count; i++)
             {
                 var row = rows[i];
-                if (row.Length > LanguageColumn)
-                {
-                    _texts[row[0]] = row[LanguageColumn];
-                }
+                _texts[row[0]] = row[LanguageColumn];
             }
         }
 
         public string GetLocalizedText(string key)
         {
-            if (string.IsNullOrEmpty(key))
-            {
-                return string.Empty;
-            }
-
             string text;
             return _texts.TryGetValue(key, out text) ? text : key;
         }

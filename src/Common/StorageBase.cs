@@ -122,8 +122,7 @@ namespace Zalvevex.Common
         }
 
         /// <summary>
-        /// Reads the objects back from the keys listed under ObjectsKey; a type that no longer
-        /// exists is skipped.
+        /// Reads the objects back from the keys listed under ObjectsKey.
         /// </summary>
         protected void UnboxObjects()
         {
@@ -137,12 +136,8 @@ namespace Zalvevex.Common
             foreach (string key in keys)
             {
                 string boxed = GetString(key, null);
-                int separator = boxed == null ? -1 : boxed.IndexOf('|');
-                Type type = separator < 0 ? null : GetType().Assembly.GetType(boxed.Substring(0, separator));
-                if (type == null)
-                {
-                    continue;
-                }
+                int separator = boxed.IndexOf('|');
+                Type type = GetType().Assembly.GetType(boxed.Substring(0, separator));
                 _storage[key] = JsonSerializer.Deserialize(boxed.Substring(separator + 1), type, _jsonOptions);
                 _objects.Add(key);
             }
