@@ -60,9 +60,7 @@ namespace GooglePlayGames {
         }
 
         public void LoadAchievements(Action<IAchievement[]> callback) {
-            var list = new List<IAchievement>();
-            foreach (var pair in achievements) list.Add(new Achievement());
-            if (callback != null) callback(list.ToArray());
+            if (callback != null) callback(new IAchievement[0]);
         }
 
         public void ShowAchievementsUI() { }
@@ -71,8 +69,6 @@ namespace GooglePlayGames {
         class LocalPlayer : ILocalUser {
             public bool authenticated { get; set; }
         }
-
-        class Achievement : IAchievement { }
 
         /// <summary>Saved games as byte arrays per file name; answers come at once.</summary>
         class SavedGameClient : ISavedGameClient {

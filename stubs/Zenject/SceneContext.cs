@@ -1,11 +1,10 @@
-// Replacement for Zenject's SceneContext: a MonoBehaviour that, before any other Awake of its scene, installs its installers into a new container, injects the scene's MonoBehaviours and the queued objects, then makes the NonLazy bindings.
+// Replacement for Zenject's SceneContext: a MonoBehaviour that, before any other Awake of its scene (the host creates it first), installs its installers into a new container, injects the scene's MonoBehaviours and the queued objects, then makes the NonLazy bindings.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 namespace Zenject
 {
-    [DefaultExecutionOrder(-9999)]
     public class SceneContext : MonoBehaviour
     {
         // Run in list order: the ScriptableObject installers first, then the MonoInstallers.

@@ -62,14 +62,11 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static int s_Level = 2; // held only
-        public static void SetQualityLevel(int index) => s_Level = index;
+        public static void SetQualityLevel(int index) { }
     }
 
     public static class Handheld
     {
-        static int s_Vibrations;
-        // Records the request only.
-        public static void Vibrate() => s_Vibrations++;
+        public static void Vibrate() { }
     }
 }

@@ -35,7 +35,7 @@ namespace UnityEngine
     {
         // Player-loop bookkeeping (see PlayerLoop).
         [NonSerialized] internal bool m_Awoken, m_OnEnableCalled, m_Started;
-        [NonSerialized] internal int m_Seq, m_Order;
+        [NonSerialized] internal int m_Seq;
         [NonSerialized] internal PlayerLoop.TypeInfo m_Info;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine);

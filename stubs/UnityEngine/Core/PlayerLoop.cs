@@ -8,21 +8,14 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DefaultExecutionOrder : Attribute
-    {
-        public int order { get; }
-        public DefaultExecutionOrder(int order) { this.order = order; }
-    }
-
     internal static class PlayerLoop
     {
-        internal sealed class TypeInfo { public MethodInfo Update, LateUpdate; public int Order; }
+        internal sealed class TypeInfo { public MethodInfo Update, LateUpdate; }
 
         static readonly Dictionary<Type, TypeInfo> s_Types = new Dictionary<Type, TypeInfo>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly List<GameObject> s_Objects = new List<GameObject>();
-        static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>(); // by execution order, then creation
+        static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>(); // by creation
         static readonly List<MonoBehaviour> s_PendingStart = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_Deferred = new List<MonoBehaviour>();
         static readonly List<(Object obj, double at)> s_DestroyQueue = new List<(Object, double)>();
@@ -51,8 +44,7 @@ namespace UnityEngine
         static TypeInfo Info(Type t)
         {
             if (s_Types.TryGetValue(t, out var info)) return info;
-            var attr = (DefaultExecutionOrder)t.GetCustomAttribute(typeof(DefaultExecutionOrder), true);
-            info = new TypeInfo { Update = FindMethod(t, "Update", 0), LateUpdate = FindMethod(t, "LateUpdate", 0), Order = attr?.order ?? 0 };
+            info = new TypeInfo { Update = FindMethod(t, "Update", 0), LateUpdate = FindMethod(t, "LateUpdate", 0) };
             s_Types[t] = info;
             return info;
         }
@@ -62,11 +54,8 @@ namespace UnityEngine
             if (c is Collider col) TriggerContacts.s_Colliders.Add(col);
             if (!(c is MonoBehaviour mb)) return;
             mb.m_Info = Info(mb.GetType());
-            mb.m_Order = mb.m_Info.Order;
             mb.m_Seq = ++s_Seq;
-            int i = s_Behaviours.Count;
-            while (i > 0 && s_Behaviours[i - 1].m_Order > mb.m_Order) i--;
-            s_Behaviours.Insert(i, mb);
+            s_Behaviours.Add(mb);
             if (!wake) return;
             if (s_DeferDepth > 0) s_Deferred.Add(mb); else Wake(mb);
         }
@@ -180,7 +169,7 @@ namespace UnityEngine
             else if (s_DeferDepth == 0 || mb.m_Awoken) Wake(mb);
         }
 
-        // Deferred wake-up (scene builds, Instantiate): [DefaultExecutionOrder] first, then creation order.
+        // Deferred wake-up (scene builds, Instantiate): in creation order.
         internal static void BeginDefer() => s_DeferDepth++;
         internal static void EndDefer()
         {
@@ -188,7 +177,7 @@ namespace UnityEngine
             if (s_DeferDepth > 0) return;
             var list = s_Deferred.ToArray();
             s_Deferred.Clear();
-            foreach (var mb in list.OrderBy(m => m.m_Order)) Wake(mb);
+            foreach (var mb in list) Wake(mb);
         }
 
         // ---- destruction ----
@@ -247,7 +236,7 @@ namespace UnityEngine
         {
             for (int guard = 0; guard < 64 && s_PendingStart.Count > 0; guard++)
             {
-                var list = s_PendingStart.OrderBy(m => m.m_Order).ThenBy(m => m.m_Seq).ToArray();
+                var list = s_PendingStart.OrderBy(m => m.m_Seq).ToArray();
                 s_PendingStart.Clear();
                 foreach (var mb in list)
                 {

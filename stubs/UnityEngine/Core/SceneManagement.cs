@@ -54,7 +54,7 @@ namespace UnityEngine.SceneManagement
         /// Not in Unity; for the host alone. Registers the code that builds the scene <paramref name="name"/>:
         /// LoadScene/LoadSceneAsync(name) call it at the start of the next frame with the new, empty scene.
         /// Objects it creates belong to that scene; their Awake/OnEnable run after it returns
-        /// ([DefaultExecutionOrder] first, then in creation order), then sceneLoaded is raised.
+        /// (in creation order), then sceneLoaded is raised.
         /// </summary>
         public static void RegisterScene(string name, Action<Scene> build) =>
             s_Builders[name] = (s_Builders.TryGetValue(name, out var e) ? e.index : s_Builders.Count, build);

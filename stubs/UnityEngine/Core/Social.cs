@@ -51,7 +51,7 @@ namespace UnityEngine
     public static class Social
     {
         static ISocialPlatform s_Active = new LocalPlatform();
-        public static ISocialPlatform Active { get => s_Active; set => s_Active = value ?? new LocalPlatform(); }
+        public static ISocialPlatform Active { get => s_Active; set => s_Active = value; }
         public static ILocalUser localUser => s_Active.localUser;
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => s_Active.ReportProgress(achievementID, progress, callback);
         public static void ReportScore(long score, string board, Action<bool> callback) => s_Active.ReportScore(score, board, callback);

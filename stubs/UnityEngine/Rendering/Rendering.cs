@@ -136,7 +136,6 @@ namespace UnityEngine
         }
 
         public RenderTexture targetTexture { get; set; }
-        public Shader replacementShader { get; private set; }
-        public void SetReplacementShader(Shader shader, string replacementTag) => replacementShader = shader;
+        public void SetReplacementShader(Shader shader, string replacementTag) { }
     }
 }
