@@ -6,7 +6,7 @@ using Zalvevex.Player;
 /// replaces or removes one component slot, addressed by its index in CoreComponentsLookup. Value
 /// components come in Add/Replace/Remove trios; flag components are one bool property.
 /// </summary>
-public sealed partial class CoreEntity : Entitas.Entity, IActorEntity, IChildrenEntity, IColorAlignmentEntity, ICyclesTimerEntity, IDamageTypeEntity, IDestroyEntity, IParentEntity, IPositionEntity, IPrefabEntity, IRotationEntity, IScaleEntity, ITileCoordsEntity, ITimerEntity, ITrapEntity, ITrapIdEntity
+public sealed class CoreEntity : Entitas.Entity, IActorEntity, IChildrenEntity, IColorAlignmentEntity, ICyclesTimerEntity, IDamageTypeEntity, IDestroyEntity, IParentEntity, IPositionEntity, IPrefabEntity, IRotationEntity, IScaleEntity, ITileCoordsEntity, ITimerEntity, ITrapEntity, ITrapIdEntity
 {
     public Zalvevex.Movement.AccelerationComponent acceleration { get { return (Zalvevex.Movement.AccelerationComponent)GetComponent(CoreComponentsLookup.Acceleration); } }
     public bool hasAcceleration { get { return HasComponent(CoreComponentsLookup.Acceleration); } }

@@ -7,7 +7,7 @@ using Zalvevex.Ads;
 /// by its index in MetaComponentsLookup. Value components come in Add/Replace/Remove trios; flag
 /// components are one bool property.
 /// </summary>
-public sealed partial class MetaEntity : Entitas.Entity, IBiomeEntity, IDestroyEntity
+public sealed class MetaEntity : Entitas.Entity, IBiomeEntity, IDestroyEntity
 {
     public Zalvevex.InitialOffer.ActiveInitialOfferComponent activeInitialOffer { get { return (Zalvevex.InitialOffer.ActiveInitialOfferComponent)GetComponent(MetaComponentsLookup.ActiveInitialOffer); } }
     public bool hasActiveInitialOffer { get { return HasComponent(MetaComponentsLookup.ActiveInitialOffer); } }

@@ -1,7 +1,7 @@
 namespace Zalvevex.Animations
 {
-    public enum EnemyAnimationState
-    {
-        Idle
-    }
+	public enum EnemyAnimationState
+	{
+		Idle
+	}
 }

@@ -17,27 +17,42 @@ namespace Zalvevex.Common
 
         public void LogEvent(string evt)
         {
-            foreach (var provider in _providers) provider.LogEvent(evt);
+            foreach (var provider in _providers)
+            {
+                provider.LogEvent(evt);
+            }
         }
 
         public void LogEvent(string evt, string paramKey, string paramValue)
         {
-            foreach (var provider in _providers) provider.LogEvent(evt, paramKey, paramValue);
+            foreach (var provider in _providers)
+            {
+                provider.LogEvent(evt, paramKey, paramValue);
+            }
         }
 
         public void LogEvent(string evt, string paramKey, float paramValue)
         {
-            foreach (var provider in _providers) provider.LogEvent(evt, paramKey, paramValue);
+            foreach (var provider in _providers)
+            {
+                provider.LogEvent(evt, paramKey, paramValue);
+            }
         }
 
         public void LogEvent(string evt, string paramKey, int paramValue)
         {
-            foreach (var provider in _providers) provider.LogEvent(evt, paramKey, paramValue);
+            foreach (var provider in _providers)
+            {
+                provider.LogEvent(evt, paramKey, paramValue);
+            }
         }
 
         public void LogEvent(string evt, Dictionary<string, object> parameters)
         {
-            foreach (var provider in _providers) provider.LogEvent(evt, parameters);
+            foreach (var provider in _providers)
+            {
+                provider.LogEvent(evt, parameters);
+            }
         }
     }
 
