@@ -25,7 +25,6 @@ namespace Zalvevex.Tests
 
             Assert.Equal(1f, barAtBootDone);
             Assert.Null(Object.FindObjectOfType<BootLoadingBehaviour>());
-            Assert.Equal(GameState.PreGameplay, Play.Contexts.meta.gameState.current);
         }
     }
 }

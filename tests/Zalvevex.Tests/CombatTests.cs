@@ -131,9 +131,10 @@ namespace Zalvevex.Tests
             Assert.True(states.Count >= 4, string.Join(",", states));
 
             Ahead.Hop(game);
-            // Waits for the spikes to rise, then hops onto them.
-            while (spikes.isDeadly) game.Frame();
-            while (!spikes.isDeadly) game.Frame();
+            // Waits (10 s at most each) for the spikes to rise, then hops onto them.
+            for (var t = 0f; t < 10f && spikes.isDeadly; t += GameHost.FrameTime) game.Frame();
+            for (var t = 0f; t < 10f && !spikes.isDeadly; t += GameHost.FrameTime) game.Frame();
+            Assert.True(spikes.isDeadly);
             Ahead.Hop(game);
 
             Assert.Equal("Obstacle", Ahead.Player.killed.damageType.name);

@@ -108,7 +108,7 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
-        public void NotificationsAreAskedOnceAndSentOnPauseOnlyWhileTheToggleIsOn()
+        public void TheNotificationQuestionRegistersAndNotificationsAreSentOnPauseOnlyWhileTheToggleIsOn()
         {
             var game = Play.Boot();
             var notifications = Bound().notifications;

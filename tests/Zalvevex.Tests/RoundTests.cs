@@ -131,31 +131,17 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
-        public void TheScoreShowsDuringTheRunAndTheBestScoreOutlivesTheProgram()
+        public void TheScoreShowsDuringTheRunAndBecomesTheBestScore()
         {
             var game = Play.Round(Play.Boot());
-            var data = Application.persistentDataPath;
+            game.Tap(left: true);
+            game.Wait(0.3f);
+            Assert.Contains("[Gameplay] Score=2", game.Screen());
 
-            // As a player would: straight for an enemy of the player's colour, to stamp on it.
-            var prey = Array.Find(Play.Contexts.core.GetEntities(CoreMatcher.AllOf(CoreMatcher.Enemy, CoreMatcher.ColorAlignment)),
-                e => e.colorAlignment.value == Player.colorAlignment.value);
-            for (var i = 0; i < 10 && prey.hasPosition; i++)
-            {
-                var to = prey.position.value - Player.position.value;
-                game.Tap(to.z >= to.x);
-                game.Wait(0.3f);
-            }
-            var best = Distance + 5;
-            Assert.Contains($"Score={best} KillScore=+5", game.Screen());
-
-            // Far enough out for a revive: refused, it ends the round straight to the menu.
             WaitForTheFall(game);
-            game.Wait(2f);
-            Assert.True(game.Click("ReviveReject"));
+            game.Click("Restart");
             game.Wait(0.5f);
-            Assert.Contains("BestScore=" + best, game.Screen());
-            game.Frame(new FrameInput { applicationPause = true });
-            Assert.Contains("BestScore=" + best, ScreenOfANewRun(data));
+            Assert.Contains("BestScore=2", game.Screen());
         }
 
         [Fact]

@@ -44,6 +44,7 @@ namespace Zalvevex.Tests
             var game = Play.Boot();
             var data = Application.persistentDataPath;
             var user = UserId;
+            Assert.True(Play.Contexts.meta.isFirstSession);
             MetaTests.RoundToGameOver(game);
             var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
             game.Quit();
@@ -52,6 +53,8 @@ namespace Zalvevex.Tests
 
             Assert.Equal(user, UserId);
             Assert.False(Play.Contexts.meta.isFirstSession);
+            // "1.0.0" packs to 10000; there are no migrations to run in between.
+            Assert.Equal(10000, new EncryptedFileStorage().GetInt("tbs.localSaveVersion"));
             Assert.Contains("BestScore=" + score, next.Screen());
         }
 
@@ -70,21 +73,6 @@ namespace Zalvevex.Tests
             Assert.Equal(2, Play.Contexts.meta.sessionsCount.value);
             Assert.Equal(GameState.PreGameplay, Play.Contexts.meta.gameState.current);
             Assert.Contains("[Menu]", game.Screen());
-        }
-
-        [Fact]
-        public void TheFirstLaunchIsMarkedAndTheSaveVersionIsRecorded()
-        {
-            var game = Play.Boot();
-            var data = Application.persistentDataPath;
-            Assert.True(Play.Contexts.meta.isFirstSession);
-            game.Quit();
-
-            Play.Boot(data);
-
-            Assert.False(Play.Contexts.meta.isFirstSession);
-            // "1.0.0" packs to 10000; there are no migrations to run in between.
-            Assert.Equal(10000, new EncryptedFileStorage().GetInt("tbs.localSaveVersion"));
         }
     }
 }

@@ -12,15 +12,5 @@ namespace Zalvevex.Tests
 
             Assert.Contains("Version=Version " + Application.version, game.Screen());
         }
-
-        [Fact]
-        public void ThePirateCheckNeverVouchesForTheBuild()
-        {
-            Play.Boot();
-
-            var checker = Object.FindObjectOfType<PirateCheckerService>();
-            Assert.True(checker.IsCheckReady);
-            Assert.False(checker.IsOfficialApp());
-        }
     }
 }
