@@ -64,9 +64,7 @@ namespace GooglePlayGames {
         }
 
         public void LoadAchievements(Action<IAchievement[]> callback) {
-            var list = new List<IAchievement>();
-            foreach (var pair in achievements) list.Add(new Achievement());
-            if (callback != null) callback(list.ToArray());
+            if (callback != null) callback(new IAchievement[0]);
         }
 
         public void ShowAchievementsUI() { }
@@ -75,8 +73,6 @@ namespace GooglePlayGames {
         class LocalPlayer : ILocalUser {
             public bool authenticated { get; set; }
         }
-
-        class Achievement : IAchievement { }
 
         /// <summary>Saved games as byte arrays per file name, in memory or as files of the cloud folder; answers come at once.</summary>
         class SavedGameClient : ISavedGameClient {
