@@ -392,7 +392,12 @@ namespace Zalvevex.Host
             prewarmMap.prewarmConfigMap = new List<PrewarmMapEntry>();
             Add(Asset<PrewarmAssetsInstaller>("PrewarmAssetsInstaller")).prewarmMapConfig = prewarmMap;
             Add(Asset<CurrenciesInstaller>("CurrenciesInstaller")).currenciesConfigs = new List<Currency> { Asset<HighscoreCurrencyConfig>("Highscore") };
-            Add(Asset<Zalvevex.RateUs.RateUsInstaller>("RateUsInstaller")).rateUsConfig = Asset<Zalvevex.RateUs.RateUsConfig>("RateUsConfig");
+            // Rate-us: asked at the end of a round of 5 hops or more, again a minute (in seconds) after a Later.
+            var rateUsConfig = Asset<Zalvevex.RateUs.RateUsConfig>("RateUsConfig");
+            rateUsConfig.delayBeforeNextRateUs = 60;
+            rateUsConfig.minDistance = 5;
+            rateUsConfig.minMetaLevel = 1;
+            Add(Asset<Zalvevex.RateUs.RateUsInstaller>("RateUsInstaller")).rateUsConfig = rateUsConfig;
             Add(Asset<Zalvevex.Migration.MigrationInstaller>("MigrationInstaller"));
             Add(Asset<GameVersionInstaller>("GameVersionInstaller"));
             Add(Asset<Zalvevex.UI.WindowsHistoryInstaller>("WindowsHistoryInstaller"));

@@ -107,6 +107,53 @@ namespace Zalvevex.Tests
             Assert.Equal(kept, Play.Contexts.meta.hasRatedUs.value);
         }
 
+        /// <summary>A round from the menu, that many hops after the game's own, ended by QUIT.</summary>
+        static void PlayRound(GameHost game, int hops)
+        {
+            Ahead.Hop(Play.Round(game), hops);
+            EndRound(game);
+        }
+
+        [Fact]
+        public void TheRateUsPopUpIsAskedAtTheEndOfARoundThatMeetsTheThresholdsAndItsDateIsKept()
+        {
+            var data = Play.NewDataFolder();
+            var game = Play.Boot(data);
+            PlayRound(game, 0);
+            Assert.Empty(NativeDialog.open);
+            game.Click("Restart");
+
+            PlayRound(game, 4);
+            Assert.Contains("[NativeRateUS] Rate us", game.Screen());
+            var shown = Play.Contexts.meta.lastRateUsShownDate.value;
+            Assert.True(DateTime.Now - shown < TimeSpan.FromMinutes(1));
+            Assert.Contains("OpenURL market://details?id=com.zalvevex.game", Log(() => game.Click("Rate")));
+            Assert.True(Play.Contexts.meta.hasRatedUs.value);
+            game.Quit();
+
+            Play.Boot(data);
+            Assert.Equal(shown, Play.Contexts.meta.lastRateUsShownDate.value);
+        }
+
+        [Fact]
+        public void TheRateUsPopUpIsNotAskedWhenRatedOrWithinTheDelay()
+        {
+            var data = Play.NewDataFolder();
+            var game = Play.Boot(data);
+            Bound().rateUs.Show(() => { });
+            game.Click("Rate");
+            game.Quit();
+            PlayRound(Play.Boot(data), 4);
+            Assert.Empty(NativeDialog.open);
+
+            game = Play.Boot();
+            PlayRound(game, 4);
+            Assert.True(game.Click("Later"));
+            game.Click("Restart");
+            PlayRound(game, 4);
+            Assert.Empty(NativeDialog.open);
+        }
+
         [Fact]
         public void NotificationsAreAskedOnceAndSentOnPauseOnlyWhileTheToggleIsOn()
         {

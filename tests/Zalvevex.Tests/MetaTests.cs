@@ -33,6 +33,8 @@ namespace Zalvevex.Tests
             game.Wait(1f);
             Die(game);
             game.Wait(1f);
+            // Such a round meets the rate-us thresholds: the pop-up asks over the game over.
+            game.Click("Later");
         }
 
         static MetaEntity Skin(string name) =>

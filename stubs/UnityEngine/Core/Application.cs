@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Application and platform info (Screen, SystemInfo, QualitySettings, Handheld): plain values; the build is never vouched genuine.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -10,7 +9,6 @@ namespace UnityEngine
     public static class Application
     {
         static string s_DataPath = Path.Combine(Directory.GetCurrentDirectory(), "UserData");
-        static readonly List<string> s_OpenedUrls = new List<string>();
 
         /// <summary>
         /// Not in Unity; for the host alone. Runs one frame: applies <paramref name="input"/> for this frame only,
@@ -41,8 +39,8 @@ namespace UnityEngine
             else PlayerLoop.DoQuit();
         }
 
-        // Records the URL only.
-        public static void OpenURL(string url) => s_OpenedUrls.Add(url);
+        // Logs the URL on stderr; no browser or store opens it.
+        public static void OpenURL(string url) => Console.Error.WriteLine("OpenURL " + url);
     }
 
     public static class Screen
