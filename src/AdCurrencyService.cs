@@ -14,12 +14,18 @@ namespace Zalvevex
         }
 
         /// <summary>
-        /// Only starts the ad. The count rises later, when AddAdWatchedCurrencySystem sees the
-        /// "Skin" placement watched.
+        /// Only starts the ad. The count rises later, when the ad has finished and
+        /// AddAdWatchedCurrencySystem sees the "Skin" placement watched.
         /// </summary>
         public void AddCurrency()
         {
-            _adsService.ShowRewardedAd("Skin");
+            _adsService.ShowRewardedAd("Skin", finished =>
+            {
+                if (finished)
+                {
+                    _contexts.meta.CreateEntity().AddRewardedAdWatched("Skin");
+                }
+            });
         }
     }
 }

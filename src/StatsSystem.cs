@@ -22,7 +22,7 @@ namespace Zalvevex
 
     /// <summary>
     /// Runs once at startup; playing on the next calendar day within 24 hours extends the streak,
-    /// and anything else resets it to 1.
+    /// playing again the same day keeps it, and anything else resets it to 1.
     /// </summary>
     public class ConsecutiveDaysSystem : IInitializeSystem
     {
@@ -57,12 +57,12 @@ namespace Zalvevex
             int consecutiveDaysPlayed = _storageService.GetInt("tbs.consecutiveDaysPlayed");
             // Compares only the day of month, so the same day number in another month counts as
             // the same day. Together with the 24-hour limit, playing 23:00 then 01:00 extends the
-            // streak, while the same day does not.
+            // streak, while a second launch on the same day keeps it.
             if (IsOtherDay(lastGameDate) && LessThan24hPassed(lastGameDate))
             {
                 consecutiveDaysPlayed++;
             }
-            else
+            else if (IsOtherDay(lastGameDate) || !LessThan24hPassed(lastGameDate))
             {
                 consecutiveDaysPlayed = 1;
             }

@@ -1,6 +1,5 @@
 using Entitas;
 using Zalvevex.Combat;
-using UnityEngine;
 using Zenject;
 
 namespace Zalvevex.Board
@@ -8,8 +7,9 @@ namespace Zalvevex.Board
 	/// <summary>
 	/// During Gameplay, a player standing (no destination) where there is no tile, or on a falling
 	/// tile, takes fall damage: DamageTypeConfig's first fall damage type, or its first falling
-	/// tile type for a falling tile. The damage is dealt once per place and cause, so a damage an
-	/// effect neutralizes is not dealt again every frame.
+	/// tile type for a falling tile. The damage is dealt once per cause while the player stands, so
+	/// a damage an effect neutralizes is not dealt again every frame, and again when immortality
+	/// ends, so the player falls once the protection is spent.
 	/// </summary>
 	public class KillPlayerOnMissingTileSystem : IExecuteSystem
 	{
@@ -18,7 +18,7 @@ namespace Zalvevex.Board
 
 		private readonly Contexts _contexts;
 		private int _lastCause;
-		private Vector3 _lastPosition;
+		private bool _immortal;
 
 		public KillPlayerOnMissingTileSystem(Contexts contexts)
 		{
@@ -28,8 +28,7 @@ namespace Zalvevex.Board
 		public void Execute()
 		{
 			var player = _contexts.core.playerEntity;
-			if (_contexts.meta.gameState.current != GameState.Gameplay || player == null || !player.hasPosition ||
-			    player.hasKilled || player.isFalling || player.hasMovementDestination)
+			if (_contexts.meta.gameState.current != GameState.Gameplay || player.hasMovementDestination)
 			{
 				_lastCause = 0;
 				return;
@@ -37,14 +36,15 @@ namespace Zalvevex.Board
 
 			var tile = _tileIndex.Get(player.position.value);
 			var cause = tile == null ? 1 : tile.isFalling ? 2 : 0;
-			if (cause == 0 || cause == _lastCause && player.position.value == _lastPosition)
+			var immortalityEnded = _immortal && !_contexts.core.isImmortalityActive;
+			_immortal = _contexts.core.isImmortalityActive;
+			if (cause == 0 || cause == _lastCause && !immortalityEnded)
 			{
 				_lastCause = cause;
 				return;
 			}
 
 			_lastCause = cause;
-			_lastPosition = player.position.value;
 
 			var damageType = cause == 2 ? First(_damageTypeConfig.fallingTileDamage) ?? First(_damageTypeConfig.fallDamage)
 				: First(_damageTypeConfig.fallDamage);

@@ -103,7 +103,7 @@ namespace Zalvevex.GameCenter
             // default.
             foreach (var lb in _leaderboardConfig.leaderboards)
             {
-                ReportScore(_storage.GetLong(LEADERBOARD_STORE_KEY + lb.id), lb.id);
+                ReportScore(_storage.GetLong(LEADERBOARD_STORE_KEY + lb.id), _leaderboardConfig.GetPlatformDependentId(lb.id));
             }
         }
         

@@ -31,11 +31,12 @@ namespace Zalvevex.Revive
         protected override void Execute(List<MetaEntity> entities)
         {
             // Passing through GameOver lets GameOver reactions, such as round analytics, run
-            // before the next round is prepared: PreGameplay follows once the timer is gone.
+            // before the next round is prepared: PreGameplay follows once the timer is gone, some
+            // frames on, so every system has seen GameOver.
             this._gameStateService.SetState(GameState.GameOver);
             var delayedChange = this._contexts.core.CreateEntity();
             delayedChange.AddDelayedGameStateChange(GameState.PreGameplay);
-            delayedChange.AddTimer(0f);
+            delayedChange.AddTimer(0.1f);
             this.NotifyRoundResultListeners(false);
             // Cleared after the listeners so they still see the preserved score flag.
             this._contexts.meta.flagPreserveScore = false;

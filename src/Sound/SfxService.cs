@@ -94,10 +94,10 @@ namespace Zalvevex.Sound
         {
             // Recorded even when disabled, so enabling later resumes the ambient.
             isBiomeAmbientPlaying = true;
+            _biomeAmbientSource.clip = clip;
+            _biomeAmbientSource.loop = true;
             if (IsEnabled)
             {
-                _biomeAmbientSource.clip = clip;
-                _biomeAmbientSource.loop = true;
                 _biomeAmbientSource.Play();
             }
         }

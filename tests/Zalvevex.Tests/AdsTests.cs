@@ -64,13 +64,12 @@ namespace Zalvevex.Tests
             for (var round = 1; round <= 3; round++) QuitRound(game);
             var interstitials = Shown(Appodeal.INTERSTITIAL, "Interstitial");
 
-            // Watching an ad for the ad currency: a rewarded "Skin" ad. The count stays, as
-            // nothing in the game adds the RewardedAdWatched that AddAdWatchedCurrencySystem waits for.
+            // Watching an ad for the ad currency: a rewarded "Skin" ad, counted once it has finished.
             var skin = Shown(Appodeal.REWARDED_VIDEO, "Skin");
             Assert.True(game.Click("WatchAd"));
             game.Wait(0.5f);
             Assert.Equal(skin + 1, Shown(Appodeal.REWARDED_VIDEO, "Skin"));
-            Assert.Equal(0, C.meta.adsWatched.value);
+            Assert.Equal(1, C.meta.adsWatched.value);
 
             QuitRound(game);
             Assert.Equal(interstitials, Shown(Appodeal.INTERSTITIAL, "Interstitial"));

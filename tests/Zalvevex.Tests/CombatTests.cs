@@ -19,9 +19,11 @@ namespace Zalvevex.Tests
         public static CoreEntity Player => Play.Contexts.core.playerEntity;
         static int _length;
 
-        public static GameHost Round(params string[] cells)
+        public static GameHost Round(params string[] cells) => Round(Play.Boot(), cells);
+
+        /// <summary>The same from the menu of a game already running.</summary>
+        public static GameHost Round(GameHost game, string[] cells)
         {
-            var game = Play.Boot();
             _length = cells.Length;
             var tileset = ScriptableObject.CreateInstance<Tileset>();
             tileset.size = new Vector2Int(1, cells.Length);
@@ -151,6 +153,41 @@ namespace Zalvevex.Tests
             Assert.False(gate.isDeadly);
             Assert.False(Ahead.Player.hasKilled);
             Assert.Equal(4, Ahead.Player.tileCoords.y);
+        }
+
+        [Fact]
+        public void ASwitchPooledWhilePressedWorksAgainWhenReused()
+        {
+            var game = Ahead.Round("Switch", "Ground", "FireGate");
+            Ahead.Hop(game);
+            // The round ends with the player on the switch: it goes back to the pool pressed.
+            game.Click("Pause");
+            game.Click("QUIT");
+            game.Click("Restart");
+            game.Wait(0.5f);
+
+            Ahead.Round(game, new[] { "Switch", "Ground", "FireGate" });
+            Ahead.Hop(game, 3);
+
+            Assert.False(Ahead.Player.hasKilled);
+            Assert.Equal(4, Ahead.Player.tileCoords.y);
+        }
+
+        [Fact]
+        public void AProtectedPlayerFallsOnceTheProtectionIsSpent()
+        {
+            var game = Ahead.Round("Ground", "Ground");
+            Ahead.Biome.pickups.First(p => p.name == "Immortality").Create(Play.Contexts.core.CreateEntity(), new Vector3(0, 0, 2));
+            Ahead.Biome.pickups.First(p => p.name == "ExtraLife").Create(Play.Contexts.core.CreateEntity(), new Vector3(0, 0, 3));
+            Ahead.Hop(game, 2);
+
+            // The rows fall away under the player while immortality lasts, then the extra life
+            // takes the fall and gives a second more, then the player falls.
+            game.Wait(5f);
+            Assert.False(Ahead.Player.hasKilled);
+            Assert.Equal(0, Ahead.Player.extraLifes.amount);
+            game.Wait(1f);
+            Assert.Equal("Fall", Ahead.Player.killed.damageType.name);
         }
 
         [Fact]

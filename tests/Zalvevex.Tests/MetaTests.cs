@@ -138,6 +138,23 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void PlayingTheDayAfterAddsToTheStreakAndASecondLaunchThatDayKeepsIt()
+        {
+            var data = Play.NewDataFolder();
+            Play.Boot(data).Quit();
+            var storage = new Zalvevex.Common.EncryptedFileStorage();
+            storage.SetInt("tbs.consecutiveDaysPlayed", 3);
+            storage.SetDate("tbs.dateOfLastGame", System.DateTime.Today.AddMinutes(-1));
+            storage.Save();
+
+            for (var launch = 1; launch <= 2; launch++)
+            {
+                Play.Boot(data).Quit();
+                Assert.Equal(4, Play.Contexts.meta.GetEntities().First(e => e.hasConsecutiveDays).consecutiveDays.value);
+            }
+        }
+
+        [Fact]
         public void TheQualityLevelFollowsTheDevice()
         {
             Play.Boot();

@@ -20,8 +20,9 @@ namespace Zalvevex.Tests
 
         /// <summary>
         /// Starts the program afresh, as a new process would, on its own device and account: the
-        /// game's statics start over, and a new install (a data folder not used yet) starts on a
-        /// new account, with a blank cloud save and Play Games records, unless told otherwise.
+        /// game's statics start over, no one is signed in to Play Games yet, and a new install (a
+        /// data folder not used yet) starts on a new account, with a blank cloud save and Play
+        /// Games records, unless told otherwise.
         /// </summary>
         public static GameHost Launch(string data = null, bool newAccount = true)
         {
@@ -31,6 +32,8 @@ namespace Zalvevex.Tests
                 .SetValue(null, (Action)(() => { }));
             ModalWindow.Closed = new BetterEvent(10);
             NativeDialog.open.Clear();
+            var user = PlayGamesPlatform.Instance.localUser;
+            user.GetType().GetProperty("authenticated").SetValue(user, false);
             typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             if (newAccount && !Directory.Exists(data)) NewAccount();
             return new GameHost(data);

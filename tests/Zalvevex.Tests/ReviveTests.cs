@@ -77,6 +77,19 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void ARefusedReviveResetsTheRoundAsAGameOverDoes()
+        {
+            var game = DieFarEnough();
+            // The bonus a speed pickup leaves on the player, which the game over takes back.
+            C.core.playerEntity.ReplaceSpeedModifier(2f);
+
+            game.Click("ReviveReject");
+            game.Wait(0.5f);
+
+            Assert.Equal(0f, C.core.playerEntity.speedModifier.value);
+        }
+
+        [Fact]
         public void TheReviveCountdownRunsOutAndEndsTheRun()
         {
             var game = DieFarEnough();

@@ -59,6 +59,25 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void TheAmbienceStartedWhileSfxWasOffLoopsOnceItIsSwitchedOn()
+        {
+            var data = Play.NewDataFolder();
+            var game = Play.Boot(data);
+            game.Click("Sfx");
+            game.Wait(0.5f);
+            game.Quit();
+
+            game = Play.Boot(data);
+            game.Click("Sfx");
+            game.Wait(0.5f);
+
+            var ambient = Source("BiomeAmbient");
+            Assert.True(ambient.isPlaying);
+            Assert.NotNull(ambient.clip);
+            Assert.True(ambient.loop);
+        }
+
+        [Fact]
         public void TheBiomeAmbienceLoopsAndItsSoundsComeAtRandomUntilTheRoundEnds()
         {
             var game = Play.Boot();

@@ -48,9 +48,10 @@ namespace Zalvevex.Effect.Pickup {
 		}
 
 		/// <summary>
-		/// Rewinds so the plate is back up when the object is reused.
+		/// Rewinds and releases so the plate is back up and pressable when the object is reused.
 		/// </summary>
 		void OnDisable() {
+			triggered = false;
 			if (_tween != null) {
 				_tween.Rewind();
 			}
