@@ -21,7 +21,7 @@ namespace Zalvevex.Tests
         /// <summary>
         /// Starts the program afresh, as a new process would, on its own device and account: the
         /// game's statics and the loaded assets (the configs that remote values changed) start over,
-        /// and a new install (a data folder not used yet) starts on a new account, with a blank cloud
+        /// no one is signed in to Play Games yet, and a new install (a data folder not used yet) starts on a new account, with a blank cloud
         /// save and Play Games records in memory; with a cloud folder its saved games are those of
         /// that folder's account.
         /// </summary>
@@ -34,6 +34,8 @@ namespace Zalvevex.Tests
             ModalWindow.Closed = new BetterEvent(10);
             typeof(GameHost).GetField("_assets", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             NativeDialog.open.Clear();
+            var user = PlayGamesPlatform.Instance.localUser;
+            user.GetType().GetProperty("authenticated").SetValue(user, false);
             typeof(CloudSaveManager).GetField("_isDeviceSynced", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             PlayGamesPlatform.savedGamesFolder = null;
             if (!Directory.Exists(data)) NewAccount();
