@@ -81,10 +81,8 @@ namespace Zalvevex.Host
         GameObject TriggerPrefab(string name, System.Type trigger, params System.Type[] components)
         {
             var go = Prefab(name, components);
-            var child = new GameObject("Trigger");
-            child.transform.SetParent(go.transform, false);
-            child.AddComponent<BoxCollider>().isTrigger = true;
-            child.AddComponent(trigger);
+            go.AddComponent<BoxCollider>().isTrigger = true;
+            go.AddComponent(trigger);
             return go;
         }
 
@@ -110,6 +108,10 @@ namespace Zalvevex.Host
             var enemyDamage = Asset<DamageType>("Enemy");
             var obstacle = Asset<DamageType>("Obstacle");
             var drown = Asset<DamageType>("Drown");
+            fall.tdAnalyticsName = "fall";
+            enemyDamage.tdAnalyticsName = "enemy";
+            obstacle.tdAnalyticsName = "obstacle";
+            drown.tdAnalyticsName = "drown";
 
             var schemas = new List<ColorSchema>();
             foreach (var color in new[] { Color.blue, Color.yellow, Color.green })
@@ -168,15 +170,14 @@ namespace Zalvevex.Host
             ground.canBeSpawnedOnSafeZone = true;
             ground.prefabs = new[] { Colored(Prefab("GroundTile", typeof(ActorBehaviour), typeof(ColoredTileBehaviour))) };
             var water = Asset<DeadlyTile>("Water");
-            water.weight = 0.3f;
-            water.walkable = false;
+            water.weight = 0.7f;
             water.damageType = drown;
-            water.weightConfig = Weight(0.3f);
+            water.weightConfig = Weight(0.7f);
             water.prefabs = new[] { Colored(TriggerPrefab("WaterTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour))) };
             var spikes = Asset<CycleTrapTile>("Spikes");
-            spikes.weight = 0.2f;
+            spikes.weight = 0.7f;
             spikes.damageType = obstacle;
-            spikes.weightConfig = Weight(0.2f);
+            spikes.weightConfig = Weight(0.7f);
             spikes.offCycles = 2;
             var spikeTile = Colored(TriggerPrefab("SpikeTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour)));
             spikeTile.AddComponent<SpikeTrapBehaviour>().spikes = Child(spikeTile, "Spikes");
@@ -193,9 +194,10 @@ namespace Zalvevex.Host
             boulder.prefabs = new[] { boulderBall };
             var boulderTrap = Asset<ProjectileTrapTile>("BoulderTrap");
             boulderTrap.damageType = obstacle;
-            boulderTrap.weightConfig = Weight(0.1f, 2);
+            boulderTrap.weightConfig = Weight(0.7f, 2);
             boulderTrap.projectiles = new[] { boulder };
-            boulderTrap.prefabs = new[] { Colored(TriggerPrefab("BoulderTrapTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour), typeof(EmptyTrapBehaviour))) };
+            // No trigger of its own: one would kill the boulder that sits on it; the boulder is the danger.
+            boulderTrap.prefabs = new[] { Colored(Prefab("BoulderTrapTile", typeof(ActorBehaviour), typeof(EmptyTrapBehaviour))) };
             var floorSwitch = Asset<SwitchTile>("Switch");
             floorSwitch.weightConfig = Weight(0, int.MaxValue);
             var switchTile = Prefab("SwitchTile", typeof(ActorBehaviour));
@@ -208,9 +210,13 @@ namespace Zalvevex.Host
             fireGate.startsDeadly = true;
             fireGate.trapId = 0;
             fireGate.weightConfig = Weight(0, int.MaxValue);
-            var gateTile = TriggerPrefab("FireGateTile", typeof(CollisionTriggerBehaviour), typeof(ActorBehaviour));
+            var gateTile = Prefab("FireGateTile", typeof(ActorBehaviour));
+            // The totem turns its trigger's own object on and off.
+            var flames = Child(gateTile, "Trigger").gameObject;
+            flames.AddComponent<BoxCollider>().isTrigger = true;
+            flames.AddComponent<CollisionTriggerBehaviour>();
             var totem = gateTile.AddComponent<RemoteFireTotemBehaviour>();
-            totem.colliderCache = gateTile.transform.Find("Trigger").gameObject;
+            totem.colliderCache = flames;
             totem.particleSystems = new ParticleSystem[0];
             fireGate.prefabs = new[] { Colored(gateTile) };
 
@@ -243,12 +249,21 @@ namespace Zalvevex.Host
             bonfire.pickups = new List<TilesetPickup>();
             bonfire.dontSpawnTiles = new List<Vector2Int>();
             bonfire.tilesetEnemies = new List<TilesetEnemy>();
+            // A switch two rows before the fire gate it works; nothing spawns on either.
+            var switchGate = Asset<Tileset>("SwitchGate");
+            switchGate.size = new Vector2Int(1, 3);
+            switchGate.tiles = new List<Tile> { floorSwitch, ground, fireGate };
+            switchGate.spawnChanceConfig = Weight(0.05f);
+            switchGate.customEnemies = new List<Enemy>();
+            switchGate.pickups = new List<TilesetPickup>();
+            switchGate.dontSpawnTiles = new List<Vector2Int> { new Vector2Int(0, 0), new Vector2Int(0, 2) };
+            switchGate.tilesetEnemies = new List<TilesetEnemy>();
 
             var biome = Asset<Biome>("Forest");
             biome.biomeName = "Forest";
             biome.tiles = new List<Tile> { ground, water, spikes, boulderTrap, floorSwitch, fireGate };
             biome.enemies = new List<Enemy> { enemy };
-            biome.tilesets = new List<Tileset> { bonfire };
+            biome.tilesets = new List<Tileset> { bonfire, switchGate };
             biome.pickups = pickups;
             biome.Sounds = new BiomeSounds
             {
@@ -281,10 +296,12 @@ namespace Zalvevex.Host
             effects.effectsConfig.ExtraLifeConfig = Asset<BasicEffectConfig>("ExtraLifeEffect");
             effects.effectsConfig.ImmortalityConfig = Asset<BasicEffectConfig>("ImmortalityEffect");
             effects.effectsConfig.InvincibilityConfig = Asset<BasicEffectConfig>("InvincibilityEffect");
-            foreach (var effect in new[] { effects.effectsConfig.ExtraLifeConfig, effects.effectsConfig.ImmortalityConfig, effects.effectsConfig.InvincibilityConfig })
+            foreach (var effect in new[] { effects.effectsConfig.ExtraLifeConfig, effects.effectsConfig.ImmortalityConfig })
             {
                 effect.ProtectsFrom = new List<DamageType> { enemyDamage, obstacle, drown, fall };
             }
+            // Invincibility turns enemies' hits back on them; it does not hold the player up.
+            effects.effectsConfig.InvincibilityConfig.ProtectsFrom = new List<DamageType> { enemyDamage };
 
             var frenzy = Asset<FrenzyConfig>("FrenzyConfig");
             frenzy.timeToLevel = 2;
@@ -301,7 +318,10 @@ namespace Zalvevex.Host
             reviveConfig.priceMultiplier = 2;
             reviveConfig.maxRevivesInRound = 1;
             Add(Asset<ReviveInstaller>("ReviveInstaller")).reviveConfig = reviveConfig;
-            Add(Asset<RoundInstaller>("RoundInstaller")).scoreConfig = Asset<ScoreConfig>("ScoreConfig");
+            var score = Asset<ScoreConfig>("ScoreConfig");
+            // Whole: the kill score casts it to int before it multiplies the level.
+            score.scoreForKillLvlMultiplier = 1;
+            Add(Asset<RoundInstaller>("RoundInstaller")).scoreConfig = score;
 
             adConfig = Asset<AdConfig>("AdConfig");
             adConfig.minGamesBetweenIntestitials = 3;

@@ -75,6 +75,7 @@ namespace Zalvevex.Host
             sounds.sfxAudioSource = Source(audio, "Sfx");
             sounds.biomeAmbientAudioSource = Source(audio, "BiomeAmbient");
             sounds.clockAudioSource = Source(audio, "Clock");
+            foreach (var music in new[] { sounds.ingameMusicAudioSource, sounds.menuMusicAudioSource, sounds.clockAudioSource }) music.clip = new AudioClip();
             sounds.fireLoopAudioSource = Source(audio, "FireLoop");
             sounds.currencySpentSound = new AudioClip();
             sounds.reviveEndSound = new AudioClip();
@@ -268,7 +269,8 @@ namespace Zalvevex.Host
             Label("New", element.transform, typeof(IsNotSeenBehaviour)).text = "NEW";
             // The skin's model: the player's colours once unlocked, the locked look before.
             new GameObject("Model", typeof(MeshRenderer)).transform.SetParent(element.transform, false);
-            element.AddComponent<IsUnlockedBehaviour>();
+            var unlocked = element.AddComponent<IsUnlockedBehaviour>();
+            element.AddComponent<SkinModelBehaviour>().unlockedBehaviour = unlocked;
             window.gameObject.AddComponent<SkinCarouselWindow>().swiper = swiper;
 
             var details = UI("Selected", window).AddComponent<SkinCarouselBehaviour>();

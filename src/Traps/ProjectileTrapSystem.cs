@@ -240,7 +240,8 @@ namespace Zalvevex.Traps
 
         public ScheduleStartProjectileSystem(Contexts contexts) : base(contexts.core) {
             _contexts = contexts;
-            _Projectiles = contexts.core.GetGroup(CoreMatcher.Projectile);
+            // Only projectiles whose object exists: ActorSystem instantiates the ones created this frame later.
+            _Projectiles = contexts.core.GetGroup(CoreMatcher.AllOf(CoreMatcher.Projectile, CoreMatcher.Actor));
         }
 
         protected override ICollector<CoreEntity> GetTrigger(IContext<CoreEntity> context) {

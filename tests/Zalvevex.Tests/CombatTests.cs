@@ -78,7 +78,7 @@ namespace Zalvevex.Tests
             Assert.Empty(Ahead.Enemies);
             Assert.False(Ahead.Player.hasKilled);
             Assert.Equal(2, Ahead.Player.enemiesKilledCount.value);
-            Assert.Equal(10, Play.Contexts.meta.roundEntity.currentKillScore.value);
+            Assert.Equal(20, Play.Contexts.meta.roundEntity.currentKillScore.value);
             Assert.Equal(GameState.Gameplay, Play.Contexts.meta.gameState.current);
         }
 
@@ -109,8 +109,8 @@ namespace Zalvevex.Tests
 
             Ahead.Hop(game, 2);
             Assert.Equal(2, core.frenzyLevel.value);
-            // 5 a kill, and the third one has the frenzy boost: (int)(2 * 0.5) = 1.
-            Assert.Equal(16, Play.Contexts.meta.roundEntity.currentKillScore.value);
+            // 5 × (1 + level) a kill, and the third one has the frenzy boost: (int)(2 * 0.5) = 1.
+            Assert.Equal(31, Play.Contexts.meta.roundEntity.currentKillScore.value);
 
             game.Wait(2.2f);
             Assert.Equal(0, core.frenzyLevel.value);

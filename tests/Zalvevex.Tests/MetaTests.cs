@@ -109,7 +109,7 @@ namespace Zalvevex.Tests
             var game = Play.Boot();
             Assert.Equal(1, PlayGamesPlatform.Instance.scores["lb_highest_levels"]);
             RoundToGameOver(game);
-            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value + Play.Contexts.meta.roundEntity.currentKillScore.value;
             Assert.Equal(score, PlayGamesPlatform.Instance.scores["lb_best_scores"]);
 
             game.Click("Restart");

@@ -106,11 +106,11 @@ namespace Zalvevex.Tests
             var data = Application.persistentDataPath;
             var tiles = Play.Contexts.tiles;
 
-            // As a player would: forward while the tile ahead can be walked on, else right.
+            // As a player would: forward while the tile ahead can be walked on and is not deadly, else right.
             for (var i = 0; i < 40 && Play.Contexts.meta.gameState.current == GameState.Gameplay; i++)
             {
                 var walkable = tiles.GetEntities(TilesMatcher.Walkable);
-                var forward = Array.Exists(walkable, t => !t.isFalling && t.position.value == Player.position.value + Vector3.forward);
+                var forward = Array.Exists(walkable, t => !t.isFalling && !t.isDeadly && t.position.value == Player.position.value + Vector3.forward);
                 game.Tap(forward);
                 game.Wait(0.3f);
             }
@@ -145,8 +145,8 @@ namespace Zalvevex.Tests
                 game.Tap(to.z >= to.x);
                 game.Wait(0.3f);
             }
-            var best = Distance + 5;
-            Assert.Contains($"Score={best} KillScore=+5", game.Screen());
+            var best = Distance + 10;
+            Assert.Contains($"Score={best} KillScore=+10", game.Screen());
 
             // Far enough out for a revive: refused, it ends the round straight to the menu.
             WaitForTheFall(game);

@@ -14,7 +14,7 @@ namespace Zalvevex.Tests
         {
             var game = Play.Boot();
             MetaTests.RoundToGameOver(game);
-            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value + Play.Contexts.meta.roundEntity.currentKillScore.value;
             // The game over writes the stats, but saves only once back in the menu.
             Assert.False(new EncryptedFileStorage().HasKey("tbs.gamesPlayed"));
 
@@ -45,7 +45,7 @@ namespace Zalvevex.Tests
             var data = Application.persistentDataPath;
             var user = UserId;
             MetaTests.RoundToGameOver(game);
-            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value + Play.Contexts.meta.roundEntity.currentKillScore.value;
             game.Quit();
 
             var next = Play.Boot(data);
