@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Opencoding.CommandHandlerSystem;
 using UnityEngine;
 using Xunit;
 using Zalvevex.Board;
@@ -62,6 +63,15 @@ namespace Zalvevex.Tests
 
         public static TilesEntity TileAt(int y) => Play.Contexts.tiles.GetEntities()
             .First(t => t.isTile && t.hasTileCoords && t.tileCoords.x == 0 && t.tileCoords.y == y && !t.flagDestroy);
+
+        /// <summary>Stands still until the round is over, restarts and starts the next round on a new board.</summary>
+        public static void NextRound(GameHost game)
+        {
+            for (var i = 0; i < 100 && Play.Contexts.meta.gameState.current == GameState.Gameplay; i++) game.Wait(0.1f);
+            game.Wait(0.5f);
+            game.Click("Restart");
+            Play.Round(game);
+        }
     }
 
     public class CombatTests
@@ -179,6 +189,57 @@ namespace Zalvevex.Tests
             game.Wait(1f);
             Assert.Equal("Obstacle", Ahead.Player.killed.damageType.name);
             Assert.Equal(GameState.GameOver, Play.Contexts.meta.gameState.current);
+        }
+
+        [Fact]
+        public void ThePlayerDrownsInWater()
+        {
+            var game = Ahead.Round("Water");
+
+            Ahead.Hop(game);
+
+            Assert.Equal("Drown", Ahead.Player.killed.damageType.name);
+        }
+
+        [Fact]
+        public void TheBoardPlacesASwitchWithItsGateAsATileset()
+        {
+            var game = Play.Round(Play.Boot());
+            TilesEntity floorSwitch = null;
+            for (var round = 0; round < 10 && floorSwitch == null; round++)
+            {
+                Ahead.NextRound(game);
+                floorSwitch = Play.Contexts.tiles.GetEntities().FirstOrDefault(t => t.hasTilesetChild && t.tileType.value.name == "Switch");
+            }
+
+            Assert.Equal("SwitchGate", floorSwitch.tilesetChild.parent.tilesetInstance.tileset.name);
+            Assert.True(floorSwitch.flagDontSpawn);
+        }
+
+        [Fact]
+        public void ABoulderTakesAPickupInItsWayWithoutAnError()
+        {
+            var game = Ahead.Round("Ground", "Ground", "Ground", "BoulderTrap");
+            Ahead.Biome.pickups[0].Create(Play.Contexts.core.CreateEntity(), new Vector3(0, 0, 3));
+
+            var log = FeatureTests.Log(() => { Ahead.Hop(game); game.Wait(1f); });
+
+            Assert.DoesNotContain("Exception", log);
+            Assert.DoesNotContain(Play.Contexts.core.GetEntities(), e => e.isPickup && e.tileCoords.y == 3);
+        }
+
+        [Fact]
+        public void ABoulderOnTheRowOfARoundsFirstHopRaisesNoError()
+        {
+            var game = Play.Boot();
+            // Boulders come from level 2; the second round's board has one on the row of its first hop.
+            var setProgress = CommandHandlers.registered["SetProgress"];
+            setProgress.Value.Invoke(setProgress.Key, new object[] { 2 });
+            Play.Round(game);
+
+            var log = FeatureTests.Log(() => Ahead.NextRound(game));
+
+            Assert.DoesNotContain("Exception", log);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Zalvevex.Tests
             game.Wait(1f);
         }
 
-        static string Log(Action play)
+        internal static string Log(Action play)
         {
             var log = new StringWriter();
             var error = Console.Error;
