@@ -14,7 +14,7 @@ namespace Zalvevex.Tests
         {
             var game = Play.Boot();
             MetaTests.RoundToGameOver(game);
-            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value + Play.Contexts.meta.roundEntity.currentKillScore.value;
             // The game over writes the stats, but saves only once back in the menu.
             Assert.False(new EncryptedFileStorage().HasKey("tbs.gamesPlayed"));
 
@@ -46,7 +46,7 @@ namespace Zalvevex.Tests
             var user = UserId;
             Assert.True(Play.Contexts.meta.isFirstSession);
             MetaTests.RoundToGameOver(game);
-            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value;
+            var score = Play.Contexts.meta.roundEntity.currentDistanceScore.value + Play.Contexts.meta.roundEntity.currentKillScore.value;
             game.Quit();
 
             var next = Play.Boot(data);
