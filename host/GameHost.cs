@@ -90,10 +90,10 @@ namespace Zalvevex.Host
             return true;
         }
 
-        /// <summary>The back key for one frame.</summary>
+        /// <summary>The back key for one frame; an open native dialog takes it, and the game does not see it.</summary>
         public void Back()
         {
-            Frame(new FrameInput { keysDown = { KeyCode.Escape } });
+            Frame(NativeDialog.open.Count > 0 ? null : new FrameInput { keysDown = { KeyCode.Escape } });
         }
 
         /// <summary>The home key: the app loses focus and is paused.</summary>
@@ -134,7 +134,7 @@ namespace Zalvevex.Host
             return go.activeInHierarchy;
         }
 
-        /// <summary>The open windows, the text of their labels and the buttons a click reaches, one window a line.</summary>
+        /// <summary>The open windows and the 3-2-1 countdown, the text of their visible labels and the buttons a click reaches, one window a line.</summary>
         public string Screen()
         {
             var screen = new StringBuilder();
@@ -145,13 +145,14 @@ namespace Zalvevex.Host
                 screen.AppendLine();
             }
             var windows = Object.FindObjectsOfType<Window>().Where(w => w.IsActive).Select(w => w.transform)
-                .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform));
+                .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform))
+                .Concat(Object.FindObjectsOfType<Zalvevex.Round.UnpauseCountdownView>().Where(c => c.GetComponent<CanvasGroup>().alpha > 0f).Select(c => c.transform));
             foreach (var window in windows)
             {
                 screen.Append('[').Append(window.name).Append(']');
                 foreach (var label in window.GetComponentsInChildren<TMP_Text>())
                 {
-                    if (label.GetComponentInParent<Window>() != window.GetComponent<Window>() || string.IsNullOrEmpty(label.text)) continue;
+                    if (label.GetComponentInParent<Window>() != window.GetComponent<Window>() || string.IsNullOrEmpty(label.text) || label.alpha <= 0f) continue;
                     screen.Append(' ').Append(label.name).Append('=').Append(label.text);
                 }
                 foreach (var button in window.GetComponentsInChildren<Button>())

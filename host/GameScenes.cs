@@ -255,7 +255,6 @@ namespace Zalvevex.Host
 
             var gameOver = StateWindow("GameOver", canvas, GameState.GameOver);
             Label("Score", gameOver, typeof(ScoreLabelBehaviour));
-            Label("BestScore", gameOver, typeof(BestScoreLabelBehaviour));
             Button("Restart", gameOver, typeof(GameStateButton)).GetComponent<GameStateButton>().destinationState = GameState.PreGameplay;
             Label("LevelProgress", gameOver, typeof(LevelFailedLabelBehaviour));
 

@@ -62,7 +62,7 @@ namespace Zalvevex
             {
                 consecutiveDaysPlayed++;
             }
-            else if (IsOtherDay(lastGameDate) || !LessThan24hPassed(lastGameDate))
+            else if (!LessThan24hPassed(lastGameDate))
             {
                 consecutiveDaysPlayed = 1;
             }

@@ -5,9 +5,9 @@ using Zenject;
 namespace Zalvevex.RateUs
 {
 	/// <summary>
-	/// Asks for a rating when a round ends, unless the player has rated, the last ask is within
-	/// the delay, or the round's distance or the level is under the config's thresholds. The coins
-	/// and exp thresholds are not read: the game keeps neither.
+	/// Asks for a rating when the game enters GameOver, unless the player has rated, the last ask
+	/// is within the delay, or the round's distance or the level is under the config's thresholds.
+	/// The coins and exp thresholds are not read: the game keeps neither.
 	/// </summary>
 	public class ShowRateUsSystem : EnterGameStateSystem
 	{
@@ -33,7 +33,9 @@ namespace Zalvevex.RateUs
 			    || DateTime.Now < meta.lastRateUsShownDate.value.AddSeconds(_config.delayBeforeNextRateUs)
 			    || meta.roundEntity.distance.value < _config.minDistance
 			    || meta.level.value < _config.minMetaLevel)
+			{
 				return;
+			}
 
 			meta.ReplaceLastRateUsShownDate(DateTime.Now);
 			// The pop-up writes the answer to storage; the component follows it, so a rating also

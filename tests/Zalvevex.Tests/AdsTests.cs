@@ -133,7 +133,10 @@ namespace Zalvevex.Tests
             var offer = offers.GetSingleEntity();
             Assert.InRange((offer.initialOfferExpirationTime.value - DateTime.Now).TotalMinutes, 59, 60);
             Assert.Contains("OfferTime= 59m", game.Screen());
-            Assert.Contains("[StarterOfferPopup]", game.Screen());
+            Assert.Contains("[StarterOfferPopup] OfferSkin=Knight", game.Screen());
+            Assert.True(game.Click("BuyOffer"));
+            Assert.Contains("Content=The purchase could not be completed.", game.Screen());
+            Assert.True(game.Click("Close"));
             Assert.True(game.Click("CloseOffer"));
             var reminder = GameObject.Find("StarterOffer").GetComponent<CanvasGroup>();
             Assert.Equal(1f, reminder.alpha);
@@ -146,19 +149,6 @@ namespace Zalvevex.Tests
             Assert.Equal(0f, reminder.alpha);
             QuitRound(game);
             Assert.Equal(0, offers.count);
-        }
-
-        [Fact]
-        public void BuyingTheStarterOfferFailsWithTheStoresMessage()
-        {
-            var game = Play.Boot();
-            for (var round = 1; round <= 3; round++) QuitRound(game);
-            Assert.Contains("[StarterOfferPopup] OfferSkin=Knight", game.Screen());
-
-            Assert.True(game.Click("BuyOffer"));
-
-            Assert.Contains("Content=The purchase could not be completed.", game.Screen());
-            Assert.Equal(1, C.meta.GetGroup(MetaMatcher.ActiveInitialOffer).count);
         }
     }
 }

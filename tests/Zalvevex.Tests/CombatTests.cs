@@ -278,6 +278,7 @@ namespace Zalvevex.Tests
             var log = FeatureTests.Log(() => Ahead.NextRound(game));
 
             Assert.DoesNotContain("Exception", log);
+            Assert.Contains(Play.Contexts.core.GetEntities(), e => e.hasProjectile && e.tileCoords.x == Ahead.Player.tileCoords.x);
         }
     }
 }

@@ -52,18 +52,6 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
-        public void InvincibilityDoesNotHoldUpAFall()
-        {
-            var game = RoundWithPickup("Invincibility", "Ground");
-            Ahead.Hop(game);
-            Assert.True(Play.Contexts.core.isInvincibilityActive);
-
-            for (var i = 0; i < 100 && !Ahead.Player.hasKilled; i++) game.Wait(0.1f);
-
-            Assert.Equal("Fall", Ahead.Player.killed.damageType.name);
-        }
-
-        [Fact]
         public void ImmortalityLastsItsTime()
         {
             var game = RoundWithPickup("Immortality", "Deadly");

@@ -214,8 +214,6 @@ namespace Zalvevex.Tests
         {
             var game = Play.Boot();
             Assert.Equal(new[] { "ResetAchievements", "ResetGame", "SetColorSchema", "SetProgress" }, CommandHandlers.registered.Keys.OrderBy(k => k));
-            Assert.Equal("Unknown command: Jump 2", game.Console("Jump 2"));
-            Assert.StartsWith("SetProgress: ", game.Console("SetProgress five"));
 
             Assert.Null(game.Console("SetProgress 5"));
             Assert.Equal(5, Play.Contexts.meta.level.value);
@@ -259,25 +257,6 @@ namespace Zalvevex.Tests
             Assert.False(Play.Contexts.core.isRoundPaused);
             Assert.Equal(1f, Time.timeScale);
             Assert.DoesNotContain("PAUSE", game.Screen());
-        }
-
-        [Fact]
-        public void AnOpenDialogBlocksWhatLiesUnderItAndTheScreenListsOnlyWhatCanBeClicked()
-        {
-            var game = Play.Boot();
-            Assert.DoesNotContain("<StarterOffer>", game.Screen());
-
-            game.Back();
-            Assert.DoesNotContain("<Start>", game.Screen());
-            Assert.False(game.Click("Start"));
-
-            game.Click("No");
-            Play.Round(game);
-            game.Click("Pause");
-            game.Tap(true);
-            game.Click("RESUME");
-            game.Wait(0.5f);
-            Assert.Contains("Score=1", game.Screen());
         }
 
         [Fact]

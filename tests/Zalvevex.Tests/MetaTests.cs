@@ -146,7 +146,8 @@ namespace Zalvevex.Tests
             Play.Boot(data).Quit();
             var storage = new Zalvevex.Common.EncryptedFileStorage();
             storage.SetInt("tbs.consecutiveDaysPlayed", 3);
-            storage.SetDate("tbs.dateOfLastGame", System.DateTime.Today.AddMinutes(-1));
+            // Halfway between 24 hours back and midnight: the day before, and less than 24 hours back.
+            storage.SetDate("tbs.dateOfLastGame", System.DateTime.Today.AddTicks(-(System.DateTime.Today.AddDays(1) - System.DateTime.Now).Ticks / 2));
             storage.Save();
 
             for (var launch = 1; launch <= 2; launch++)

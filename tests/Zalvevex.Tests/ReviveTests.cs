@@ -67,6 +67,8 @@ namespace Zalvevex.Tests
         public void DecliningTheReviveEndsTheRun()
         {
             var game = DieFarEnough();
+            // The bonus a speed pickup leaves on the player, which the game over takes back.
+            C.core.playerEntity.ReplaceSpeedModifier(2f);
 
             Assert.True(game.Click("ReviveReject"));
             game.Wait(0.5f);
@@ -74,18 +76,6 @@ namespace Zalvevex.Tests
             Assert.Equal(GameState.PreGameplay, C.meta.gameState.current);
             Assert.Equal(ReviveState.Rejected, C.meta.reviveState.current);
             Assert.Contains("[Menu]", game.Screen());
-        }
-
-        [Fact]
-        public void ARefusedReviveResetsTheRoundAsAGameOverDoes()
-        {
-            var game = DieFarEnough();
-            // The bonus a speed pickup leaves on the player, which the game over takes back.
-            C.core.playerEntity.ReplaceSpeedModifier(2f);
-
-            game.Click("ReviveReject");
-            game.Wait(0.5f);
-
             Assert.Equal(0f, C.core.playerEntity.speedModifier.value);
         }
 
