@@ -90,9 +90,10 @@ namespace Zalvevex.Host
             return true;
         }
 
-        /// <summary>The back key for one frame.</summary>
+        /// <summary>The back key for one frame; on a shown ad it closes the ad.</summary>
         public void Back()
         {
+            if (NativeDialog.open.Any(d => d.kind == "Ad") && Click("Close")) return;
             Frame(new FrameInput { keysDown = { KeyCode.Escape } });
         }
 
@@ -134,7 +135,7 @@ namespace Zalvevex.Host
             return go.activeInHierarchy;
         }
 
-        /// <summary>The open windows, the text of their labels and the buttons a click reaches, one window a line.</summary>
+        /// <summary>The open windows (and a shown overlay message), the text of their labels and the buttons a click reaches, one window a line.</summary>
         public string Screen()
         {
             var screen = new StringBuilder();
@@ -145,7 +146,8 @@ namespace Zalvevex.Host
                 screen.AppendLine();
             }
             var windows = Object.FindObjectsOfType<Window>().Where(w => w.IsActive).Select(w => w.transform)
-                .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform));
+                .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform))
+                .Concat(Object.FindObjectsOfType<Zalvevex.UI.OverlayMessage.OverlayMessageInstance>().Select(m => m.transform.parent).Distinct());
             foreach (var window in windows)
             {
                 screen.Append('[').Append(window.name).Append(']');

@@ -11,6 +11,7 @@ using Zalvevex.Common.GUI;
 using Zalvevex.GameInput;
 using Zalvevex.Revive;
 using Zalvevex.Round;
+using Zalvevex.UI.OverlayMessage;
 using Zenject;
 
 namespace Zalvevex.Host
@@ -87,6 +88,15 @@ namespace Zalvevex.Host
             grayscale.color = Color.gray;
             installers.AddComponent<PirateCheckerInstaller>().pirateChecker = installers.AddComponent<PirateCheckerService>();
             installers.AddComponent<Zalvevex.UI.ModelRenderTextureMakerInstaller>().modelRenderTextureMaker = new GameObject("ModelRenderTextureMaker").AddComponent<Zalvevex.UI.ModelRenderTextureMaker>();
+            // The overlay that warns of a failed ad: pooled messages that slide up, fade in and out.
+            var overlay = UI("OverlayMessage", null, typeof(OverlayMessageManager), typeof(Zalvevex.Ui.AdsOverlayMessage)).GetComponent<OverlayMessageManager>();
+            var message = _assets.Prefab("Message", typeof(RectTransform)).AddComponent<OverlayMessageInstance>();
+            message.label = Label("Message", message.transform);
+            message.moveOffset = 100;
+            message.moveDuration = message.fadeInDuration = message.fadeOutDuration = 0.5f;
+            message.fadeOutDelay = 2;
+            overlay.messageInstance = message.gameObject;
+            installers.AddComponent<OverlayMessageInstaller>().overlayMessageManager = overlay;
             context.monoInstallers.AddRange(installers.GetComponents<MonoInstaller>());
 
             new GameObject("GameController").AddComponent<GameController>();

@@ -1,7 +1,8 @@
-// Stand-in for the Appodeal ads SDK (AppodealAds.Unity.Api/Common): every ad type is loaded after initialize; show raises shown/finished/closed in the next frame.
+// Stand-in for the Appodeal ads SDK (AppodealAds.Unity.Api/Common): every ad type is loaded after initialize; a shown interstitial or rewarded video is the ad network's screen over the game (an open NativeDialog, "[Ad] Rewarded <Close>"), which ends by itself, finished, after Appodeal.adLength (3 s) of game time, or is closed early by its Close.
 using System.Collections.Generic;
 using AppodealAds.Unity.Common;
 using SdkStandIns;
+using UnityEngine;
 
 namespace AppodealAds.Unity.Common {
 
@@ -40,6 +41,8 @@ namespace AppodealAds.Unity.Api {
         public static int loadedAdTypes;
         public static readonly List<KeyValuePair<int, string>> shows = new List<KeyValuePair<int, string>>();
         public static bool bannerVisible;
+        /// <summary>Game seconds that a shown interstitial or rewarded video plays before it ends by itself.</summary>
+        public const float adLength = 3f;
 
         static IInterstitialAdListener _interstitial;
         static IRewardedVideoAdListener _rewarded;
@@ -75,8 +78,8 @@ namespace AppodealAds.Unity.Api {
         }
 
         /// <summary>
-        /// Shows a loaded ad: next frame the listener hears shown, then (rewarded) finished and
-        /// closed; an interstitial or rewarded video is then loaded again.
+        /// Shows a loaded ad: next frame the listener hears shown; an interstitial or rewarded video
+        /// stays on screen until it ends or its Close is pressed, and is then loaded again.
         /// </summary>
         public static bool show(int adTypes, string placement) {
             if (!isLoaded(adTypes)) return false;
@@ -89,19 +92,33 @@ namespace AppodealAds.Unity.Api {
             if (fullScreen == 0) return true;
             loadedAdTypes &= ~fullScreen;
             _announced &= ~fullScreen;
+            var ad = new NativeDialog("Ad", (fullScreen & REWARDED_VIDEO) != 0 ? "Rewarded" : "Interstitial", new[] { "Close" }, index => Closed(fullScreen, false));
             NextFrame.Run(() => {
-                if ((fullScreen & INTERSTITIAL) != 0 && _interstitial != null) {
-                    _interstitial.onInterstitialShown();
-                    _interstitial.onInterstitialClosed();
-                }
-                if ((fullScreen & REWARDED_VIDEO) != 0 && _rewarded != null) {
-                    _rewarded.onRewardedVideoShown();
-                    _rewarded.onRewardedVideoFinished(1, "reward");
-                    _rewarded.onRewardedVideoClosed(true);
-                }
-                Load(fullScreen);
+                if ((fullScreen & INTERSTITIAL) != 0 && _interstitial != null) _interstitial.onInterstitialShown();
+                if ((fullScreen & REWARDED_VIDEO) != 0 && _rewarded != null) _rewarded.onRewardedVideoShown();
+                Play(ad, adLength, fullScreen);
             });
             return true;
+        }
+
+        // Counts the ad's game time down a frame at a time; at the end it closes, finished.
+        static void Play(NativeDialog ad, float left, int fullScreen) {
+            NextFrame.Run(() => {
+                if (!NativeDialog.open.Contains(ad)) return;
+                left -= Time.unscaledDeltaTime;
+                if (left > 0) { Play(ad, left, fullScreen); return; }
+                NativeDialog.open.Remove(ad);
+                Closed(fullScreen, true);
+            });
+        }
+
+        static void Closed(int fullScreen, bool finished) {
+            if ((fullScreen & INTERSTITIAL) != 0 && _interstitial != null) _interstitial.onInterstitialClosed();
+            if ((fullScreen & REWARDED_VIDEO) != 0 && _rewarded != null) {
+                if (finished) _rewarded.onRewardedVideoFinished(1, "reward");
+                _rewarded.onRewardedVideoClosed(finished);
+            }
+            Load(fullScreen);
         }
 
         public static void hide(int adTypes) {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public enum MessageState { RATED, REMIND, DECLINED, CLOSED }
 
-/// <summary>An open OS dialog: its title, its buttons' labels and the answer each button raises.</summary>
+/// <summary>An open OS dialog (or a shown full-screen ad, see Appodeal): its title, its buttons' labels and the answer each button raises.</summary>
 public class NativeDialog {
     /// <summary>The dialogs open now, the newest last.</summary>
     public static readonly List<NativeDialog> open = new List<NativeDialog>();

@@ -77,7 +77,7 @@ namespace Zalvevex.Tests
             // Watching an ad for the ad currency: a rewarded "Skin" ad, counted once it has finished.
             var skin = Shown(Appodeal.REWARDED_VIDEO, "Skin");
             Assert.True(game.Click("WatchAd"));
-            game.Wait(0.5f);
+            game.Wait(3.5f); // the ad to its end
             Assert.Equal(skin + 1, Shown(Appodeal.REWARDED_VIDEO, "Skin"));
             Assert.Equal(1, C.meta.adsWatched.value);
 

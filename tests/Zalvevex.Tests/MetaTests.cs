@@ -28,7 +28,7 @@ namespace Zalvevex.Tests
             Die(game);
             game.Wait(1.5f);
             game.Click("ReviveAd");
-            game.Wait(2f);
+            game.Wait(5f); // the ad, then the revive
             game.Click("ReviveContinue");
             game.Wait(1f);
             Die(game);

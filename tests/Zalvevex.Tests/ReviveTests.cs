@@ -64,6 +64,20 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void AReviveAdClosedEarlyWarnsAndGivesNoRevive()
+        {
+            var game = DieFarEnough();
+
+            Assert.True(game.Click("ReviveAd"));
+            Assert.Contains("[Ad] Rewarded <Close>", game.Screen());
+            Assert.True(game.Click("Close"));
+
+            Assert.Contains("[OverlayMessage] Message=The ad could not be shown. Please try again later.", game.Screen());
+            Assert.Equal(ReviveState.Rejected, C.meta.reviveState.current);
+            Assert.Equal(0, C.meta.revivesCount.value);
+        }
+
+        [Fact]
         public void DecliningTheReviveEndsTheRun()
         {
             var game = DieFarEnough();
