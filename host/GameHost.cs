@@ -90,9 +90,10 @@ namespace Zalvevex.Host
             return true;
         }
 
-        /// <summary>The back key for one frame; an open native dialog takes it, and the game does not see it.</summary>
+        /// <summary>The back key for one frame; on a shown ad it closes the ad, and another open native dialog takes it, so the game does not see it.</summary>
         public void Back()
         {
+            if (NativeDialog.open.Any(d => d.kind == "Ad") && Click("Close")) return;
             Frame(NativeDialog.open.Count > 0 ? null : new FrameInput { keysDown = { KeyCode.Escape } });
         }
 
@@ -134,7 +135,7 @@ namespace Zalvevex.Host
             return go.activeInHierarchy;
         }
 
-        /// <summary>The open windows and the 3-2-1 countdown, the text of their visible labels and the buttons a click reaches, one window a line.</summary>
+        /// <summary>The open windows, a shown overlay message and the 3-2-1 countdown, the text of their visible labels and the buttons a click reaches, one window a line.</summary>
         public string Screen()
         {
             var screen = new StringBuilder();
@@ -146,6 +147,7 @@ namespace Zalvevex.Host
             }
             var windows = Object.FindObjectsOfType<Window>().Where(w => w.IsActive).Select(w => w.transform)
                 .Concat(Object.FindObjectsOfType<ModalWindow>().Where(m => m.GetComponent<CanvasGroup>().alpha > 0f).Select(m => m.transform))
+                .Concat(Object.FindObjectsOfType<Zalvevex.UI.OverlayMessage.OverlayMessageInstance>().Select(m => m.transform.parent).Distinct())
                 .Concat(Object.FindObjectsOfType<Zalvevex.Round.UnpauseCountdownView>().Where(c => c.GetComponent<CanvasGroup>().alpha > 0f).Select(c => c.transform));
             foreach (var window in windows)
             {
