@@ -198,7 +198,9 @@ namespace Zalvevex.Host
             noAds.trigger = _assets.removeAdsBought;
             Button("RestorePurchases", menu, typeof(RestorePurchasesBehaviour));
             Button("WatchAd", menu, typeof(AddAdCurrencyButtonView));
-            var offerPopup = UI("StarterOfferPopup", canvas, typeof(CanvasGroup), typeof(Window));
+            // While open, the popup closes the menu and hides the top bar.
+            var offerPopup = UI("StarterOfferPopup", canvas, typeof(CanvasGroup), typeof(Window), typeof(InitialOfferPopupBehaviour));
+            offerPopup.GetComponent<InitialOfferPopupBehaviour>().toClose = menu.GetComponent<Window>();
             var closeOffer = Button("CloseOffer", offerPopup.transform, typeof(CloseWindowButton), typeof(HardwareButton));
             closeOffer.GetComponent<CloseWindowButton>()._window = offerPopup.GetComponent<Window>();
             // An open window's back key goes before the menu's exit question.
@@ -285,6 +287,10 @@ namespace Zalvevex.Host
             Button("Resume", pause.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = pause.GetComponent<Window>();
             canvas.gameObject.AddComponent<Zalvevex.Round.PauseOnLostFocusBehaviour>().pauseWindow = pause.GetComponent<Window>();
 
+            // The top bar with the watched-ad count, shown and hidden by TopBarService; a Window, so
+            // that the screen lists it while it shows.
+            var topBar = UI("TopBar", canvas, typeof(CanvasGroup), typeof(Window), typeof(Zalvevex.TopBar.TopBar));
+            Label("AdsWatched", topBar.transform, typeof(AdCurrencyLabelView));
             UI("ModalRoot", canvas, typeof(ModalWindowRoot));
         }
 
@@ -320,8 +326,12 @@ namespace Zalvevex.Host
             info.GetComponent<CanvasGroup>().alpha = 0f;
             info._descriptionLabel = Label("Goal", info.transform);
             info._progressSlider = UI("GoalProgress", info.transform, typeof(Image)).GetComponent<Image>();
-            Button("CloseDetails", info.transform, typeof(CloseWindowButton)).GetComponent<CloseWindowButton>()._window = info.GetComponent<Window>();
-            Button("Details", details.transform, typeof(OpenWindowButton)).GetComponent<OpenWindowButton>()._window = info.GetComponent<Window>();
+            var closeDetails = Button("CloseDetails", info.transform, typeof(CloseWindowButton), typeof(HardwareButton));
+            closeDetails.GetComponent<CloseWindowButton>()._window = info.GetComponent<Window>();
+            // The open details' back key goes before the Skins window's.
+            closeDetails.GetComponent<HardwareButton>().Priority = 2;
+            // Details shows only while the selected skin is locked.
+            Button("Details", details.transform, typeof(OpenWindowButton), typeof(IsUnlockedUiBehaviour)).GetComponent<OpenWindowButton>()._window = info.GetComponent<Window>();
             UI("SkinsProgress", window, typeof(Image), typeof(SkinsProgressBehaviour));
             var next = Button("Next", window, typeof(Zalvevex.UI.Carousel.CarouselArrowBehaviour)).GetComponent<Zalvevex.UI.Carousel.CarouselArrowBehaviour>();
             next.swiper = swiper;

@@ -6,7 +6,7 @@ using Zenject;
 namespace Zalvevex
 {
     [RequireComponent(typeof(TextMeshProUGUI))]
-    public class AdCurrencyLabelView : MonoBehaviour
+    public class AdCurrencyLabelView : MonoBehaviour, IAdsWatchedListener
     {
         private TextMeshProUGUI _label;
 
@@ -15,6 +15,7 @@ namespace Zalvevex
         {
             // RequireComponent guarantees the label exists. It is looked up at injection time.
             _label = GetComponent<TextMeshProUGUI>();
+            contexts.meta.CreateEntity().AddAdsWatchedListener(this);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace Zalvevex
     /// </summary>
     [Meta]
     [Unique]
+    [Event(EventTarget.Any)]
     public class AdsWatchedComponent: IComponent
     {
         public int value;

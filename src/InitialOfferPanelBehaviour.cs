@@ -50,6 +50,7 @@ namespace Zalvevex
       }
 
       trigger.Subscribe(SuccessfullOperation);
+      button.onClick.AddListener(OnClick);
     }
 
     private void Start()
@@ -79,8 +80,6 @@ namespace Zalvevex
 
       itemsBehaviour.SetItems(_skinItem);
 
-      // Each Show adds another listener, so repeated shows can start several purchases per click.
-      button.onClick.AddListener(OnClick);
       _gameObject.SetActive(true);
 
       if (useAsWindow && _window != null)

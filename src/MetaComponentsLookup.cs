@@ -4,126 +4,128 @@
 /// </summary>
 public static class MetaComponentsLookup {
     /// <summary>
-    /// The indexes run from 0 to 92 with no gaps. Moving, adding or removing one shifts every later
+    /// The indexes run from 0 to 93 with no gaps. Moving, adding or removing one shifts every later
     /// slot, so this list, componentNames and componentTypes must all change together.
     /// </summary>
-    public const int ConsecutiveDaysListener = 0;
-    public const int NotSeenListener = 1;
-    public const int NotSeenRemovedListener = 2;
-    public const int NumberOfGamesListener = 3;
-    public const int RemoveAdsListener = 4;
-    public const int AdEndData = 5;
-    public const int AdReady = 6;
-    public const int DoubleAdSCReward = 7;
-    public const int RewardedAdReadyListener = 8;
-    public const int AdStart = 9;
-    public const int AdsWatched = 10;
-    public const int BestScore = 11;
-    public const int Biome = 12;
-    public const int CountSpawnCondition = 13;
-    public const int DistanceIntervalSpawnCondition = 14;
-    public const int GlobalZoneIntervalSpawnCondition = 15;
-    public const int PerlinSeed = 16;
-    public const int ZoneIntervalSpawnCondition = 17;
-    public const int ChangeColorsRequestListener = 18;
-    public const int CloudSaveSyncCompleted = 19;
-    public const int ConsecutiveDays = 20;
-    public const int CurrentDistanceScore = 21;
-    public const int CurrentKillScore = 22;
-    public const int CurrentLevelConfig = 23;
-    public const int Destroy = 24;
-    public const int ExtraLifeCount = 25;
-    public const int InvincibilityCount = 26;
-    public const int FirstBannerShawn = 27;
-    public const int FirstSession = 28;
-    public const int GameState = 29;
-    public const int GameStateListener = 30;
-    public const int GameVersion = 31;
-    public const int IsGameVersionSupported = 32;
-    public const int IsNewestVersion = 33;
-    public const int NewestVersion = 34;
-    public const int NewestVersionForceDate = 35;
-    public const int PreviousVersion = 36;
-    public const int InAppStoreReady = 37;
-    public const int ActiveInitialOffer = 38;
-    public const int HasBeenShown = 39;
-    public const int InitialOfferExpirationTime = 40;
-    public const int NotSeen = 41;
-    public const int Skin = 42;
-    public const int Unlocked = 43;
-    public const int UnlockedSkinCache = 44;
-    public const int KillScoreChange = 45;
-    public const int KillScoreChangeListener = 46;
-    public const int LevelChangedListener = 47;
-    public const int Level = 48;
-    public const int NotificationRegister = 49;
-    public const int NotificationState = 50;
-    public const int NotificationStateListener = 51;
-    public const int NumberOfGames = 52;
-    public const int QualityLevel = 53;
-    public const int QualitySource = 54;
-    public const int HasRatedUs = 55;
-    public const int LastRateUsShownDate = 56;
-    public const int RemoveAds = 57;
-    public const int HasFreeRevive = 58;
-    public const int ReviveCountdown = 59;
-    public const int ReviveForAdRequest = 60;
-    public const int ReviveForCurrencyRequest = 61;
-    public const int ReviveForFreeRequest = 62;
-    public const int RevivePrice = 63;
-    public const int RevivesCount = 64;
-    public const int RevivesForAdCount = 65;
-    public const int RevivesForCurrencyCount = 66;
-    public const int ReviveState = 67;
-    public const int ReviveStateListener = 68;
-    public const int UsedAdRevive = 69;
-    public const int UsedFreeRevive = 70;
-    public const int UsedGoldRevive = 71;
+    public const int AdsWatchedListener = 0;
+    public const int ConsecutiveDaysListener = 1;
+    public const int NotSeenListener = 2;
+    public const int NotSeenRemovedListener = 3;
+    public const int NumberOfGamesListener = 4;
+    public const int RemoveAdsListener = 5;
+    public const int AdEndData = 6;
+    public const int AdReady = 7;
+    public const int DoubleAdSCReward = 8;
+    public const int RewardedAdReadyListener = 9;
+    public const int AdStart = 10;
+    public const int AdsWatched = 11;
+    public const int BestScore = 12;
+    public const int Biome = 13;
+    public const int CountSpawnCondition = 14;
+    public const int DistanceIntervalSpawnCondition = 15;
+    public const int GlobalZoneIntervalSpawnCondition = 16;
+    public const int PerlinSeed = 17;
+    public const int ZoneIntervalSpawnCondition = 18;
+    public const int ChangeColorsRequestListener = 19;
+    public const int CloudSaveSyncCompleted = 20;
+    public const int ConsecutiveDays = 21;
+    public const int CurrentDistanceScore = 22;
+    public const int CurrentKillScore = 23;
+    public const int CurrentLevelConfig = 24;
+    public const int Destroy = 25;
+    public const int ExtraLifeCount = 26;
+    public const int InvincibilityCount = 27;
+    public const int FirstBannerShawn = 28;
+    public const int FirstSession = 29;
+    public const int GameState = 30;
+    public const int GameStateListener = 31;
+    public const int GameVersion = 32;
+    public const int IsGameVersionSupported = 33;
+    public const int IsNewestVersion = 34;
+    public const int NewestVersion = 35;
+    public const int NewestVersionForceDate = 36;
+    public const int PreviousVersion = 37;
+    public const int InAppStoreReady = 38;
+    public const int ActiveInitialOffer = 39;
+    public const int HasBeenShown = 40;
+    public const int InitialOfferExpirationTime = 41;
+    public const int NotSeen = 42;
+    public const int Skin = 43;
+    public const int Unlocked = 44;
+    public const int UnlockedSkinCache = 45;
+    public const int KillScoreChange = 46;
+    public const int KillScoreChangeListener = 47;
+    public const int LevelChangedListener = 48;
+    public const int Level = 49;
+    public const int NotificationRegister = 50;
+    public const int NotificationState = 51;
+    public const int NotificationStateListener = 52;
+    public const int NumberOfGames = 53;
+    public const int QualityLevel = 54;
+    public const int QualitySource = 55;
+    public const int HasRatedUs = 56;
+    public const int LastRateUsShownDate = 57;
+    public const int RemoveAds = 58;
+    public const int HasFreeRevive = 59;
+    public const int ReviveCountdown = 60;
+    public const int ReviveForAdRequest = 61;
+    public const int ReviveForCurrencyRequest = 62;
+    public const int ReviveForFreeRequest = 63;
+    public const int RevivePrice = 64;
+    public const int RevivesCount = 65;
+    public const int RevivesForAdCount = 66;
+    public const int RevivesForCurrencyCount = 67;
+    public const int ReviveState = 68;
+    public const int ReviveStateListener = 69;
+    public const int UsedAdRevive = 70;
+    public const int UsedFreeRevive = 71;
+    public const int UsedGoldRevive = 72;
     /// <summary>
-    /// RewardedAdWatched sits at 72, apart from the other ad entries (5 to 10), because the order
+    /// RewardedAdWatched sits at 73, apart from the other ad entries (6 to 11), because the order
     /// follows the type list sorted by full name rather than by topic.
     /// </summary>
-    public const int RewardedAdWatched = 72;
-    public const int Distance = 73;
-    public const int DistanceListener = 74;
-    public const int PreserveScore = 75;
-    public const int RoundResult = 76;
-    public const int RoundResultListener = 77;
-    public const int RoundsFinished = 78;
-    public const int Time = 79;
-    public const int SaveRequest = 80;
-    public const int SessionsCount = 81;
-    public const int StoregeReloadListener = 82;
-    public const int TotalDistancePassed = 83;
-    public const int TotalEnemiesKilled = 84;
-    public const int TotalRevivesUsed = 85;
-    public const int TutorialMilestone = 86;
-    public const int UserId = 87;
+    public const int RewardedAdWatched = 73;
+    public const int Distance = 74;
+    public const int DistanceListener = 75;
+    public const int PreserveScore = 76;
+    public const int RoundResult = 77;
+    public const int RoundResultListener = 78;
+    public const int RoundsFinished = 79;
+    public const int Time = 80;
+    public const int SaveRequest = 81;
+    public const int SessionsCount = 82;
+    public const int StoregeReloadListener = 83;
+    public const int TotalDistancePassed = 84;
+    public const int TotalEnemiesKilled = 85;
+    public const int TotalRevivesUsed = 86;
+    public const int TutorialMilestone = 87;
+    public const int UserId = 88;
     /// <summary>
-    /// Round is at 88, after the Zalvevex.User entries, because its type is in the Cyririx namespace.
+    /// Round is at 89, after the Zalvevex.User entries, because its type is in the Cyririx namespace.
     /// In a sort by full name, "Cyririx" comes after every "Zalvevex" type.
     /// </summary>
-    public const int Round = 88;
+    public const int Round = 89;
     /// <summary>
-    /// These listener components have no namespace. Those listed at 0 to 4 sort first, but these
+    /// These listener components have no namespace. Those listed at 0 to 5 sort first, but these
     /// four come last because "To" and "Un" sort after "Cyririx".
     /// </summary>
-    public const int TotalDistancePassedListener = 89;
-    public const int TotalEnemiesKilledListener = 90;
-    public const int TotalRevivesUsedListener = 91;
-    public const int UnlockedListener = 92;
+    public const int TotalDistancePassedListener = 90;
+    public const int TotalEnemiesKilledListener = 91;
+    public const int TotalRevivesUsedListener = 92;
+    public const int UnlockedListener = 93;
 
     /// <summary>
     /// Sets the length of each entity's component array. It must equal the highest index plus one
-    /// (92 + 1 = 93), or the highest slot is either out of range or never used.
+    /// (93 + 1 = 94), or the highest slot is either out of range or never used.
     /// </summary>
-    public const int TotalComponents = 93;
+    public const int TotalComponents = 94;
 
     /// <summary>
     /// Entry i names the component at index i. It is used for display and debugging, so its order
     /// must match the constants above exactly.
     /// </summary>
     public static readonly string[] componentNames = {
+       "AdsWatchedListener",
        "ConsecutiveDaysListener",
        "NotSeenListener",
        "NotSeenRemovedListener",
@@ -224,6 +226,7 @@ public static class MetaComponentsLookup {
     /// make slot lookups and casts pick the wrong component type.
     /// </summary>
     public static readonly System.Type[] componentTypes = {
+       typeof(AdsWatchedListenerComponent),
        typeof(ConsecutiveDaysListenerComponent),
        typeof(NotSeenListenerComponent),
        typeof(NotSeenRemovedListenerComponent),

@@ -15,7 +15,7 @@ public sealed class MetaContext : Entitas.Context<MetaEntity> {
 
     public MetaContext()
         : base(
-            93,
+            94,
             0,
             new Entitas.ContextInfo(
                 "Meta",

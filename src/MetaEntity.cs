@@ -137,6 +137,61 @@ public sealed class MetaEntity : Entitas.Entity, IBiomeEntity, IDestroyEntity
         RemoveComponent(MetaComponentsLookup.AdsWatched);
     }
 
+    public AdsWatchedListenerComponent adsWatchedListener { get { return (AdsWatchedListenerComponent)GetComponent(MetaComponentsLookup.AdsWatchedListener); } }
+    public bool hasAdsWatchedListener { get { return HasComponent(MetaComponentsLookup.AdsWatchedListener); } }
+
+    public void AddAdsWatchedListener(System.Collections.Generic.List<IAdsWatchedListener> newValue)
+    {
+        var index = MetaComponentsLookup.AdsWatchedListener;
+        var component = (AdsWatchedListenerComponent)CreateComponent(index, typeof(AdsWatchedListenerComponent));
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceAdsWatchedListener(System.Collections.Generic.List<IAdsWatchedListener> newValue)
+    {
+        var index = MetaComponentsLookup.AdsWatchedListener;
+        var component = (AdsWatchedListenerComponent)CreateComponent(index, typeof(AdsWatchedListenerComponent));
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveAdsWatchedListener()
+    {
+        RemoveComponent(MetaComponentsLookup.AdsWatchedListener);
+    }
+
+    /// <summary>
+    /// Adds one listener to the list, starting a new list when there is none. The list is re-set
+    /// through ReplaceAdsWatchedListener, so the change event fires even though the same list is kept.
+    /// </summary>
+    public void AddAdsWatchedListener(IAdsWatchedListener value)
+    {
+        var listeners = hasAdsWatchedListener
+            ? adsWatchedListener.value
+            : new System.Collections.Generic.List<IAdsWatchedListener>();
+        listeners.Add(value);
+        ReplaceAdsWatchedListener(listeners);
+    }
+
+    /// <summary>
+    /// Expects the listener component to be present. When the last listener goes, the component
+    /// is removed unless removeComponentWhenEmpty is false.
+    /// </summary>
+    public void RemoveAdsWatchedListener(IAdsWatchedListener value, bool removeComponentWhenEmpty = true)
+    {
+        var listeners = adsWatchedListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0)
+        {
+            RemoveAdsWatchedListener();
+        }
+        else
+        {
+            ReplaceAdsWatchedListener(listeners);
+        }
+    }
+
     public Zalvevex.BestScoreComponent bestScore { get { return (Zalvevex.BestScoreComponent)GetComponent(MetaComponentsLookup.BestScore); } }
     public bool hasBestScore { get { return HasComponent(MetaComponentsLookup.BestScore); } }
 

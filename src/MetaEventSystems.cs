@@ -8,6 +8,7 @@
 //------------------------------------------------------------------------------
 public sealed class MetaEventSystems : Feature {
     public MetaEventSystems(Contexts contexts) {
+        Add(new AdsWatchedEventSystem(contexts));
         Add(new ConsecutiveDaysEventSystem(contexts));
         Add(new NotSeenEventSystem(contexts));
         Add(new NotSeenRemovedEventSystem(contexts));

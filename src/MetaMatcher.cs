@@ -15,6 +15,7 @@ public sealed class MetaMatcher {
     static Entitas.IMatcher<MetaEntity> _matcherAdReady;
     static Entitas.IMatcher<MetaEntity> _matcherAdStart;
     static Entitas.IMatcher<MetaEntity> _matcherAdsWatched;
+    static Entitas.IMatcher<MetaEntity> _matcherAdsWatchedListener;
     static Entitas.IMatcher<MetaEntity> _matcherBestScore;
     static Entitas.IMatcher<MetaEntity> _matcherBiome;
     static Entitas.IMatcher<MetaEntity> _matcherChangeColorsRequestListener;
@@ -179,6 +180,18 @@ public sealed class MetaMatcher {
             }
 
             return _matcherAdsWatched;
+        }
+    }
+
+    public static Entitas.IMatcher<MetaEntity> AdsWatchedListener {
+        get {
+            if (_matcherAdsWatchedListener == null) {
+                var matcher = (Entitas.Matcher<MetaEntity>)Entitas.Matcher<MetaEntity>.AllOf(MetaComponentsLookup.AdsWatchedListener);
+                matcher.componentNames = MetaComponentsLookup.componentNames;
+                _matcherAdsWatchedListener = matcher;
+            }
+
+            return _matcherAdsWatchedListener;
         }
     }
 

@@ -16,9 +16,10 @@ namespace Zalvevex.Tests
 
         static int Shown(int type, string placement) => Appodeal.shows.Count(s => s.Key == type && s.Value == placement);
 
-        /// <summary>A round from the menu, ended with the pause modal's QUIT, back to the menu.</summary>
+        /// <summary>A round from the menu (the starter offer's popup closed first), ended with the pause modal's QUIT, back to the menu.</summary>
         static void QuitRound(GameHost game)
         {
+            game.Click("CloseOffer");
             Play.Round(game);
             game.Click("Pause");
             game.Click("QUIT");
@@ -30,6 +31,7 @@ namespace Zalvevex.Tests
         class Store
         {
             [Inject] public IInAppProvider provider;
+            [Inject] public InAppService service;
         }
 
         [Fact]
@@ -76,10 +78,12 @@ namespace Zalvevex.Tests
 
             // Watching an ad for the ad currency: a rewarded "Skin" ad, counted once it has finished.
             var skin = Shown(Appodeal.REWARDED_VIDEO, "Skin");
+            game.Click("CloseOffer");
             Assert.True(game.Click("WatchAd"));
             game.Wait(0.5f);
             Assert.Equal(skin + 1, Shown(Appodeal.REWARDED_VIDEO, "Skin"));
             Assert.Equal(1, C.meta.adsWatched.value);
+            Assert.Contains("[TopBar] AdsWatched=1", game.Screen());
 
             QuitRound(game);
             Assert.Equal(interstitials, Shown(Appodeal.INTERSTITIAL, "Interstitial"));
@@ -132,9 +136,10 @@ namespace Zalvevex.Tests
             Assert.Equal(1, offers.count);
             var offer = offers.GetSingleEntity();
             Assert.InRange((offer.initialOfferExpirationTime.value - DateTime.Now).TotalMinutes, 59, 60);
-            Assert.Contains("OfferTime= 59m", game.Screen());
             Assert.Contains("[StarterOfferPopup]", game.Screen());
+            Assert.False(game.Click("Start"));
             Assert.True(game.Click("CloseOffer"));
+            Assert.Contains("OfferTime= 59m", game.Screen());
             var reminder = GameObject.Find("StarterOffer").GetComponent<CanvasGroup>();
             Assert.Equal(1f, reminder.alpha);
 
@@ -152,12 +157,19 @@ namespace Zalvevex.Tests
         public void BuyingTheStarterOfferFailsWithTheStoresMessage()
         {
             var game = Play.Boot();
-            for (var round = 1; round <= 3; round++) QuitRound(game);
+            // The menu shows the offer after rounds 3, 4 and 5.
+            for (var round = 1; round <= 5; round++) QuitRound(game);
+            var store = new Store();
+            UnityEngine.Object.FindObjectOfType<SceneContext>().Container.Inject(store);
+            var purchases = 0;
+            store.service.OnPurchaseFailed.Add(id => purchases++);
+            Assert.True(game.Click("StarterOffer"));
             Assert.Contains("[StarterOfferPopup] OfferSkin=Knight", game.Screen());
 
             Assert.True(game.Click("BuyOffer"));
 
             Assert.Contains("Content=The purchase could not be completed.", game.Screen());
+            Assert.Equal(1, purchases);
             Assert.Equal(1, C.meta.GetGroup(MetaMatcher.ActiveInitialOffer).count);
         }
     }

@@ -171,13 +171,15 @@ namespace Zalvevex.Tests
         {
             var game = Play.Boot();
             game.Click("Skins");
+            Assert.False(game.Click("Details"));
             game.Click("Previous");
             game.Wait(1f);
 
             Assert.True(game.Click("Details"));
             Assert.Contains("[SkinDetails] Goal=Score 10 points in one run", game.Screen());
-            game.Click("CloseDetails");
+            game.Back();
             Assert.DoesNotContain("[SkinDetails]", game.Screen());
+            Assert.Contains("[Skins]", game.Screen());
         }
     }
 }

@@ -1,0 +1,3 @@
+public interface IAdsWatchedListener {
+    void OnAdsWatched(MetaEntity entity, int value);
+}
