@@ -16,7 +16,10 @@ namespace Zalvevex.Tests
 
         static int Shown(int type, string placement) => Appodeal.shows.Count(s => s.Key == type && s.Value == placement);
 
-        /// <summary>A round from the menu (the starter offer's popup closed first), ended with the pause modal's QUIT, back to the menu.</summary>
+        /// <summary>
+        /// A round from the menu (the starter offer's popup closed first), ended with the pause
+        /// modal's QUIT, back to the menu; an interstitial shown there plays to its end.
+        /// </summary>
         static void QuitRound(GameHost game)
         {
             game.Click("CloseOffer");
@@ -26,6 +29,7 @@ namespace Zalvevex.Tests
             game.Wait(1f);
             game.Click("Restart");
             game.Wait(1f);
+            if (NativeDialog.open.Count > 0) game.Wait(Appodeal.adLength);
         }
 
         class Store
