@@ -63,6 +63,10 @@ namespace Zalvevex.Board
 		public void Release(TEntity entity, Vector2Int position)
 		{
 			var localPos = ToLocal(position);
+			if (localPos.x < 0 || localPos.y < 0)
+			{
+				return;
+			}
 			var memeberEntity = _cache[localPos.x, localPos.y];
 
 			// Clears the slot only when it still holds this entity, since another cell may have
