@@ -44,9 +44,9 @@ namespace Zalvevex.Board
 
         private bool IsRoundStart()
         {
-            // The player counts as at game start when position x + y is below 1. This sums x and
-            // y, not x and z.
-            bool isGameStart = _contexts.core.playerEntity.position.value.x + _contexts.core.playerEntity.position.value.y < 1;
+            // The player counts as at game start when position x + z is below 1. This sums x and
+            // z, the board plane axes.
+            bool isGameStart = _contexts.core.playerEntity.position.value.x + _contexts.core.playerEntity.position.value.z < 1;
             return isGameStart || _contexts.meta.reviveState.current == ReviveState.Confirmed;
         }
 
