@@ -26,8 +26,8 @@ namespace Zalvevex.Board
 
         public bool CanBeSpawned(int currentLevel)
         {
-            // Unlike GetBalancedWeight, this has no fallback for a missing weightConfig.
-            return weightConfig.CanBeSpawned(currentLevel);
+            // Like GetBalancedWeight, a missing weightConfig means the tile is available at every level.
+            return weightConfig == null || weightConfig.CanBeSpawned(currentLevel);
         }
     }
 }
