@@ -113,8 +113,8 @@ namespace Zalvevex.Board
         }
 
         /// <summary>
-        /// Transposes the tileset in place, swapping x and y of size, tiles, no-spawn tiles and
-        /// pickups; it changes the asset itself.
+        /// Transposes the tileset in place, swapping x and y of size, tiles, no-spawn tiles, pickups
+        /// and enemies; it changes the asset itself.
         /// </summary>
         public void Mirror()
         {
@@ -141,6 +141,13 @@ namespace Zalvevex.Board
                 tilesetPickup.pos = new Vector2Int(tilesetPickup.pos.y, tilesetPickup.pos.x);
                 // TilesetPickup is written back after editing, as needed if it is a struct.
                 pickups[i] = tilesetPickup;
+            }
+
+            for (var i = 0; i < tilesetEnemies.Count; i++)
+            {
+                var tilesetEnemy = tilesetEnemies[i];
+                tilesetEnemy.pos = new Vector2Int(tilesetEnemy.pos.y, tilesetEnemy.pos.x);
+                tilesetEnemies[i] = tilesetEnemy;
             }
         }
     }
