@@ -24,8 +24,8 @@ namespace Zalvevex.Common.GUI
         }
 
         /// <summary>
-        /// Static and shared by every window. ModalService listens here, and Open adds each
-        /// dialog's OnClosed handler to this event as well.
+        /// Static and shared by every window. ModalService listens here; each dialog's OnClosed
+        /// handler is kept by its window and called once when that dialog closes.
         /// </summary>
         public static BetterEvent Closed = new BetterEvent(10);
 
@@ -58,6 +58,7 @@ namespace Zalvevex.Common.GUI
         private bool _pauseOnOpen;
         private HardwareButton _closeHardwareButton;
         private RectTransform _sizeFitter;
+        private Action _onClosed;
 
         private void Awake()
         {
@@ -119,7 +120,10 @@ namespace Zalvevex.Common.GUI
             }
             _closeHardwareButton.enabled = false;
             SetEnabled(false);
+            var onClosed = _onClosed;
+            _onClosed = null;
             Closed.Invoke();
+            if (onClosed != null) onClosed();
         }
 
         private void SetButtons(ButtonSetUp[] buttons, bool closeEnable)
@@ -243,9 +247,8 @@ namespace Zalvevex.Common.GUI
 
         private void SetOnCloseCallback(Action action)
         {
-            // The handler is added to the shared static Closed event rather than to this dialog
-            // alone.
-            if (action != null) Closed.Add(action);
+            // The handler belongs to this dialog alone and is called once when it closes.
+            _onClosed = action;
         }
 
         private void SetImageContent(Sprite image, RenderTexture renderTexture, Vector2 renderTextureSize, string content, float imageLayoutHeight)
@@ -287,6 +290,7 @@ namespace Zalvevex.Common.GUI
                 else
                 {
                     this.image.SetActive(false);
+                    rawImage.SetActive(false);
                 }
             }
         }
