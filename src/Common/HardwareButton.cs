@@ -16,12 +16,11 @@ namespace Zalvevex.Common
 		public int Priority;
 
 		/// <summary>
-		/// Static and shared by all instances. It is reset to -1 only after a click on an object
-		/// that has a Button.
+		/// Static and shared by all instances. It is reset to -1 when the winning instance fires.
 		/// </summary>
 		private static int CurrentWinningPriority = -1;
 		
-		private static bool _pressed;
+		private bool _pressed;
 
 		[ SerializeField ] protected KeyCode _buttonKeycode = KeyCode.Escape;
 
@@ -59,9 +58,10 @@ namespace Zalvevex.Common
 				{
 					if(Priority == CurrentWinningPriority)
 					{
-						// _pressed is static, so clearing it lets only the first instance with the
+						// Resetting the shared priority lets only the first instance with the
 						// winning priority fire this frame.
 						_pressed = false;
+						CurrentWinningPriority = -1;
 						Clicked();		
 					}
 				}
