@@ -19,7 +19,10 @@ namespace Zalvevex.Common
         {
             _minutes--;
             setTimerText(_minutes);
-            _timerTask = Timer.InvokeDelayed(60.0f, updateTimerText, true);
+            if (_minutes > 0)
+            {
+                _timerTask = Timer.InvokeDelayed(60.0f, updateTimerText, true);
+            }
         }
 
         private void setTimerText(int aMinutes)
