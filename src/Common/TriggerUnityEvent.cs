@@ -16,6 +16,8 @@ namespace Zalvevex.Common
 
         float _elapsed;
 
+        bool _pending;
+
         void Start()
         {
             // Unsubscribing in OnDestroy keeps a trigger asset that outlives this object from
@@ -32,6 +34,11 @@ namespace Zalvevex.Common
         void OnDestroy()
         {
             trigger.Unsubsribe(TryRun);
+            if (_pending)
+            {
+                _updateManager.UnSubscribe(this);
+                _pending = false;
+            }
         }
 
         void TryRun()
@@ -45,7 +52,11 @@ namespace Zalvevex.Common
             {
                 // Firing again while waiting resets the countdown.
                 _elapsed = 0;
-                _updateManager.Subscribe(this);
+                if (!_pending)
+                {
+                    _updateManager.Subscribe(this);
+                    _pending = true;
+                }
             }
         }
 
@@ -57,6 +68,7 @@ namespace Zalvevex.Common
             {
                 unityEvent.Invoke();
                 _updateManager.UnSubscribe(this);
+                _pending = false;
             }
 
             _elapsed += Time.deltaTime;
