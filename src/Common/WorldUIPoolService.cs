@@ -14,12 +14,14 @@ namespace Zalvevex.Common
 
         private Transform _root;
         private Queue<GameObject> _pool;
+        private Dictionary<GameObject, GameObject> _prefabs;
 
         public WorldUIPoolService()
         {
             GameObject root = new GameObject("World UI Pool");
             _root = root.transform;
             _pool = new Queue<GameObject>();
+            _prefabs = new Dictionary<GameObject, GameObject>();
         }
 
         /// <summary>
@@ -33,8 +35,12 @@ namespace Zalvevex.Common
 
         public GameObject Create(GameObject prefab, Vector3 position, Quaternion rotation)
         {
-            if (_pool.Count > 0)
-                return GetFromPool();
+            for (int i = 0; i < _pool.Count; i++)
+            {
+                if (_prefabs.TryGetValue(_pool.Peek(), out GameObject source) && source == prefab)
+                    return GetFromPool();
+                _pool.Enqueue(_pool.Dequeue());
+            }
 
             return InternalCreate(prefab, position, rotation);
         }
@@ -51,6 +57,7 @@ namespace Zalvevex.Common
         {
             GameObject brick = Object.Instantiate(prefab, position, rotation);
             brick.transform.SetParent(_root);
+            _prefabs[brick] = prefab;
             return brick;
         }
 
@@ -66,7 +73,7 @@ namespace Zalvevex.Common
 
         /// <summary>
         /// All instances are created before any is released, so Create never reuses one made in
-        /// this call. With 2 already pooled, count 5 gives 2 reused and 3 new.
+        /// this call. With 2 of this prefab already pooled, count 5 gives 2 reused and 3 new.
         /// </summary>
         public void Prewarm(GameObject prefab, int count)
         {
