@@ -78,13 +78,11 @@ namespace Zalvevex.Effect.Pickup
             
             CoreEntity target = _contexts.core.GetEntityWithActor(collisionEntity.pickupCollision.target);
             
-            // Pickups that are missing, disabled or already being destroyed cannot be picked, so a
-            // pickup is never taken twice.
-            if(pickupEntity == null || !pickupEntity.isEnabled || pickupEntity.flagDestroy)
+            // Pickups that are missing, disabled, already being destroyed or already picked, as by
+            // two collisions in one frame, cannot be picked, so a pickup is never taken twice.
+            if(pickupEntity == null || !pickupEntity.isEnabled || pickupEntity.flagDestroy || pickupEntity.hasPicked)
                 return;
 
-            // AddPicked fails if the pickup already has Picked, for example from two collisions in
-            // one frame.
             pickupEntity.AddPicked(target);
         }
     }
