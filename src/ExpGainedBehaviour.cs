@@ -19,7 +19,14 @@ public class ExpGainedBehaviour : MonoBehaviour
         _sequence = DOTween.Sequence()
             .Append(_label.rectTransform.DOAnchorPosY(_label.rectTransform.anchoredPosition.y + 1f, 1f))
             .Append(_label.DOFade(0, 1))
-            .AppendCallback(OnSequenceFinish);
+            .AppendCallback(OnSequenceFinish)
+            .SetAutoKill(false)
+            .Pause();
+    }
+
+    private void OnDestroy()
+    {
+        _sequence?.Kill();
     }
 
     public void Play(int expGained, Action onFinishedAction)

@@ -84,6 +84,8 @@ namespace DG.Tweening
         // Back to the start values, paused.
         public static void Rewind(this Tween t, bool includeDelay = true) => t.DoRewind(includeDelay);
 
+        public static void Kill(this Tween t) => t.Kill();
+
         public static bool IsPlaying(this Tween t) => !t.killed && t.isPlaying;
 
         // For `yield return` in a coroutine: waits until the tween completes or is killed.
