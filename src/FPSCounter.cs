@@ -24,7 +24,7 @@ public class FPSCounter : MonoBehaviour
     void Awake()
     {
         _label = GetComponent<TextMeshProUGUI>();
-        gameObject.SetActive(false);
+        _label.enabled = false;
     }
 
     private void Update()
