@@ -32,8 +32,14 @@ namespace Zalvevex.GUI
             _isEnabled = _sounds.MusicIsEnabled;
             SetLabel();
             _toggle.onValueChanged.AddListener(ValueChanged);
-            // Reloads the label whenever the language changes; this handler is never removed.
+            // Reloads the label whenever the language changes; this handler is removed on destroy.
             _localization.OnLanguageChange += SetLabel;
+        }
+
+        void OnDestroy()
+        {
+            if (_localization != null)
+                _localization.OnLanguageChange -= SetLabel;
         }
 
         private void ValueChanged(bool isEnabled)
