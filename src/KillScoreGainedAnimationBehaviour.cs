@@ -27,7 +27,7 @@ public class KillScoreGainedAnimationBehaviour : MonoBehaviour {
         // auto-killed, so it can be rewound and replayed for every kill.
         _showSequence = DOTween.Sequence().Insert(0, _label.rectTransform.DOScale(new Vector3(1,1,1), 0.5f).SetEase(Ease.OutElastic))
             .Insert(0, _label.DOFade(1, 0.5f).SetEase(Ease.Linear))
-            .AppendCallback( OnSequenceFinish )
+            .AppendCallback( OnSequenceShowFinish )
             .OnComplete(OnSequenceShowFinish)
             .Pause()
             .SetAutoKill(false);
