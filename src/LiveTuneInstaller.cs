@@ -4,6 +4,6 @@ using Zenject;
 [CreateAssetMenu(menuName = "LiveTune/Installer")]
 public class LiveTuneInstaller : ScriptableObjectInstaller {
     public override void InstallBindings() {
-        Container.Bind<LiveTuneService>().AsSingle();
+        Container.Bind<LiveTuneService>().FromNewComponentOnNewGameObject().AsSingle().NonLazy();
     }
 }

@@ -54,6 +54,13 @@ namespace Zenject
             return this;
         }
 
+        // A component is added to a new GameObject of its own, as a bound component type always is here.
+        public ConcreteBinder FromNewComponentOnNewGameObject()
+        {
+            Binding.Source = BindingSource.New;
+            return this;
+        }
+
         public ConcreteBinder AsSingle()
         {
             Binding.Single = true;
