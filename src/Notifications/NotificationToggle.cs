@@ -34,8 +34,13 @@ namespace Zalvevex.Notifications
             // value it already holds.
             Refresh ();
 
-            // Re-localizes the label on a language change; this handler is never unsubscribed.
+            // Re-localizes the label on a language change; this handler is unsubscribed on destroy.
             _localization.OnLanguageChange += Refresh;
+        }
+
+        private void OnDestroy()
+        {
+            _localization.OnLanguageChange -= Refresh;
         }
 
         private void Refresh()
