@@ -21,13 +21,24 @@ public class PreviewColoredSkinBehaviour : MonoBehaviour, IChangeColorsRequestLi
     [Inject] private readonly SkinsService _skinsService;
     
     private MetaEntity _skinEntity;
+    private MetaEntity _colorsListenerEntity;
+    private MetaEntity _unlockedListenerEntity;
     [Inject]
     private void Inject(Contexts contexts) {
-        contexts.meta.CreateEntity()
-            .AddChangeColorsRequestListener(this);
+        _colorsListenerEntity = contexts.meta.CreateEntity();
+        _colorsListenerEntity.AddChangeColorsRequestListener(this);
 
-        _contexts.meta.CreateEntity()
-            .AddUnlockedListener(this);
+        _unlockedListenerEntity = _contexts.meta.CreateEntity();
+        _unlockedListenerEntity.AddUnlockedListener(this);
+    }
+
+    private void OnDestroy() {
+        if (_colorsListenerEntity != null && _colorsListenerEntity.isEnabled) {
+            _colorsListenerEntity.Destroy();
+        }
+        if (_unlockedListenerEntity != null && _unlockedListenerEntity.isEnabled) {
+            _unlockedListenerEntity.Destroy();
+        }
     }
     
     
