@@ -33,9 +33,9 @@ namespace Zalvevex.Revive
         protected override void Execute(List<MetaEntity> entities)
         {
             var playerPosition = this._contexts.core.playerEntity.position.value;
-            // Row just behind the player: with x 40, y 0 and boardSize 10, falling resumes from
+            // Row just behind the player: with x 40, z 0 and boardSize 10, falling resumes from
             // row 30.
-            var row = (int)(playerPosition.x + playerPosition.y - this._config.boardSize);
+            var row = (int)(playerPosition.x + playerPosition.z - this._config.boardSize);
             this._contexts.tiles.ReplaceLastFallingRow(row);
             // Pushes the ending line two board lengths further out so the player is not caught at
             // once.
