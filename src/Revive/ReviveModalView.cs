@@ -80,7 +80,7 @@ namespace Zalvevex.Revive
 
         public void SetReviveForAdPossible(bool isPossible)
         {
-            SetAdReviveButtonActive(true);
+            SetAdReviveButtonActive(isPossible);
         }
     }
 }
