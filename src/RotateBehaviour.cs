@@ -51,8 +51,9 @@ namespace Zalvevex
             TimePeriod = 1f;
 
             // Starts from the current rotation so changing it causes no jump.
-            _tweener.ChangeStartValue(TargetTransform.localRotation.eulerAngles, -1)
-                .ChangeEndValue(RotationValue, TimePeriod, true);
+            Vector3 startRotation = TargetTransform.localRotation.eulerAngles;
+            _tweener.ChangeStartValue(startRotation, -1)
+                .ChangeEndValue(startRotation + RotationValue, TimePeriod, true);
 
             if (play)
             {
