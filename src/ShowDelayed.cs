@@ -12,6 +12,7 @@ namespace Zalvevex
     {
         private Sequence  _sequence;
         private Window    _parentWindow;
+        private bool      _showing;
         public  float     ShowAfterSeconds = 3f;
 
 
@@ -25,7 +26,8 @@ namespace Zalvevex
         {
             // Hidden as soon as it is enabled so it only becomes visible through the delayed Show
             // callback.
-            gameObject.SetActive(false);
+            if (!_showing)
+                gameObject.SetActive(false);
         }
 
         private void InitParenWindow()
@@ -47,11 +49,17 @@ namespace Zalvevex
             _sequence = DOTween.Sequence()
                                .InsertCallback(ShowAfterSeconds, Show)
                                .Pause()
+                               .SetAutoKill(false)
                                .SetUpdate(true);
         }
 
         private void StartTween() { _sequence.Restart(); }
 
-        private void Show() { gameObject.SetActive(true); }
+        private void Show()
+        {
+            _showing = true;
+            gameObject.SetActive(true);
+            _showing = false;
+        }
     }
 }
