@@ -7,6 +7,7 @@ namespace Zalvevex
 	{
 		[Zenject.Inject] private readonly SkinsService _skinsService;
 		private Image _image;
+		private MetaEntity _listenerEntity;
 
 		/// <summary>
 		/// Injection registers the unlock listener and sets the initial fill.
@@ -14,10 +15,20 @@ namespace Zalvevex
 		[Zenject.Inject]
 		public void Init(Contexts contexts)
 		{
-			contexts.meta.CreateEntity().AddUnlockedListener(this);
+			_listenerEntity = contexts.meta.CreateEntity();
+			_listenerEntity.AddUnlockedListener(this);
 
 			_image = GetComponent<Image>();
 			SetFill();
+		}
+
+		private void OnDestroy()
+		{
+			if (_listenerEntity != null && _listenerEntity.isEnabled)
+			{
+				_listenerEntity.Destroy();
+				_listenerEntity = null;
+			}
 		}
 
 		public void OnUnlocked(MetaEntity entity)
