@@ -143,11 +143,11 @@ namespace Zalvevex.Sound
             var name = damageType.name;
             AudioClip clip = null;
             
-            if (name == "Enemy")
+            if (_soundsSet != null && name == "Enemy")
             {
                 clip = _soundsSet.DeathEnemy;
             }
-            else if(name == "Obstacle")
+            else if(_soundsSet != null && name == "Obstacle")
             {
                 clip = _soundsSet.DeathCrash;
             }
@@ -160,7 +160,10 @@ namespace Zalvevex.Sound
 
         public void OnEnemyKilled(CoreEntity enemy, DamageType damageType)
         {
-            _sfxService.PlayClip(_soundsSet.Attack);
+            if(_soundsSet != null)
+            {
+                _sfxService.PlayClip(_soundsSet.Attack);
+            }
         }
     }
 }
