@@ -148,7 +148,7 @@ namespace Zalvevex.Traps
             }
             else
             {
-                timer = tile.offCycles + 1 - cycle;
+                timer = tile.onCycles + tile.offCycles + 1 - cycle;
             }
 
             return Mathf.Max(1, timer);
