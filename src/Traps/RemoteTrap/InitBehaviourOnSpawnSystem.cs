@@ -19,7 +19,7 @@ namespace Zalvevex.Traps.RemoteTrap {
 
 		protected override bool Filter(TilesEntity entity) {
 			// Needs trapBehaviour as well, which the matcher does not cover.
-			return entity.hasActor && entity.hasTrapId && entity.hasTrapTile && _contexts.meta.gameState.current == GameState.Gameplay;
+			return entity.hasActor && entity.hasTrapId && entity.hasTrapTile && entity.hasTrapBehaviour && _contexts.meta.gameState.current == GameState.Gameplay;
 		}
 
 		protected override void Execute(List<TilesEntity> entities) {
