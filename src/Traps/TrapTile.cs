@@ -21,7 +21,7 @@ namespace Zalvevex.Traps {
 		}
 
 		public override bool IsSafe() {
-			return isTileAlwaysDeadly;
+			return !isTileAlwaysDeadly;
 		}
 	}
 }
