@@ -93,8 +93,9 @@ namespace Zalvevex.Tutorial
                 List<RaycastResult> results = new List<RaycastResult>();
                 foreach(var otherRaycaster in _otherRaycasters)
                 {
-                    // Results are appended, not cleared, so hits from earlier raycasters are
-                    // visited again for each later raycaster.
+                    // Results are appended, so the list is cleared first and each raycaster's
+                    // hits are visited once.
+                    results.Clear();
                     otherRaycaster.Raycast(_pointerEventData, results);
 
                     foreach(RaycastResult result in results)
