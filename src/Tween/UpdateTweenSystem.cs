@@ -43,9 +43,9 @@ namespace Zalvevex.Tween
             float timeElapsed = entity.tweenResult.timeElapsed + dt;
             TweenerComponent tweener = entity.tweener;
 
-            // Progress is not clamped; with duration 0.5 and 0.6 elapsed, t is 1.2 before the
+            // Progress is clamped; with duration 0.5 and 0.6 elapsed, t is 1 before the
             // tween is marked done.
-            var newValue = DOVirtual.EasedValue(tweener.from, tweener.to, timeElapsed / tweener.duration, tweener.easeType);
+            var newValue = DOVirtual.EasedValue(tweener.from, tweener.to, Mathf.Clamp01(timeElapsed / tweener.duration), tweener.easeType);
 
             entity.ReplaceTweenResult(newValue, timeElapsed);
 
