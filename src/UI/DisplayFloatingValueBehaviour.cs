@@ -54,6 +54,7 @@ namespace Zalvevex.UI
             sequence.InsertCallback(startDelay, () => fadeTween.Restart(true));
             sequence.InsertCallback(startDelay + duration, () => fadeTween.PlayBackwards());
             sequence.OnComplete(OnSequenceFinished);
+            sequence.OnKill(() => fadeTween.Kill());
         }
 
         private void OnSequenceFinished()

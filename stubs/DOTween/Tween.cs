@@ -20,7 +20,7 @@ namespace DG.Tweening
         internal int version;
         internal object target;
         internal Sequence parent;
-        internal TweenCallback onComplete;
+        internal TweenCallback onComplete, onKill;
 
         internal float FullDuration => loops < 0 ? float.PositiveInfinity : delay + duration * loops;
 
@@ -35,9 +35,11 @@ namespace DG.Tweening
 
         internal virtual void Kill()
         {
+            if (killed) return;
             killed = true;
             isPlaying = false;
             version++;
+            onKill?.Invoke();
         }
 
         // One frame of a tween that is not inside a sequence.

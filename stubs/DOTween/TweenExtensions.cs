@@ -55,6 +55,12 @@ namespace DG.Tweening
             return t;
         }
 
+        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
+        {
+            t.onKill = action;
+            return t;
+        }
+
         // Starts from the given value and ends at the current one; the target takes the start value now.
         public static T From<T>(this T t) where T : Tweener
         {
