@@ -26,6 +26,7 @@ namespace Zalvevex.UI
         private ParticleSystem.Particle[] _particles;
 
         private Action _onFinishedCallback;
+        private UnityEngine.Coroutine _moveCoroutine;
 
         public void Play(Vector3 startPosition, Vector3 endPosition, Action onFinishedCallback = null)
         {
@@ -62,6 +63,7 @@ namespace Zalvevex.UI
             // Pausing first stops a running sequence before the emitter is moved to the new start
             // point.
             _sequence?.Pause();
+            if (_moveCoroutine != null) StopCoroutine(_moveCoroutine);
             // The start position is applied as a local position, while the end position is
             // compared with particle positions.
             _particleSystemTransform.localPosition = startPosition;
@@ -70,7 +72,8 @@ namespace Zalvevex.UI
 
         public void DoMove(Vector3 start)
         {
-            StartCoroutine(Coroutine());
+            if (_moveCoroutine != null) StopCoroutine(_moveCoroutine);
+            _moveCoroutine = StartCoroutine(Coroutine());
         }
 
         IEnumerator Coroutine()

@@ -39,6 +39,7 @@ namespace UnityEngine
         [NonSerialized] internal PlayerLoop.TypeInfo m_Info;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine);
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_Done = true; }
         public void StopAllCoroutines() => Coroutines.StopAll(this);
 
         public void Invoke(string methodName, float time) => Invokes.Add(this, methodName, time, -1f);
