@@ -81,7 +81,7 @@ namespace Zalvevex.UI
                 // steps.
                 _currentColorTop = _text.colorGradient.topLeft;
                 _currentColorBot = _text.colorGradient.bottomLeft;
-                _targetColor     = GetColor(_currentColorId + 1);
+                _targetColor     = GetColor(_currentColorId);
                 _tweener.ChangeEndValue(1f, colorTransitionTime, false);
                 _tweener.Restart();
             }
