@@ -21,9 +21,9 @@ namespace Zalvevex.UI
         public Window PopLastWindow()
         {
             var   lastWindow = _windowsHistory.Last();
-            // Remove drops the first equal entry. If the same window is listed more than once, an
-            // earlier copy goes and the last one stays.
-            _windowsHistory.Remove(lastWindow);
+            // RemoveAt drops the newest entry. If the same window is listed more than once, the
+            // last copy goes and the earlier ones stay.
+            _windowsHistory.RemoveAt(_windowsHistory.Count - 1);
             return lastWindow;
         }
     }
