@@ -37,6 +37,7 @@ namespace Zalvevex.Common
             _currentElement = 0;
             _timeElapsed = 0;
 
+            _updateManager.UnSubscribe(this);
             _updateManager.Subscribe(this);
         }
 
