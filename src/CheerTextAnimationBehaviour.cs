@@ -38,7 +38,9 @@ public class CheerTextAnimationBehaviour : MonoBehaviour, IKillScoreChangeListen
         _sequence = DOTween.Sequence()
             .Insert(0, _label.rectTransform.DOScale(new Vector3(1f, 1f, 1f), 1).SetEase(Ease.OutElastic))
             .Insert(0, _label.DOFade(0, 1).SetEase(Ease.InQuint))
-            .AppendCallback(OnSequenceFinish);
+            .AppendCallback(OnSequenceFinish)
+            .SetAutoKill(false)
+            .Pause();
 
         // Starts hidden, and Play shows it again.
         _gameObject.SetActive(false);
