@@ -16,13 +16,14 @@ namespace Zalvevex.Tests
             for (var i = 0; i < 30 && !contexts.core.playerEntity.hasKilled; i++)
             {
                 game.Tap(left: false);
-                game.Wait(0.3f);
+                for (var t = 0f; t < 0.3f && !contexts.core.playerEntity.hasKilled; t += GameHost.FrameTime) game.Frame();
             }
             for (var i = 0; i < 400 && contexts.meta.gameState.current == GameState.Gameplay; i++) game.Frame();
         }
 
         /// <summary>A round to its game over: die, revive for an ad, die again (one revive a round).</summary>
-        internal static void RoundToGameOver(GameHost game)
+        /// <returns>The round's distance at the game over; a hop that the death cut short may land after it.</returns>
+        internal static float RoundToGameOver(GameHost game)
         {
             Play.Round(game);
             Die(game);
@@ -32,9 +33,11 @@ namespace Zalvevex.Tests
             game.Click("ReviveContinue");
             game.Wait(1f);
             Die(game);
+            var distance = Play.Contexts.meta.roundEntity.distance.value;
             game.Wait(1f);
             // Such a round meets the rate-us thresholds: the pop-up asks over the game over.
             game.Click("Later");
+            return distance;
         }
 
         static MetaEntity Skin(string name) =>
@@ -125,8 +128,7 @@ namespace Zalvevex.Tests
         {
             var game = Play.Boot();
             var data = Application.persistentDataPath;
-            RoundToGameOver(game);
-            var distance = Play.Contexts.meta.roundEntity.distance.value;
+            var distance = RoundToGameOver(game);
             game.Quit();
 
             Play.Boot(data);
