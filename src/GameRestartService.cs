@@ -18,7 +18,7 @@ namespace Zalvevex
                     {
                         if (obj != null)
                         {
-                            (obj as IGameRestart).OnGameRestart();
+                            obj.OnGameRestart();
                         }
                     }
                 }

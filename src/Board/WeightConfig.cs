@@ -31,7 +31,7 @@ namespace Zalvevex.Board
 		{
 			// For example, a curve value of 0.4 with a multiplier of 2 and a base of 1 gives a
 			// weight of 1.8.
-			return lvlToWeightCurve.Evaluate((float)level / (float)PredefinedMaxLevel) * curveMultiplier + baseWeight;
+			return lvlToWeightCurve.Evaluate((float)level / PredefinedMaxLevel) * curveMultiplier + baseWeight;
 		}
 	}
 }

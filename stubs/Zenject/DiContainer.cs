@@ -201,7 +201,7 @@ namespace Zenject
 
         private static object SingleKey(Binding binding)
         {
-            return binding.Source == BindingSource.New ? binding.Concrete : (object)binding;
+            return binding.Source == BindingSource.New ? binding.Concrete : binding;
         }
 
         private object Create(Binding binding)

@@ -77,7 +77,7 @@ namespace Zalvevex.Effect.Invincibility
             } else {
                 // Float division, so 3 of 12 fills 0.25. SetIndicator must set a non-zero start
                 // value first.
-                fillImage.fillAmount = (float) cyclesLeft / (float) _startingValue;
+                fillImage.fillAmount = (float) cyclesLeft / _startingValue;
             }
             
             // Equality is checked, so a count that skips over the danger value never starts the
