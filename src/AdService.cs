@@ -31,16 +31,12 @@ namespace Zalvevex
 
         public bool ShowInterstitial(string adPlacement, Action<bool> callback = null)
         {
-            bool adShown = _adFlowController.TriggerInterstitial(adPlacement, callback);
-
-            return adShown;
+            return _adFlowController.TriggerInterstitial(adPlacement, callback);
         }
 
         public bool ShowStartupInterstitial(Action<bool> callback = null)
         {
-            bool adShown = _adFlowController.TriggerStartupInterstitial(callback);
-
-            return adShown;
+            return _adFlowController.TriggerStartupInterstitial(callback);
         }        
 
         public bool ShowRewardedAd(string placement, Action<bool> callback = null)

@@ -42,8 +42,7 @@ namespace Zalvevex {
             // -15 and z 5, right gives x 5 and z -15.
             float z     = isLeft ? 5f : -15f;
             float x     = isLeft ? -15f : 5f;
-            Vector3 corr = new Vector3(x, pos.y, z);
-            return corr;
+            return new Vector3(x, pos.y, z);
         }
 
     }

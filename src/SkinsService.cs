@@ -96,8 +96,7 @@ namespace Zalvevex
 
         public PlayerSkin GetEquiped()
         {
-            var currentSkin = _contexts.core.playerEntity.currentEquippedSkin.value;
-            return currentSkin;
+            return _contexts.core.playerEntity.currentEquippedSkin.value;
         }
 
         public string GetLocalizedSkinName(PlayerSkin skin)

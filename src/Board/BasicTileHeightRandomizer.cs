@@ -16,8 +16,7 @@ namespace Zalvevex.Board
         private float RandomizeHeight()
         {
             // The float overload of Random.Range includes both minHeight and maxHeight.
-            var randomValue = UnityEngine.Random.Range(minHeight, maxHeight);
-            return randomValue;
+            return UnityEngine.Random.Range(minHeight, maxHeight);
         }
     }
 }

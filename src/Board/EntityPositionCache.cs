@@ -82,8 +82,7 @@ namespace Zalvevex.Board
 			var x = position.x + _offset.x;
 			var y = position.y + _offset.y;
 
-			var normalizedPos = new Vector2Int(x % _size, y % _size);
-			return normalizedPos;
+			return new Vector2Int(x % _size, y % _size);
 		}
 
 		public void ClearCache(object owner)

@@ -30,14 +30,12 @@ namespace Zalvevex.Common
         /// </summary>
         public InAppCurrency GetCurrencyById(string productId)
         {
-            InAppCurrency currency = (InAppCurrency) (_inAppConfigMap[productId].price.currency);
-            return currency;
+            return (InAppCurrency) (_inAppConfigMap[productId].price.currency);
         }
 
         public ShopItem GetItemById(string productId)
         {
-            ShopItem item = _inAppConfigMap[productId];
-            return item;
+            return _inAppConfigMap[productId];
         }
 
         /// <summary>

@@ -6,16 +6,14 @@ namespace Zalvevex.GameVersion {
             string current  = Application.version;
             // The editor always compares with 0.0.0, so any numeric version counts as supported.
             current         = "0.0.0";
-            bool eq         = IsCurrentVersionSupported(Application.version, current);
-            return eq;
+            return IsCurrentVersionSupported(Application.version, current);
         }
 
         protected override bool IsForceUpdateDate() {
             string force = null;
 
             // Null counts as past, so only the version check decides in the editor.
-            bool after = IsAfterForceUpdateDate(force);
-            return after;
+            return IsAfterForceUpdateDate(force);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace Zalvevex.GameVersion {
         private static System.DateTime GetForceDateTime() {
             string txtDate   = UnityEngine.RemoteSettings.GetString("newestVersionForceDate", null);
             // A missing date means never forced; a malformed date throws here.
-            System.DateTime forceUpdate = (txtDate != null) ? System.DateTime.Parse(txtDate) : System.DateTime.MaxValue;
-            return forceUpdate;
+            return (txtDate != null) ? System.DateTime.Parse(txtDate) : System.DateTime.MaxValue;
         }
     }
 }

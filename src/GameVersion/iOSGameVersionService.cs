@@ -7,8 +7,7 @@ namespace Zalvevex.GameVersion {
             // With no remote value, the version is compared with itself and counts as supported.
             SetString(ref current, "requiredVersionIOS");
 
-            bool eq = IsCurrentVersionSupported(Application.version, current);
-            return eq;
+            return IsCurrentVersionSupported(Application.version, current);
         }
 
         protected override bool IsForceUpdateDate() {
@@ -16,8 +15,7 @@ namespace Zalvevex.GameVersion {
             // A missing remote date leaves null, which counts as past.
             SetString(ref force, "forceUpdateTimeIOS");
 
-            bool after = IsAfterForceUpdateDate(force);
-            return after;
+            return IsAfterForceUpdateDate(force);
         }
     }
 }

@@ -43,9 +43,7 @@ namespace Zalvevex.Revive
 
         public int GetSCRevivesCount()
         {
-            var purchaseCount = this._contexts.meta.revivesForCurrencyCount.value;
-
-            return purchaseCount;
+            return this._contexts.meta.revivesForCurrencyCount.value;
         }
 
         /// <summary>

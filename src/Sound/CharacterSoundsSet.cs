@@ -119,9 +119,7 @@ namespace Zalvevex.Sound
         {
             get 
             { 
-                var r = DrawSound(_config.Move, 4);
-
-                return r;
+                return DrawSound(_config.Move, 4);
             }
         }
 
@@ -130,9 +128,7 @@ namespace Zalvevex.Sound
             get 
             { 
                 // Move and MoveInPlace share index 4 and so share the last-played record.
-                var r = DrawSound(_config.MoveInPlace, 4);
-
-                return r;
+                return DrawSound(_config.MoveInPlace, 4);
             }
         }
     }

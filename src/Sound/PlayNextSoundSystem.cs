@@ -64,8 +64,7 @@ namespace Zalvevex.Sound
 		{
             if(en.flagDestroy)
             {
-                CoreEntity e = _contexts.core.CreateEntity();
-                return e;
+                return _contexts.core.CreateEntity();
             }
 
 			return en;

@@ -21,8 +21,7 @@ namespace Zalvevex.Traps
         public int GetCycles(TilesEntity entity)
         {
             CycleTrapTile instance = entity.cycleTrapTile.instance;
-            int cycles = instance.offCycles + instance.onCycles;
-            return cycles;
+            return instance.offCycles + instance.onCycles;
         }
 
         public int GetDefaultTrapCycle(TilesEntity entity)
@@ -31,9 +30,7 @@ namespace Zalvevex.Traps
             int distance = GetDistanceToPlayer(entity.position.value);
             // Traps at the same diagonal distance share a phase, so the pattern moves across the
             // board as a wave.
-            int defaultCycle = distance % cycles;
-
-            return defaultCycle;
+            return distance % cycles;
         }
 
         public void SetUpTrap(TilesEntity entity, bool additionalCycle = false)
@@ -123,9 +120,7 @@ namespace Zalvevex.Traps
 
             // Sums the two axis offsets before taking the absolute value, so opposite offsets
             // cancel: (+2,-2) gives 0.
-            int distance = Mathf.Abs(distanceX + distanceY);
-
-            return distance;
+            return Mathf.Abs(distanceX + distanceY);
         }
 
         /// <summary>

@@ -61,8 +61,7 @@ namespace DG.Tweening
 
         private static float Delta(float from, float to)
         {
-            float d = ((to - from) % 360f + 540f) % 360f - 180f;
-            return d;
+            return ((to - from) % 360f + 540f) % 360f - 180f;
         }
 
         // Swings the scale toward the punch and back, decaying to the start scale; elasticity scales the swings past it.
