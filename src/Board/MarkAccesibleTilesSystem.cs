@@ -42,15 +42,15 @@ namespace Zalvevex.Board
         {
             _playerEntity = _contexts.core.playerEntity;
 
-            var vector3 = _playerEntity.position.value;
+            var playerPosition = _playerEntity.position.value;
             // The sweep starts tileDestroyDistance tiles behind the player and ends boardSize + 1
             // tiles ahead. With tileSize 1, destroy distance 2 and board size 8, x runs from
             // player.x - 2 to player.x + 9.
             var distance = _boardConfig.tileSize * _boardConfig.tileDestroyDistance;
             var boardFarSide = _boardConfig.tileSize * (_boardConfig.boardSize + 1);
-            for (var x = vector3.x - distance; x <= vector3.x + boardFarSide; x += _boardConfig.tileSize)
+            for (var x = playerPosition.x - distance; x <= playerPosition.x + boardFarSide; x += _boardConfig.tileSize)
             {
-                for (var y = vector3.z - distance; y <= vector3.z + boardFarSide; y += _boardConfig.tileSize)
+                for (var y = playerPosition.z - distance; y <= playerPosition.z + boardFarSide; y += _boardConfig.tileSize)
                 {
                     // Lookups that find no tile return null and are skipped in MarkTile.
                     MarkTile(_tileIndex.Get(new Vector3(x, 0, y)));

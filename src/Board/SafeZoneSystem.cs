@@ -56,10 +56,10 @@ namespace Zalvevex.Board
 
             foreach (TilesEntity t in _tiles)
             {
-                var vector3 = t.position.value - _contexts.core.playerEntity.position.value;
+                var offset = t.position.value - _contexts.core.playerEntity.position.value;
                 // Distance here is the sum of the x and z offsets, not the true length. Tiles
                 // behind the player give negative sums, so they always fall inside the zone.
-                float distance = vector3.x + vector3.z;
+                float distance = offset.x + offset.z;
 
                 if (distance < distanceFromPlayer)
                 {
