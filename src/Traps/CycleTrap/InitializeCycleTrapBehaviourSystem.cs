@@ -26,8 +26,8 @@ namespace Zalvevex.Traps.CycleTrap
 
         protected override bool Filter(TilesEntity entity)
         {
-            // The filter checks hasActor, but trapBehaviour is read without a check.
-            return entity.hasActor && entity.hasCycleTrapTile && entity.hasTimer;
+            // Needs trapBehaviour as well, which the matcher does not cover.
+            return entity.hasActor && entity.hasCycleTrapTile && entity.hasTimer && entity.hasTrapBehaviour;
         }
 
         protected override void Execute(List<TilesEntity> entities)
