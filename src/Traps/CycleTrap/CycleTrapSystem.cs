@@ -94,7 +94,7 @@ namespace Zalvevex.Traps.CycleTrap
         }
 
         protected override bool Filter(TilesEntity entity) {
-            return entity.hasRequestTrapStateChange;
+            return entity.hasRequestTrapStateChange && entity.hasTrapBehaviour;
         }
 
         protected override void Execute(List<TilesEntity> entities) {
@@ -105,7 +105,6 @@ namespace Zalvevex.Traps.CycleTrap
 
         protected void NotifyBehaviour(TilesEntity entity) {
             var trapState = entity.requestTrapStateChange.newTrapState;
-            // Assumes a tile with a state request also has a TrapBehaviour.
             var behaviour = entity.trapBehaviour.instance;
             if (!trapState) {
                 behaviour.Disable();
