@@ -55,6 +55,12 @@ namespace DG.Tweening
             return t;
         }
 
+        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
+        {
+            t.onKill = action;
+            return t;
+        }
+
         // Starts from the given value and ends at the current one; the target takes the start value now.
         public static T From<T>(this T t) where T : Tweener
         {
@@ -83,6 +89,8 @@ namespace DG.Tweening
 
         // Back to the start values, paused.
         public static void Rewind(this Tween t, bool includeDelay = true) => t.DoRewind(includeDelay);
+
+        public static void Kill(this Tween t) => t.Kill();
 
         public static bool IsPlaying(this Tween t) => !t.killed && t.isPlaying;
 
