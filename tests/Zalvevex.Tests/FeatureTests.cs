@@ -35,7 +35,7 @@ namespace Zalvevex.Tests
             return services;
         }
 
-        static T Installer<T>() where T : ScriptableObjectInstaller =>
+        internal static T Installer<T>() where T : ScriptableObjectInstaller =>
             UnityEngine.Object.FindObjectOfType<SceneContext>().scriptableObjectInstallers.OfType<T>().First();
 
         /// <summary>Ends the round the way a player quits it: pause, then QUIT.</summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using AppodealAds.Unity.Api;
 using UnityEngine;
 using Xunit;
+using Zalvevex.Board;
 using Zalvevex.Host;
 using Zalvevex.Revive;
 
@@ -43,10 +44,11 @@ namespace Zalvevex.Tests
             Assert.True(game.Click("ReviveAd"));
             Assert.Equal(new[] { "Revive" }, Appodeal.shows.Skip(shows).Where(s => s.Key == Appodeal.REWARDED_VIDEO).Select(s => s.Value));
             Assert.True(WaitFor(game, () => C.meta.reviveState.current == ReviveState.WaitingForInput));
-            // Rows fall again from a board's length (the host's 5 rows) behind the player's row,
-            // x + z, however deep the player fell.
+            // Rows fall again from a board's length behind the player's row, x + z, however deep
+            // the player fell.
             var at = C.core.playerEntity.position.value;
-            Assert.Equal((int)(at.x + at.z) - 5, C.tiles.lastFallingRow.number);
+            var boardSize = FeatureTests.Installer<BoardInstaller>().boardConfig.boardSize;
+            Assert.Equal((int)(at.x + at.z) - boardSize, C.tiles.lastFallingRow.number);
             Assert.True(game.Click("ReviveContinue"));
 
             Assert.Equal(GameState.Gameplay, C.meta.gameState.current);
