@@ -74,7 +74,6 @@ namespace Zalvevex.Common
 			{
 				PointerEventData eData = new PointerEventData(EventSystem.current);
 				ExecuteEvents.Execute(gameObject, eData, ExecuteEvents.submitHandler);
-				CurrentWinningPriority = -1;
 			}
 		}
 	}
