@@ -16,7 +16,7 @@ namespace Zalvevex.Tests
             for (var i = 0; i < 30 && !contexts.core.playerEntity.hasKilled; i++)
             {
                 game.Tap(left: false);
-                for (var t = 0f; t < 0.3f && !contexts.core.playerEntity.hasKilled; t += GameHost.FrameTime) game.Frame();
+                ReviveTests.WaitFor(game, () => contexts.core.playerEntity.hasKilled, 0.3f);
             }
             for (var i = 0; i < 400 && contexts.meta.gameState.current == GameState.Gameplay; i++) game.Frame();
         }

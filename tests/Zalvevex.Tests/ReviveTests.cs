@@ -14,7 +14,7 @@ namespace Zalvevex.Tests
     {
         static Contexts C => Play.Contexts;
 
-        static bool WaitFor(GameHost game, Func<bool> done, float seconds = 10f)
+        internal static bool WaitFor(GameHost game, Func<bool> done, float seconds = 10f)
         {
             for (var t = 0f; t < seconds && !done(); t += GameHost.FrameTime) game.Frame();
             return done();
