@@ -237,11 +237,13 @@ namespace Zalvevex.Traps
         private readonly ComponentCache _componentCache;
 
         private IGroup<CoreEntity> _Projectiles;
+        private IGroup<CoreEntity> _scheduledProjectiles;
 
         public ScheduleStartProjectileSystem(Contexts contexts) : base(contexts.core) {
             _contexts = contexts;
             // Only projectiles whose object exists: ActorSystem instantiates the ones created this frame later.
             _Projectiles = contexts.core.GetGroup(CoreMatcher.AllOf(CoreMatcher.Projectile, CoreMatcher.Actor));
+            _scheduledProjectiles = contexts.core.GetGroup(CoreMatcher.ScheduledStartProjectile);
         }
 
         protected override ICollector<CoreEntity> GetTrigger(IContext<CoreEntity> context) {
@@ -259,8 +261,8 @@ namespace Zalvevex.Traps
         protected override void Execute(List<CoreEntity> entities) {
             var player = _contexts.core.playerEntity;
             foreach (var Projectile in _Projectiles) {
-                // Projectile already launched
-                if (Projectile.hasVelocity) { continue; }
+                // Projectile already launched, or its launch already scheduled
+                if (Projectile.hasVelocity || IsScheduled(Projectile)) { continue; }
 
                 // Evaluates if the player is on the same tile as the projectile (vertically or horizontally)
                 var direction = GetProjectileStartDirection(Projectile, player);
@@ -325,6 +327,13 @@ namespace Zalvevex.Traps
             // Alert trap animation
             var behaviour = _componentCache.GetComponent<ITrapBehaviour>(Projectile.actor.instance.GetGameObject());
             behaviour.Alert();
+        }
+
+        private bool IsScheduled(CoreEntity Projectile) {
+            foreach (var scheduled in _scheduledProjectiles) {
+                if (scheduled.scheduledStartProjectile.actor == Projectile.actor.instance) { return true; }
+            }
+            return false;
         }
 
         private bool IsTileEmpty(TilesEntity tile) {

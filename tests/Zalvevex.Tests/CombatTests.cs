@@ -230,6 +230,19 @@ namespace Zalvevex.Tests
         }
 
         [Fact]
+        public void ADelayedProjectileIsScheduledOnceWhileThePlayerHopsDownItsColumn()
+        {
+            var game = Play.Boot();
+            ((Zalvevex.Traps.ProjectileTrapTile)Ahead.Biome.tiles.First(t => t.name == "BoulderTrap")).projectiles[0].startDelay = 3;
+            Ahead.Round(game, new[] { "Ground", "Ground", "Ground", "Ground", "Ground", "BoulderTrap" });
+
+            // The boulder comes into play when the player reaches row 3, and is scheduled from row 4 on.
+            Ahead.Hop(game, 4);
+
+            Assert.Single(Play.Contexts.core.GetEntities(), e => e.hasScheduledStartProjectile);
+        }
+
+        [Fact]
         public void ThePlayerDrownsInWater()
         {
             var game = Ahead.Round("Water");
