@@ -7,6 +7,7 @@ using Opencoding.CommandHandlerSystem;
 using UnityEngine;
 using Xunit;
 using Zalvevex.Common;
+using Zalvevex.Common.GUI;
 using Zalvevex.Conditions;
 using Zalvevex.Host;
 using Zalvevex.Notifications;
@@ -26,6 +27,7 @@ namespace Zalvevex.Tests
             [Inject] public TutorialService tutorial;
             [Inject] public IRateUsPopup rateUs;
             [Inject] public NotificationService notifications;
+            [Inject] public ModalService modals;
         }
 
         static Services Bound()
@@ -257,6 +259,19 @@ namespace Zalvevex.Tests
             Assert.False(Play.Contexts.core.isRoundPaused);
             Assert.Equal(1f, Time.timeScale);
             Assert.DoesNotContain("PAUSE", game.Screen());
+        }
+
+        [Fact]
+        public void ClosingAllDialogsLeavesNoneOpen()
+        {
+            var game = Play.Boot();
+            var modals = Bound().modals;
+
+            modals.ShowModal("First", "Content");
+            modals.ShowModal("Second", "Content");
+            modals.CloseAllModals();
+
+            Assert.DoesNotContain("[ModalWindow", game.Screen());
         }
 
         [Fact]

@@ -76,10 +76,9 @@ namespace Zalvevex.Common.GUI
 
         public void CloseAllModals()
         {
-            // Close raises Closed while the stack is still full, so the service may reopen the
-            // next dialog before Clear empties the list.
-            _modalWindow.Close();
+            // The stack is emptied before Close raises Closed, so no dialog below is reopened.
             _modalWindowParams.Clear();
+            _modalWindow.Close();
         }
 
         public void CloseLastModal()
