@@ -19,12 +19,13 @@ namespace Zalvevex.Common.GUI
         private List<ModalWindowParams> _modalWindowParams = new List<ModalWindowParams>();
 
         /// <summary>
-        /// The context argument is not read; construction only subscribes to the static
-        /// window-closed event.
+        /// The context argument is not read; construction subscribes to the static window-closed
+        /// event and hands the localization to ModalWindowParams.Default.
         /// </summary>
-        public ModalService(Contexts context)
+        public ModalService(Contexts context, LocalizationService localization)
         {
             ModalWindow.Closed.Add(ModalWindowClosed);
+            ModalWindowParams._localization = localization;
         }
 
         /// <summary>

@@ -15,11 +15,10 @@ namespace Zalvevex.Common.GUI
 		public const string ATTENTION_HEADER_CODE = "attention_header";
 		
 		/// <summary>
-		/// A static field with [Inject] is filled only if something injects it; Default depends on
-		/// it.
+		/// No container fills a static field, so ModalService sets this when it is built; Default
+		/// depends on it.
 		/// </summary>
-		[Inject]
-		private static readonly LocalizationService _localization;
+		internal static LocalizationService _localization;
 
 		public string ContentRight { get; set; }
 		public string ContentBottom { get; set; }
