@@ -94,16 +94,15 @@ namespace Zalvevex.Board
 
         private bool IsPlayerTile(TilesEntity entity, CoreEntity _playerEntity)
         {
-            var position = entity.position.value;
-            // Rounds world x and z straight to ints with no tileSize division, so it matches
-            // tileCoords only when tiles are one unit apart.
-            return Mathf.RoundToInt(position.x) == _playerEntity.tileCoords.x && Mathf.RoundToInt(position.z) == _playerEntity.tileCoords.y;
+            // The tile's cell, as the player's tileCoords, is its position divided by tileSize.
+            var position = _boardService.GetTileCoords(entity.position.value);
+            return position.x == _playerEntity.tileCoords.x && position.y == _playerEntity.tileCoords.y;
         }
 
         private bool IsBehindPlayer(TilesEntity entity, CoreEntity _playerEntity)
         {
-            var position = entity.position.value;
-            return Mathf.RoundToInt(position.x) < _playerEntity.tileCoords.x || Mathf.RoundToInt(position.z) < _playerEntity.tileCoords.y;
+            var position = _boardService.GetTileCoords(entity.position.value);
+            return position.x < _playerEntity.tileCoords.x || position.y < _playerEntity.tileCoords.y;
         }
 
         private bool IsSafe(TilesEntity entity, CoreEntity _playerEntity)
