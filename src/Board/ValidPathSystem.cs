@@ -95,14 +95,14 @@ namespace Zalvevex.Board
         private bool IsPlayerTile(TilesEntity entity, CoreEntity _playerEntity)
         {
             // The tile's cell, as the player's tileCoords, is its position divided by tileSize.
-            var position = _boardService.GetTileCoords(entity.position.value);
-            return position.x == _playerEntity.tileCoords.x && position.y == _playerEntity.tileCoords.y;
+            var cell = _boardService.GetTileCoords(entity.position.value);
+            return cell.x == _playerEntity.tileCoords.x && cell.y == _playerEntity.tileCoords.y;
         }
 
         private bool IsBehindPlayer(TilesEntity entity, CoreEntity _playerEntity)
         {
-            var position = _boardService.GetTileCoords(entity.position.value);
-            return position.x < _playerEntity.tileCoords.x || position.y < _playerEntity.tileCoords.y;
+            var cell = _boardService.GetTileCoords(entity.position.value);
+            return cell.x < _playerEntity.tileCoords.x || cell.y < _playerEntity.tileCoords.y;
         }
 
         private bool IsSafe(TilesEntity entity, CoreEntity _playerEntity)
